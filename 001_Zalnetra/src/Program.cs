@@ -1,0 +1,23 @@
+using System;
+using System.Windows.Forms;
+using Skybound.Gecko;
+
+namespace Zalnetra
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            Xpcom.Initialize(Application.StartupPath);
+
+            Application.Run(new Zalnetra.MainForm(args));
+        }
+    }
+}

@@ -1,0 +1,214 @@
+using Zalnetra.Conversion;
+
+namespace Zalnetra.Conversion.Video.Devices.Rim
+{
+	internal class RimDevice2 : DeviceProfile
+	{
+		private string MpegVideo = "MPEG-4";
+		private string AacAudio = "AAC-LC";
+		private string[] MpegProfiles = {"Simple Profile"};
+		private string[] Mpeg2Passes = {"ABR", "Automated 2-Pass"};
+		private string[] Mpeg2Channels = {"Original"};
+		private string[] Mpeg2Bitrate = {"ABR"};
+		private string[] Mpeg2Audio = {"32", "48", "64", "80", "96", "112", "128", "160"};
+		private string[] Mpeg2Stereo = {"Original", "Mono", "Stereo"};
+		private string[] Mpeg2Sample = {"Original", "24000", "44100", "48000"};
+		private string Mpeg4Level = "Unrestricted";
+		private string[] Mpeg4Video = {"128", "256", "384", "512", "576", "640", "768", "1024", "1536"};
+		private string[] Mpeg4Width = {"Auto", "Original", "160", "320", "480"};
+		private string[] Mpeg4Height = {"Auto", "Original", "120", "176", "208", "240", "272", "320", "360"};
+		private string[] MpegFrames = {"Auto", "Original", "14.985", "23.976", "25.000", "29.97", "30.000"};
+		private string[] Mpeg4MaxRes = {"320x240", "480x360"};
+		private string XvidVideo = "Xvid";
+		private string MP3Audio = "MP3";
+		private string[] XvidProfiles = {"Advanced Simple Profile"};
+		private string AvcVideo = "H.264";
+		private string[] AvcProfiles = {"Baseline Profile"};
+		private string AvcBasic = "Level 1.3";
+		private string[] AvcBasicZalneTrate = {"192", "256", "384", "512", "640", "768"};
+		private string[] AvcBasicWidth = {"Auto", "Original", "160", "320", "368", "416"};
+		private string[] AvcBasicHeight = {"Auto", "Original", "120", "176", "208", "240"};
+		private string[] AvcFrames = {"Auto", "Original", "14.985", "23.976", "25.000", "29.97", "30.000"};
+		private string[] AvcBasicMaxRes = {"320x240"};
+		private string AvcAdvanced = "Level 2.2";
+		private string[] AvcAdvZalneTrate = {"512", "768", "1024", "1536"};
+		private string[] AvcAdvWidth =  {"Auto", "Original", "160", "320", "480"};
+		private string[] AvcAdvHeight = {"Auto", "Original", "120", "180", "240", "272", "320", "360"};
+		private string[] AvcAdvMaxRes =  {"320x240", "480x360"};
+				
+		public RimDevice2() 
+		{
+			CodecCatalog MpegProfile = new CodecCatalog(MpegVideo, AacAudio, MpegProfiles, Mpeg2Passes, Mpeg2Channels, Mpeg2Bitrate, Mpeg2Audio, Mpeg2Stereo, Mpeg2Sample);
+			MpegProfile.AddLevel(Mpeg4Level, Mpeg4Video, Mpeg4Width, Mpeg4Height, MpegFrames, Mpeg4MaxRes);
+			profiles.Add(MpegProfile);
+
+			CodecCatalog XvidProfile = new CodecCatalog(XvidVideo, MP3Audio, XvidProfiles, Mpeg2Passes,  Mpeg2Channels, Mpeg2Bitrate, Mpeg2Audio, Mpeg2Stereo, Mpeg2Sample);
+			XvidProfile.AddLevel(Mpeg4Level, Mpeg4Video, Mpeg4Width, Mpeg4Height, MpegFrames, Mpeg4MaxRes);
+			profiles.Add(XvidProfile);
+					
+			CodecCatalog AvcProfile = new CodecCatalog(AvcVideo, AacAudio, AvcProfiles, Mpeg2Passes,  Mpeg2Channels, Mpeg2Bitrate, Mpeg2Audio, Mpeg2Stereo, Mpeg2Sample);
+			AvcProfile.AddLevel(AvcBasic, AvcBasicZalneTrate, AvcBasicWidth, AvcBasicHeight, AvcFrames, AvcBasicMaxRes);
+			AvcProfile.AddLevel(AvcAdvanced, AvcAdvZalneTrate, AvcAdvWidth, AvcAdvHeight, AvcFrames, AvcAdvMaxRes);
+			profiles.Add(AvcProfile);
+		}
+
+		#region OverRide Methods
+		public override string getVWVideoCodec(string codec, double firmware)
+		{
+			if(codec == kVideoMpeg4)
+				return MpegVideo;
+
+			else if(codec == kVideoAVC)
+				return AvcVideo;
+			
+			return AvcVideo;
+		}
+
+		public override string getVWAudioCodec(string codec)
+		{
+			return AacAudio;
+		}
+
+		public override string getVWVideoProfile(string codec, string resolution)
+		{
+			if(codec == kVideoMpeg4)
+				return MpegProfiles[0];
+	
+			else if(codec == kVideoAVC)
+				return AvcProfiles[0];
+
+			return AvcProfiles[0];
+		}
+
+		public override bool getVWVideoCABAC(string codec)
+		{
+			return false;
+		}
+
+		public override string getVWVideoLevel(string codec, string resolution)
+		{
+			if(codec == kVideoMpeg4)
+				return Mpeg4Level;
+
+			else if(codec == kVideoAVC && resolution == "qvga")
+				return AvcBasic;
+
+			else if(codec == kVideoAVC && resolution == kVideoAdvanced)
+				return AvcAdvanced;
+
+			return AvcAdvanced;
+		}
+
+		public override string getVWVideoWidth(string codec, string resolution, double firmware)
+		{
+			return Mpeg4Width[0];
+		}
+
+		public override string getVWVideoHeight(string codec, string resolution, double firmware)
+		{
+			return Mpeg4Height[0];
+		}
+
+		public override string getVWVideoMaxRes(string codec, string resolution)
+		{
+			if(resolution == "qvga")
+				return AvcBasicMaxRes[0];
+
+			else if(resolution == kVideoAdvanced)
+				return AvcAdvMaxRes[1];
+			
+			else 
+				return Mpeg4MaxRes[1];
+		}
+
+		public override bool getVWVideoVgaUUID(string resolution)
+		{
+			return false;
+		}
+
+		public override string getVWVideoCli(string flags, string codec, string resolution)
+		{
+			if(flags == "off")
+				return "";
+			
+			else if (flags == "on" && codec == kVideoMpeg4)
+				return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
+
+			else if(flags == "on" && codec == kVideoAVC)
+				return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
+			
+			return "";
+		}
+		
+		public override string getVWVideoBitrate(string quality, string codec, string resolution, double firmware)
+		{
+			if(quality == "basic" && codec == kVideoMpeg4 && resolution == "qvga")
+				return Mpeg4Video[3];
+
+			else if(quality == "medium" && codec == kVideoMpeg4 && resolution == "qvga")
+				return Mpeg4Video[6];
+
+			else if(quality == kQualityGood && codec == kVideoMpeg4 && resolution == "qvga")
+				return Mpeg4Video[7];
+
+			else if(quality == "best" && codec == kVideoMpeg4 && resolution == "qvga")
+				return Mpeg4Video[8];
+
+			else if(quality == "basic" && codec == kVideoMpeg4 && resolution == kVideoAdvanced)
+				return Mpeg4Video[6];
+
+			else if(quality == "medium" && codec == kVideoMpeg4 && resolution == kVideoAdvanced)
+				return Mpeg4Video[7];
+
+			else if(quality == kQualityGood && codec == kVideoMpeg4 && resolution == kVideoAdvanced)
+				return Mpeg4Video[8];
+
+			else if(quality == "best" && codec == kVideoMpeg4 && resolution == kVideoAdvanced)
+				return "2048";
+
+			else if(quality == "basic" && codec == kVideoAVC && resolution == "qvga")
+				return AvcAdvZalneTrate[0];
+			
+			else if(quality == "medium" && codec == kVideoAVC && resolution == "qvga")
+				return AvcAdvZalneTrate[1];
+			
+			else if(quality == kQualityGood && codec == kVideoAVC && resolution == "qvga")
+				return AvcAdvZalneTrate[2];
+
+			else if(quality == "best" && codec == kVideoAVC && resolution == "qvga")
+				return AvcAdvZalneTrate[3];
+
+			else if(quality == "basic" && codec == kVideoAVC && resolution == kVideoAdvanced)
+				return AvcAdvZalneTrate[1];
+
+			else if(quality == "medium" && codec == kVideoAVC && resolution == kVideoAdvanced)
+				return AvcAdvZalneTrate[2];
+
+			else if(quality == kQualityGood && codec == kVideoAVC && resolution == kVideoAdvanced)
+				return AvcAdvZalneTrate[3];
+
+			else if(quality == "best" && codec == kVideoAVC && resolution == kVideoAdvanced)
+				return "2048";
+
+			return Mpeg4Video[6];
+		}
+		
+		public override string getVWAudioBitrate(string quality, double firmware)
+		{
+			if(quality == "basic")
+				return Mpeg2Audio[2];
+			
+			else if(quality == "medium")
+				return Mpeg2Audio[4];
+
+			else if(quality == kQualityGood)
+				return Mpeg2Audio[6];
+
+			else if(quality == "best")
+				return Mpeg2Audio[7];
+
+			return Mpeg2Audio[6];
+		}
+		#endregion
+	}
+}

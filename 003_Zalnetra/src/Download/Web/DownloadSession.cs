@@ -1,0 +1,69 @@
+using Zalnetra.Core;
+using Zalnetra.Download.Web;
+
+namespace Zalnetra.Download.Web
+{
+    class DownloadSession
+    {
+        private MainController controller;
+        public DownloadSession(MainController zalnetra, DownloadItem downloadItem)
+        {
+            controller = zalnetra;
+            DownloadWorker downloasSession = new DownloadWorker(downloadItem);
+            downloasSession.bnf +=new DownloadAbortHandler(OnDownloadFinished);
+            downloasSession.efb4feae1d7de64a +=new ProgressCallback(OnProgress);
+            System.Threading.Thread dt = new System.Threading.Thread(downloasSession.asv);
+            dt.SetApartmentState(System.Threading.ApartmentState.STA);
+            dt.Start();
+        }
+
+        private void OnProgress(int bytesReceived, int totalBytes, DownloadItem item, double bytesPerSecond, bool refresh)
+        {
+            double dataDownloaded = (double)bytesReceived/1000;
+            item.SetErrorMessage(dataDownloaded.ToString("#,###,##0.0") + " KB");
+            bytesPerSecond /= 1000;
+            item.SetElapsedTime(bytesPerSecond.ToString("###,##0.00") + " KB/s");
+            if (totalBytes != -1)
+            {
+                double intFileSize = ((double)totalBytes/1000);
+                item.SetProgressText(intFileSize.ToString("#,###,##0.0") + " KB");
+                item.SetStatusMessage("Downloading...");
+                int percent = (int)((dataDownloaded / intFileSize) * 100);
+                item.SetOutputPath(percent.ToString()+ "%");
+                int secLeft = (int)((intFileSize - dataDownloaded) / bytesPerSecond);
+                System.TimeSpan t = new System.TimeSpan(0,0,secLeft);
+                item.SetLogText(t.Hours.ToString("00") + ":" + t.Minutes.ToString("00") + ":" + t.Seconds.ToString("00"));
+            }
+            else
+            {
+                item.SetProgressText("Unknown");
+            }
+            if (refresh == true)
+            {
+                controller.ShowDownloadProgress(item);
+            }
+        }
+
+        // Event Handler
+        private void OnDownloadFinished(DownloadItem item, bool aborted)
+        {
+            if (aborted == false)
+            {
+                item.SetProgressText(item.GetErrorMessage());
+                item.SetStatusMessage("Download Complete");
+                item.SetElapsedTime("");
+                item.SetLogText("");
+                controller.ShowDownloadProgress(item);
+            }
+            else
+            {
+                item.SetProgressText("");
+                item.SetErrorMessage("");
+                item.SetOutputPath("");
+                item.SetElapsedTime("");
+                item.SetLogText("");
+                controller.ShowDownloadProgress(item);
+            }
+        }      
+    }
+}

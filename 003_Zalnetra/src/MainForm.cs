@@ -1,0 +1,908 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+using System.Reflection;
+
+using Skybound.Gecko;
+
+using System.IO;
+
+using Shell32;
+using Zalnetra.Win32.Shell;
+
+
+namespace Zalnetra
+{
+    public partial class MainForm : System.Windows.Forms.Form
+    {
+       
+
+        public void NavigateWizard(string container, string videoOption, string audioOption, string length, string width, string height, string aspect)
+        {
+            string query = "?version=" + labelVersion.Text + "&length=" + length;
+
+            if (tabControlWizard.SelectedTab == tabNormal1)
+            {
+                if (comboBoxSteps.Text == "Show All Steps")
+                {
+                    query = query + "&con=" + container + "&vco=" + videoOption + "&aco=" + audioOption + "&res=" + width + "x" + height + "&asp=" + aspect;
+                    _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/normal/2.php" + query);
+                    return;
+                }
+                if (comboBoxSteps.Text == "Skip Step 2")
+                {
+                    query = query + "&skip=O";
+                    _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/normal/3.php" + query);
+                    this.panelBackStep1.BackColor = System.Drawing.Color.Transparent;
+                    this.labelTitle2.Visible = true;
+                    return;
+                }
+                if (comboBoxSteps.Text == "Skip Steps 2 and 3")
+                {
+                    query = query + "&skip=OT";
+                    _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/normal/4.php" + query);
+                    this.panelBackStep1.BackColor = System.Drawing.Color.Transparent;
+                    this.labelTitle2.Visible = true;
+                    this.labelTitle3.Visible = true;
+                    return;
+                }
+            }
+        }
+
+
+        private void init_wizard(string t)
+        {
+            if (t == "normal")
+            {
+                this.panelBackStep1.Visible = false;
+                this.labelTitle2.Visible = false;
+                this.labelTitle3.Visible = false;
+                this.labelClassic.Visible = false;
+                this.labelClassicType.Text = "";
+                this.labelClassicDestination.Text = "";
+                this.labelClassicSource.Text = "";
+                this.textboxPrompt.Text = "";
+                this.panelBackStep1.BackColor = System.Drawing.Color.Transparent;
+                this.labelTitle2.BackColor = System.Drawing.Color.Transparent;
+                this.labelTitle3.BackColor = System.Drawing.Color.Transparent;
+                this.labelClassic.BackColor = System.Drawing.Color.Transparent;
+                this.tabControlWizard.SelectedTab = tabNormal1;
+            }
+            if (t == "power")
+            {
+                this.labelPower2Type.Text = "";
+                this.labelPower2Source.Text = "";
+                this.labelPower3Size.Text = "";
+                this.tabControlWizard.SelectedTab = tabPower1;
+            }
+        }
+
+        private void StartWizard(string t)
+        {
+            init_wizard(t);
+
+            if (headtitle.Text == "Prompt")
+            {
+                _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/index.php" + get_url());
+            }
+
+            if (headtitle.Text == "Normal")
+            {
+                _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/normal/1.php" + get_url());
+            }
+
+            if (headtitle.Text == "Power")
+            {
+                _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/power/1.php" + get_url());
+            }
+        }
+
+        private void wizard_load()
+        {
+            this.comboBoxWidth.SelectedIndex = 0;
+            this.comboBoxHeight.SelectedIndex = 0;
+            this.numericUpDownCrop.Text = "0";
+            this.comboBoxAspect.SelectedIndex = 0;
+            this.groupBoxOrientation.Visible = true;
+        }
+
+
+        private void StartConvert(string files, string sourcefile, string con, string localDestination, string localFileName)
+        {
+            string destination = comboBoxDestination.Text;
+            string package = "VideoWizard";
+            string setting01 = engine.ReadSetting01(destination, package);
+            string setting02 = engine.ReadSetting02(destination, package);
+            string setting03 = engine.ReadSetting03(destination, package);
+            string setting04 = engine.ReadSetting04(destination, package);
+            string setting05 = engine.ReadSetting05(destination, package);
+            string setting06 = engine.ReadSetting06(destination, package);
+            string setting07 = engine.ReadSetting07(destination, package);
+            string setting08 = engine.ReadSetting08(destination, package);
+            string setting09 = engine.ReadSetting09(destination, package);
+            string setting10 = engine.ReadSetting10(destination, package);
+            string setting11 = engine.ReadSetting11(destination, package);
+            string setting12 = engine.ReadSetting12(destination, package);
+            string setting13 = engine.ReadSetting13(destination, package);
+            string setting14 = engine.ReadSetting14(destination, package);
+            string setting15 = engine.ReadSetting15(destination, package);
+            bool setting16 = engine.ReadSetting16(destination, package);
+            bool setting17 = engine.ReadSetting17(destination, package);
+            string setting18 = engine.ReadSetting18(destination, package);
+            string setting19 = engine.ReadSetting19(destination, package);
+            string setting20 = engine.ReadSetting20(destination, package);
+            string setting21 = engine.ReadSetting21(destination, package);
+            string setting22 = engine.ReadSetting22(destination, package);
+            string setting23 = engine.ReadSetting23(destination, package);
+            string setting24 = engine.ReadSetting24(destination, package);
+            string setting25 = engine.ReadSetting25(destination, package);
+            string setting26 = engine.ReadSetting26(destination, package);
+            string setting27 = engine.ReadSetting27(destination, package);
+            string setting28 = engine.ReadSetting28(destination, package);
+            bool setting29 = engine.ReadSetting29(destination, package);
+            bool setting30 = engine.ReadSetting30(destination, package);
+            string setting31 = engine.ReadSetting31(destination, package);
+            bool setting32 = engine.ReadSetting32(destination, package);
+            string setting33 = engine.ReadSetting33(destination, package);
+            bool setting34 = engine.ReadSetting34(destination, package);
+            string setting35 = engine.ReadSetting35(destination, package);
+            string setting36 = engine.ReadSetting36(destination, package);
+            string setting37 = engine.ReadSetting37(destination, package);
+            string setting38 = engine.ReadSetting38(destination, package);
+            bool setting39 = engine.ReadSetting39(destination, package);
+            string setting40 = engine.ReadSetting40(destination, package);
+            bool setting41 = engine.ReadSetting41(destination, package);
+            bool setting42 = engine.ReadSetting42(destination, package);
+            string setting43 = engine.ReadSetting43(destination, package);
+            string setting44 = engine.ReadSetting44(destination, package);
+            string setting45 = engine.ReadSetting45(destination, package);
+            string setting46 = engine.ReadSetting46(destination, package);
+            string setting47 = engine.ReadSetting47(destination, package);
+            string setting48 = engine.ReadSetting48(destination, package);
+            string setting49 = engine.ReadSetting49(destination, package);
+            double localVideoLength = double.Parse(labelVideoLength.Text);
+
+            setting04 = engine.ResolveSetting04(destination, files, localVideoLength);
+
+            setting43 = engine.ResolveSetting43(destination, files);
+
+            setting05 = engine.ResolveSetting05(destination, files, sourcefile);
+
+            setting42 = engine.ResolveSetting42(destination, files);
+
+            setting06 = engine.ResolveSetting06(destination, files, sourcefile);
+
+            setting11 = engine.ResolveSetting11(destination, files, sourcefile, localVideoLength);
+
+            setting12 = engine.ResolveSetting12(destination, files, sourcefile, localVideoLength);
+
+            setting15 = engine.ResolveSetting15(destination, files, sourcefile);
+
+            setting41 = engine.ResolveSetting41(destination, sourcefile);
+
+            setting26 = engine.ResolveSetting26(destination, localDestination, files, sourcefile);
+
+            setting08 = engine.ResolveSetting08(destination, con, files, sourcefile, localVideoLength);
+
+            setting45 = engine.ResolveSetting45(destination, localFileName, localVideoLength);
+
+            setting29 = engine.ResolveSetting29(comboBoxWidth.Text);
+
+            setting30 = engine.ResolveSetting30(comboBoxWidth.Text);
+
+            setting32 = engine.ResolveSetting32(comboBoxWidth.Text);
+
+            setting33 = engine.ResolveSetting33(comboBoxWidth.Text, numericUpDownCrop.Text);
+
+            setting26 = engine.AdjustSetting26(comboBoxHeight.Text, setting26);
+
+            setting14 = engine.ResolveSetting14(comboBoxHeight.Text);
+
+            setting03 = engine.ResolveSetting03(comboBoxAspect.Text);
+
+            engine.StartConversion(destination, package, package, setting01, setting02, setting03, setting04, setting05, setting06, setting07, setting08, setting09, setting10,
+            setting11, setting12, setting13, setting14, setting15, setting16, setting17, setting18, setting19, setting20, setting21, setting22, setting23, setting24, setting25,
+            setting26, setting27, setting28, setting29, setting30, setting31, setting32, setting33, setting34, setting35, setting36, setting37, setting38, setting39, setting40,
+            setting42, setting41, setting43, setting44, setting45, setting46, setting47, setting48, setting49);
+
+        }
+
+        public void AddListItem(string destination)
+        {
+            comboBoxDevice.Items.Add(destination);
+            comboBoxDevice.SelectedIndex = 0;
+        }
+
+        public void SelectDeviceEntry(string destination)
+        {
+            comboBoxDeviceCategory.SelectedIndex = comboBoxDeviceCategory.Items.IndexOf(destination);
+        }
+
+        public void SelectListEntry(string destination)
+        {
+            comboBoxDevice.SelectedIndex = comboBoxDevice.Items.IndexOf(destination);
+        }
+
+        public void AddTableRow(string source, string destination, string convertorder, string tomake,
+            string towidth, string toheight, string tofilename)
+        {
+            ListViewItem lvi = new ListViewItem(source);
+            ListViewItem.ListViewSubItem lvi0 = new ListViewItem.ListViewSubItem(lvi, destination);
+            ListViewItem.ListViewSubItem lvi1 = new ListViewItem.ListViewSubItem(lvi, convertorder);
+            ListViewItem.ListViewSubItem lvi2 = new ListViewItem.ListViewSubItem(lvi, tomake);
+            ListViewItem.ListViewSubItem lvi3 = new ListViewItem.ListViewSubItem(lvi, towidth);
+            ListViewItem.ListViewSubItem lvi4 = new ListViewItem.ListViewSubItem(lvi, toheight);
+            ListViewItem.ListViewSubItem lvi5 = new ListViewItem.ListViewSubItem(lvi, tofilename);
+
+            lvi.SubItems.Add(lvi0);
+            lvi.SubItems.Add(lvi1);
+            lvi.SubItems.Add(lvi2);
+            lvi.SubItems.Add(lvi3);
+            lvi.SubItems.Add(lvi4);
+            lvi.SubItems.Add(lvi5);
+
+            listviewQueue.Items.Add(lvi);
+        }
+
+        public void UpdateRowAsync(int index, string source, string destination, string convertorder, string tomake,
+            string towidth, string toheight, string tofilename)
+        {
+            string[] s = new string[8];
+            s[0] = index.ToString();
+            s[1] = source;
+            s[2] = destination;
+            s[3] = convertorder;
+            s[4] = tomake;
+            s[5] = towidth;
+            s[6] = toheight;
+            s[7] = tofilename;
+            InvokeUpdateRow(s);
+        }
+
+        private void UpdateQueueDelegate(object data)
+        {
+            // Parse the data into it's little pieces.
+            string[] rowdata = (string[])data;
+            int row = int.Parse(rowdata[0]);
+            System.Windows.Forms.ListViewItem RowData = listviewQueue.Items[row];
+
+
+            // Update a row witth new data.
+            for (int index = 0; index < 7; index++)
+            {
+                RowData.SubItems[index].Text = rowdata[index + 1];
+            }
+            listviewQueue.Invalidate();
+        }
+
+        private void InvokeUpdateRow(string[] rowdata)
+        {
+            updateRowHandler = new UpdateItemDelegate(UpdateQueueDelegate);
+            this.listviewQueue.Invoke(updateRowHandler, new object[] { rowdata });
+        }
+
+
+        public void AppendLog(string status)
+        {
+            if (checkboxLogging.Checked == true)
+            {
+                
+                    richtextboxLogger.AppendText(status);
+            }
+        }
+
+        public void AppendLogLine(string status)
+        {
+            if (checkboxLogging.Checked == true)
+            {
+                
+                   richtextboxLogger.AppendText(status + Environment.NewLine);
+            }
+        }
+
+        public void AppendTimestampedLog(string status)
+        {
+            if (checkboxLogging.Checked == true)
+            {
+                string tmsg;
+                tmsg = "[" + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second + ":" + DateTime.Now.Millisecond + "] ";
+                richtextboxLogger.AppendText(tmsg + status + Environment.NewLine);
+            }
+        }
+
+        public void AppendBoldLog(string status)
+        {
+            if (checkboxLogging.Checked == true)
+            {
+               
+                    richtextboxLogger.SelectionFont = new Font(richtextboxLogger.Font, richtextboxLogger.Font.Style | FontStyle.Bold);
+                    richtextboxLogger.AppendText(status + Environment.NewLine);
+                    richtextboxLogger.SelectionFont = new Font(richtextboxLogger.Font, richtextboxLogger.Font.Style);
+                
+                
+            }
+        }
+
+        public void AppendErrorLog(string status)
+        {
+            if (checkboxLogging.Checked == true)
+            {
+                
+                    richtextboxLogger.SelectionFont = new Font(richtextboxLogger.Font, richtextboxLogger.Font.Style | FontStyle.Bold);
+                    richtextboxLogger.SelectionColor = Color.Red;
+                    richtextboxLogger.AppendText(status + Environment.NewLine);
+                    richtextboxLogger.SelectionFont = new Font(richtextboxLogger.Font, richtextboxLogger.Font.Style);
+                    richtextboxLogger.SelectionColor = Color.Black;
+                
+            }
+        }
+
+        private string GetFolder(string initialpath)
+        {
+            Shell32.ShellClass sh = new ShellClass();
+
+            Folder2 f = (Folder2)(Shell32.Folder)sh.BrowseForFolder(0,
+                "Select a directory.", 0, Missing.Value);
+
+            if (f != null)
+                initialpath = f.Self.Path;
+
+            return initialpath;
+        }
+
+        public void SetBalloonText(string destination)
+        {
+            _notifyIcon.Text = destination;
+        }
+
+        public void SetTop(int t)
+        {
+            base.Top = t;
+        }
+
+        public void SetLeft(int t)
+        {
+            base.Left = t;
+        }
+
+        public void SetWidth(int t)
+        {
+            base.Width = t;
+        }
+
+        public void SetHeight(int t)
+        {
+            base.Height = t;
+        }
+
+        public void SetProgressWidth(int t)
+        {
+            this.panelSettings.Width = t;
+        }
+
+        public void SelectSourceItem(string t)
+        {
+            comboBoxDestination.SelectedIndex = comboBoxDestination.Items.IndexOf(t);
+        }
+
+        public void SelectTargetItem(string t)
+        {
+			
+            comboBoxTarget.SelectedIndex = comboBoxTarget.Items.IndexOf(t);
+        }
+
+        public void SelectFormatItem(string t)
+        {
+            comboBoxFolder.SelectedIndex = comboBoxFolder.Items.IndexOf(t);
+        }
+
+        public void SetInputPath(string t)
+        {
+            textBoxAVISYNTH.Text = t;
+        }
+
+        public void SetOutputPath(string t)
+        {
+            textBoxMKVTYPE.Text = t;
+        }
+
+        public void SetOptionChecked(bool t)
+        {
+            checkboxVideoThumbnail.Checked = t;
+        }
+
+        public void SetDurationText(string t)
+        {
+            textBox27.Text = t;
+        }
+
+        public void SetJobEnabled(bool t)
+        {
+            checkboxavisyntha.Checked = t;
+        }
+
+        public void SetLengthText(string t)
+        {
+            labelVideoLength.Text = t;
+        }
+
+        public void SetTitleText(string t)
+        {
+            textBoxVolume2.Text = t;
+        }
+
+        public void AddPresetEntry(string t)
+        {
+            comboBoxPreset.Items.Add(t);
+            comboBoxPreset.SelectedIndex = 0;
+        }
+
+        public void SelectPresetIndex(string t)
+        {
+            comboBoxPresetCategory.SelectedIndex = comboBoxPresetCategory.Items.IndexOf(t);
+        }
+
+        public void SelectPresetEntry(string t)
+        {
+            comboBoxPreset.SelectedIndex = comboBoxPreset.Items.IndexOf(t);
+        }
+
+        public void AddTargetItem(string t)
+        {
+            comboBoxTarget.Items.Add(t);
+            comboBoxTarget.SelectedIndex = 0;
+        }
+
+        public void AddPresetAndList(string name)
+        {
+            int index = comboBoxPreset.Items.Add(name);
+            comboBoxPreset.SelectedIndex = index;
+
+            if (comboBoxPresetCategory.Text == comboBoxDeviceCategory.Text)
+            {
+                comboBoxDevice.Items.Add(name);
+            }
+
+            if (comboBoxPresetCategory.Text == comboBoxDestination.Text)
+            {
+                comboBoxTarget.Items.Add(name);
+            }
+        }
+
+        public void RenameSelectedPreset(string name)
+        {
+            string oldName = comboBoxPreset.Text;
+            comboBoxPreset.Items.RemoveAt(comboBoxPreset.SelectedIndex);
+            int index = comboBoxPreset.Items.Add(name);
+            comboBoxPreset.SelectedIndex = index;
+
+            if (comboBoxPresetCategory.Text == comboBoxDeviceCategory.Text)
+            {
+                string selected = comboBoxDevice.Text;
+                index = comboBoxDevice.FindStringExact(oldName);
+                comboBoxDevice.Items.RemoveAt(index);
+                index = comboBoxDevice.Items.Add(name);
+                if (oldName == selected)
+                {
+                    comboBoxDevice.SelectedIndex = index;
+                }
+            }
+
+            if (comboBoxPresetCategory.Text == comboBoxDestination.Text)
+            {
+                string selected = comboBoxTarget.Text;
+                index = comboBoxTarget.FindStringExact(oldName);
+                comboBoxTarget.Items.RemoveAt(index);
+                index = comboBoxTarget.Items.Add(name);
+                if (oldName == selected)
+                {
+                    comboBoxTarget.SelectedIndex = index;
+                    engine.SaveSettings(textBoxAVISYNTH.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxMKVTYPE.Text, comboBoxFolder.Text,
+                        checkboxVideoThumbnail.Checked, textBox27.Text, checkboxavisyntha.Checked, labelVideoLength.Text, textBoxVolume2.Text,
+                        checkboxAutoConvert.Checked, textboxAutoQueue2.Text, textboxAutoQueue.Text, checkboxAggressiveAutoQueue.Checked,
+                        comboBoxSteps.Text, headtitle.Text, checkboxBatchConvert.Checked);
+                }
+            }
+        }
+
+        public void ResetBusyFlag()
+        {
+            isBusy = false;
+        }
+
+        public void RestartAutoTimer()
+        {
+            if (checkboxAutoConvert.Checked)
+            {
+                if (!IsAutoQueueConfigured())
+                {
+                    return;
+                }
+
+                timer1.Stop();
+                timer1.Interval = int.Parse(textboxAutoQueue.Text) * 60 * 1000;
+                timer1.Start();
+            }
+        }
+
+        public void SetAutoEnabled(bool t)
+        {
+            checkboxAutoConvert.Checked = t;
+        }
+
+        public void SetWatchFolder(string t)
+        {
+            textboxAutoQueue2.Text = t;
+        }
+
+        public void SetIntervalMinutes(string t)
+        {
+            textboxAutoQueue.Text = t;
+        }
+
+        public void SetAutoOptions(bool t)
+        {
+            checkboxAggressiveAutoQueue.Checked = t;
+            checkAutoQueueLast.Checked = t;
+        }
+
+        public void SelectStepOption(string t)
+        {
+            comboBoxSteps.SelectedIndex = comboBoxSteps.Items.IndexOf(t);
+        }
+
+        public void SelectPowerMode(string t)
+        {
+            headtitle.SelectedIndex = headtitle.Items.IndexOf(t);
+        }
+
+        public void SetSkipOption(bool t)
+        {
+            checkboxBatchConvert.Checked = t;
+        }
+
+        public void ClearNormalList()
+        {
+            listviewOriginalQueue.Items.Clear();
+            listviewOriginalQueue.Items.Clear();
+        }
+
+        public void AddNormalRow(string source, string filename, string formatfilename)
+        {
+            ListViewItem lvi = new ListViewItem(source);
+            ListViewItem.ListViewSubItem lvi2 = new ListViewItem.ListViewSubItem(lvi, filename);
+            ListViewItem.ListViewSubItem lvi3 = new ListViewItem.ListViewSubItem(lvi, formatfilename);
+
+            lvi.SubItems.Add(lvi2);
+            lvi.SubItems.Add(lvi3);
+
+            listviewOriginalQueue.Items.Add(lvi);
+        }
+
+        public void ClearSecondList()
+        {
+            listviewTempFiles.Items.Clear();
+            listviewTempFiles.Items.Clear();
+        }
+
+        public void AddSecondRow(string source, string filename, string formatfilename)
+        {
+            ListViewItem lvi = new ListViewItem(source);
+            ListViewItem.ListViewSubItem lvi2 = new ListViewItem.ListViewSubItem(lvi, filename);
+            ListViewItem.ListViewSubItem lvi3 = new ListViewItem.ListViewSubItem(lvi, formatfilename);
+
+            lvi.SubItems.Add(lvi2);
+            lvi.SubItems.Add(lvi3);
+
+            listviewTempFiles.Items.Add(lvi);
+        }
+
+        public void ResetDeviceFields()
+        {
+            textBox_input.Text = "";
+            comboBoxDeviceN.Text = "DeviceN";
+            comboBoxIndexN.Text = "IndexN";
+        }
+
+        ///////////////////////
+        //INIT
+        ///////////////////////
+        private void init_import(string file)
+        {
+            if (_webBrowserStart.Dock != DockStyle.Fill)
+            {
+                return;
+            }
+
+            _webBrowserBlank.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/interstitial/index.php?source=" + file);
+            ClearImportState();
+        }
+
+        private void init_main()
+        {
+            comboBoxMessage.SelectedIndex = 2;
+            write_settings("Zalnetra Converter");
+            labelVersion.Text = Application.ProductVersion.Substring(0, 4);
+        }
+
+        public void OpenInputSource(string file)
+        {
+
+            if (!engine.is_file(file))
+            {
+                string t = engine.is_open();
+
+                if (t != "")
+                {
+                    file = t;
+                }
+                else
+                {
+                    DisableImport();
+                    return;
+                }
+            }
+
+
+            write_settings(engine.getfilename(file));
+
+            if (!engine.is_mobile(file))
+            {
+                NavigateStart();
+            }
+        }
+
+        public void NavigateStart()
+        {
+            _webBrowserStart.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/start/index.php" + get_url());
+        }
+
+        string get_product()
+        {
+            return engine.Readproduct(comboBoxDestination.Text);
+        }
+
+        string get_url()
+        {
+            return "?version=" + labelVersion.Text;
+        }
+
+        private void write_settings(string file)
+        {
+            Text = file;
+            contextMenuNotify.Items[0].Text = "Open " + file;
+            _notifyIcon.Text = file;
+        }
+
+        public string GetVersion()
+        {
+            return labelVersion.Text;
+        }
+
+        public string GetSelectedProfile()
+        {
+            return comboBoxDestination.Text;
+        }
+
+        public string GetStartupPath()
+        {
+            return System.Windows.Forms.Application.StartupPath;
+        }
+
+        public bool ShellOpenFiles(string[] s)
+        {
+            ShellFileOperation si = new ShellFileOperation();
+            si.Operation = ShellFileOperation.FileOperationType.Delete;
+            si.OwnerWindow = this.Handle;
+            si.SourcePaths = s;
+
+            return si.Execute();
+        }
+
+        public bool ShellCopyFiles(string[] s, string[] ss)
+        {
+            ShellFileOperation si = new ShellFileOperation();
+            si.Operation = ShellFileOperation.FileOperationType.Action1;
+            si.OwnerWindow = this.Handle;
+            si.SourcePaths = s;
+            si.TargetPaths = ss;
+
+            return si.Execute();
+        }
+
+        public bool ShellMoveFiles(string[] s, string[] ss)
+        {
+            ShellFileOperation si = new ShellFileOperation();
+            si.Operation = ShellFileOperation.FileOperationType.Action2;
+            si.OwnerWindow = this.Handle;
+            si.SourcePaths = s;
+            si.TargetPaths = ss;
+
+            return si.Execute();
+        }
+
+        ///////////////////////////////////
+        /// CRASH_DUMP
+        ///////////////////////////////////
+        private void CustomExceptionHandler(int type, string myCustomExceptionType, Exception ex)
+        {
+            string error = "";
+            string errortitle = "";
+            string errormessage = "";
+            string errortext = "";
+            if (type == 0)
+            {
+                error = "000100";
+                errormessage = "Possible Problem: There is a problem with your configuration.\nPossible Solution: Manually delete the following two to four directories:\nOn XP/Vista: " + System.Windows.Forms.Application.StartupPath + "\nOn XP/Vista: " + Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Contoso Media\\\nOn Vista: C:\\Users\\[USERNAME]\\AppData\\Contoso Media\\\nOn Vista: C:\\Users\\[USERNAME]\\AppData\\Local\\VirtualStore\\Program Files\\Contoso Media\\\nThen re-install this converter.";
+                if (myCustomExceptionType == "FileNotFoundException")
+                {
+                    if (ex.Message.EndsWith("Program.xml'."))
+                    {
+                        error = "000101";
+                        errormessage = "Problem: Your settings file (Program.xml) is missing.\nSolution: Re-install this converter.";
+                    }
+                    else if (ex.Message.EndsWith("Device.xml'."))
+                    {
+                        error = "000102";
+                        errormessage = "Problem: Your settings file (Device.xml) is missing.\nSolution: Re-install this converter.";
+                    }
+                    else
+                    {
+                        string[] tfolders;
+                        tfolders = engine.getfolder();
+
+                        int ti = 200;
+                        for (int i = 0; i < tfolders.Length; i++)
+                        {
+                            if (ex.Message.EndsWith(tfolders[i] + ".xml'."))
+                            {
+                                error = "000" + ti.ToString();
+                                errormessage = "Problem: Required profiles file (" + tfolders[i] + ".xml) is missing.\nSolution: Re-install this converter.";
+                            }
+                            ti++;
+                        }
+                    }
+                }
+                errortitle = "Could Not Start Zalnetra (Error Code:" + error + ")";
+                errortext = "An error occured while trying to load the converter.\nYou will not be able to use the converter until you fix the cause of this problem.\nTo copy the text of this message press CTRL+C\n\n" + errormessage + "\n\nFull Error Details:\n" + ex.ToString();
+            }
+            if (type == 1)
+            {
+                errortitle = "Cannot Close Zalnetra Properly (Error Code: 000300)";
+                errortext = "An error occured while trying to close Zalnetra.\nYour settings were not saved properly.\n\n\nFull Error Details:\n" + ex.ToString();
+            }
+            if (type == 2222)
+            {
+                errortitle = "Add to Queue Failed (Error Code: 002222)";
+                errortext = "You must select a video file before adding it to the queue.\n";
+            }
+            if (type == 2223)
+            {
+                errortitle = "Cannot Start Conversion (Error Code: 002223)";
+                errortext = "You must select a video file before starting the conversion.\n";
+            }
+            System.Windows.Forms.MessageBox.Show(errortext, errortitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
+
+
+        /////////////////////////////////
+        /// AQ Form
+        /////////////////////////////////
+        private bool IsAutoQueueConfigured()
+        {
+            if (textboxAutoQueue2.Text == "")
+            {
+                return false;
+            }
+
+            if (textboxAutoQueue.Text == "")
+            {
+                return false;
+            }
+
+            return true;
+        }
+        private void aqt_control(object aq, EventArgs e)
+        {
+            timer1.Stop();
+            AppendLogLine("* Automated Queue Tick *");
+            string fpath = textboxAutoQueue2.Text;
+            try
+            {
+
+                string[] folders;
+                string[] files;
+                int fnumber;
+                if (System.IO.Directory.Exists(fpath) == false)
+                    return;
+                else
+                {
+                    fnumber = 0;
+                    folders = System.IO.Directory.GetDirectories(fpath);
+                    foreach (string folder in folders)
+                    {
+                        fnumber = fnumber + System.IO.Directory.GetFiles(folder).Length;
+                    }
+                    fnumber = fnumber + System.IO.Directory.GetFiles(fpath).Length;
+                    files = new string[fnumber];
+                    System.IO.Directory.GetFiles(fpath).CopyTo(files, 0);
+                    fnumber = System.IO.Directory.GetFiles(fpath).Length;
+                    foreach (string folder in folders)
+                    {
+                        System.IO.Directory.GetFiles(folder).CopyTo(files, fnumber);
+                        fnumber += System.IO.Directory.GetFiles(folder).Length;
+                    }
+                    string srcFilePath = "";
+                    DateTime earliest = new DateTime();
+                    System.IO.FileInfo info;
+                    foreach (string file in files)
+                    {
+                        srcFilePath = file;
+                        if (srcFilePath.ToLower().EndsWith("avi") || srcFilePath.ToLower().EndsWith("mpg") || srcFilePath.ToLower().EndsWith("wmv") || srcFilePath.ToLower().EndsWith("vob") || srcFilePath.ToLower().EndsWith("mov"))
+                        {
+                            info = new System.IO.FileInfo(srcFilePath);
+                            DateTime ctime = info.CreationTime, mtime = info.LastWriteTime, earliest2;
+                            if (DateTime.Compare(ctime, mtime) > 0)
+                                earliest2 = ctime;
+                            else if (DateTime.Compare(ctime, mtime) < 0)
+                                earliest2 = mtime;
+                            else
+                                earliest2 = ctime;
+                            earliest = DateTime.Now.AddMinutes(-int.Parse(textboxAutoQueue.Text));
+                            if (DateTime.Compare(earliest2, earliest) > 0)
+                                engine.QueueFile(srcFilePath);
+                        }
+                    }
+                }
+            }
+            catch (System.IO.IOException eq)
+            {
+                System.Windows.Forms.MessageBox.Show("Error: Drive not ready or directory does not exist\n");
+            }
+            catch (UnauthorizedAccessException eq)
+            {
+                System.Windows.Forms.MessageBox.Show("Error: Drive or directory access denied\n");
+            }
+            catch (Exception eq)
+            {
+                System.Windows.Forms.MessageBox.Show("Error:" + eq);
+            }
+
+            timer1.Start();
+        }
+
+        private void NotifyIcon1_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            _notifyIcon.Visible = false;
+            base.Show();
+            WindowState = FormWindowState.Normal;
+        }
+        private void NotifyShow_Click(object sender, EventArgs e)
+        {
+            _notifyIcon.Visible = false;
+            base.Show();
+            WindowState = FormWindowState.Normal;
+        }
+
+        private void Notifyexit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        public void SetNotifyText(string t)
+        {
+            _notifyIcon.Text = t;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

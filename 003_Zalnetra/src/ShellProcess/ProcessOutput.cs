@@ -1,0 +1,4 @@
+namespace Zalnetra.ShellProcess
+{
+    public delegate void ShellEventHandler(object sender, ShellEventArgs e);
+}
