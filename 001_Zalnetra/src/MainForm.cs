@@ -872,7 +872,7 @@ namespace Zalnetra
 
             Process oProc = new Process();
             oProc.StartInfo.FileName = "AddToItunes.exe";
-            oProc.StartInfo.WorkingDirectory = GetStartupPath() + "\\Tools\\AddToItunes";
+            oProc.StartInfo.WorkingDirectory = Path.Combine(GetStartupPath(), "Tools", "AddToItunes");
             oProc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             oProc.StartInfo.Arguments = "-add \"" + (filename ?? "").Replace("\"", "") + "\"";
             try

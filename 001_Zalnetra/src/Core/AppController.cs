@@ -35,28 +35,28 @@ namespace Zalnetra.Core
 
 		private void DetectSites()
 		{
-			string path = gui.GetTitle() + "\\Icons";
+			string path = System.IO.Path.Combine(gui.GetTitle(), "Icons");
 			string[] files = Zalnetra.ShellProcess.FileHelper.GetFiles(path);
 			for (int index = 0; index < files.Length; index++)
 			{
 				string file = files[index];
-				if (file == path + "\\YouTube.ico")
+				if (file == System.IO.Path.Combine(path, "YouTube.ico"))
 				{
 					siteFlags++;
 				}
-				if (file == path + "\\MySpace.ico")
+				if (file == System.IO.Path.Combine(path, "MySpace.ico"))
 				{
 					siteFlags += 2;
 				}
-				if (file == path + "\\Veoh.ico")
+				if (file == System.IO.Path.Combine(path, "Veoh.ico"))
 				{
 					siteFlags += 4;
 				}
-				if (file == path + "\\Dailymotion.ico")
+				if (file == System.IO.Path.Combine(path, "Dailymotion.ico"))
 				{
 					siteFlags += 8;
 				}
-				if (file == path + "\\Metacafe.ico")
+				if (file == System.IO.Path.Combine(path, "Metacafe.ico"))
 				{
 					siteFlags += 16;
 				}
@@ -65,12 +65,12 @@ namespace Zalnetra.Core
 
 		private void ReadSettings()
 		{
-			Zalnetra.XML.RootTypes.Settings settings = Zalnetra.XML.RootTypes.Settings.loadSettings(GetSettingsFolder("Settings\\Program.xml"), "Settings\\Program.xml");
+			Zalnetra.XML.RootTypes.Settings settings = Zalnetra.XML.RootTypes.Settings.loadSettings(GetSettingsFolder(System.IO.Path.Combine("Settings", "Program.xml")), System.IO.Path.Combine("Settings", "Program.xml"));
 			appSettings = settings.getSettings();
 			if (appSettings.GetUiSettings().GetFirstRun())
 			{
 				CreateFolders();
-				appSettings.GetDownloaderOptions().SetFolder(Zalnetra.ShellProcess.FileHelper.GetPersonalFolder() + "\\Torneto\\Downloads");
+				appSettings.GetDownloaderOptions().SetFolder(System.IO.Path.Combine(Zalnetra.ShellProcess.FileHelper.GetPersonalFolder(), "Torneto", "Downloads"));
 				SaveSettings();
 			}
 			gui.LoadSettings(appSettings);
@@ -112,17 +112,17 @@ namespace Zalnetra.Core
 
 		private void CreateFolders()
 		{
-			string subFolder = "\\Torneto\\DownloaderApp2";
+			string subFolder = System.IO.Path.Combine("Torneto", "DownloaderApp2");
 			string documents = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 			string appPath = gui.GetTitle();
 			string[] folders = new string[]
 			{
-				documents + "\\Torneto",
-				documents + "\\Torneto\\Downloads",
-				appData + "\\Torneto",
-				appData + subFolder,
-				appData + subFolder + "\\Settings"
+				System.IO.Path.Combine(documents, "Torneto"),
+				System.IO.Path.Combine(documents, "Torneto", "Downloads"),
+				System.IO.Path.Combine(appData, "Torneto"),
+				System.IO.Path.Combine(appData, subFolder),
+				System.IO.Path.Combine(appData, subFolder, "Settings")
 			};
 			foreach (string path in folders)
 			{
@@ -131,16 +131,16 @@ namespace Zalnetra.Core
 					Zalnetra.ShellProcess.FileHelper.CreateDirectory(path);
 				}
 			}
-			string target = appData + subFolder + "\\Settings\\Program.xml";
+			string target = System.IO.Path.Combine(appData, subFolder, "Settings", "Program.xml");
 			if (!Zalnetra.ShellProcess.FileHelper.FileExists(target))
 			{
-				Zalnetra.ShellProcess.FileHelper.CopyFile(appPath + "\\Settings\\Program.xml", target);
+				Zalnetra.ShellProcess.FileHelper.CopyFile(System.IO.Path.Combine(appPath, "Settings", "Program.xml"), target);
 			}
 		}
 
 		private string GetSettingsFolder(string fileName)
 		{
-			string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Torneto\\DownloaderApp2\\";
+			string folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Torneto", "DownloaderApp2") + System.IO.Path.DirectorySeparatorChar;
 			if (Zalnetra.ShellProcess.FileHelper.FileExists(folder + fileName))
 			{
 				return folder;
@@ -165,7 +165,7 @@ namespace Zalnetra.Core
 		{
 			if (item.GetFileName().EndsWith(".mp4") && appSettings.GetDownloaderOptions().GetAutoConvert())
 			{
-				gui.ShowMessage(item.GetDestinationFolder() + "\\" + item.GetFileName());
+				gui.ShowMessage(System.IO.Path.Combine(item.GetDestinationFolder(), item.GetFileName()));
 			}
 		}
 
@@ -187,7 +187,7 @@ namespace Zalnetra.Core
 
 		public void SaveSettings()
 		{
-			Zalnetra.XML.RootTypes.Settings.saveSettings(new Zalnetra.XML.RootTypes.Settings(appSettings), GetSettingsFolder("Settings\\Program.xml"), "Settings\\Program.xml");
+			Zalnetra.XML.RootTypes.Settings.saveSettings(new Zalnetra.XML.RootTypes.Settings(appSettings), GetSettingsFolder(System.IO.Path.Combine("Settings", "Program.xml")), System.IO.Path.Combine("Settings", "Program.xml"));
 		}
 
 		public int GetSiteFlags()

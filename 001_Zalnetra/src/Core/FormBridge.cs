@@ -75,7 +75,7 @@ namespace Zalnetra.Core
         public bool IsEnabled()
         {
             AppSettings mySettings = logic.GetSettings();
-            return mySettings.GetUiSettings().IsEnabled();
+            return mySettings.GetUiSettings().GetFirstRun();
         }
 
         /**
@@ -84,7 +84,7 @@ namespace Zalnetra.Core
         public void SetEnabled(bool enable)
         {
             AppSettings mySettings = logic.GetSettings();
-            mySettings.GetUiSettings().SetEnabled(enable);
+            mySettings.GetUiSettings().SetFirstRun(enable);
             logic.SaveSettings();
         }
 
@@ -94,7 +94,7 @@ namespace Zalnetra.Core
         public string GetFolder()
         {
             AppSettings mySettings = logic.GetSettings();
-            return mySettings.GetUiSettings().GetFolder();
+            return mySettings.GetUiSettings().GetDevice();
         }
 
         /**
@@ -106,17 +106,17 @@ namespace Zalnetra.Core
             // Skip the window bounds while the window is minimized
             if (top != -32000)
             {
-                mySettings.GetUiSettings().GetWindowSettings().SetTop(top);
-                mySettings.GetUiSettings().GetWindowSettings().SetLeft(left);
-                mySettings.GetUiSettings().GetWindowSettings().SetWidth(width);
-                mySettings.GetUiSettings().GetWindowSettings().SetHeight(height);
+                mySettings.GetUiSettings().GetWindowBounds().SetTop(top);
+                mySettings.GetUiSettings().GetWindowBounds().SetLeft(left);
+                mySettings.GetUiSettings().GetWindowBounds().SetWidth(width);
+                mySettings.GetUiSettings().GetWindowBounds().SetHeight(height);
             }
             // Set the tray behaviour
-            mySettings.GetUiSettings().GetTraySettings().SetHideToTray(hideToTray);
+            mySettings.GetUiSettings().GetGeneralOptions().SetHideToSystemTray(hideToTray);
             // Set the download folder
-            mySettings.GetDownloaderOptions().SetDownloadFolder(downloadFolder);
+            mySettings.GetDownloaderOptions().SetFolder(downloadFolder);
             // Set the iTunes adding
-            mySettings.GetDownloaderOptions().SetAddToItunes(addToItunes);
+            mySettings.GetDownloaderOptions().SetAutoConvert(addToItunes);
             // Rewrite settings
             logic.SaveSettings();
         }
@@ -242,14 +242,14 @@ namespace Zalnetra.Core
          */
         public void LoadSettings(AppSettings mySettings)
         {
-            gui.SetTrayText(mySettings.GetUiSettings().GetTrayText());
-            gui.SetFormTop(mySettings.GetUiSettings().GetWindowSettings().GetTop());
-            gui.SetFormLeft(mySettings.GetUiSettings().GetWindowSettings().GetLeft());
-            gui.SetFormWidth(mySettings.GetUiSettings().GetWindowSettings().GetWidth());
-            gui.SetFormHeight(mySettings.GetUiSettings().GetWindowSettings().GetHeight());
-            gui.SetHideToTray(mySettings.GetUiSettings().GetTraySettings().GetHideToTray());
-            gui.SetFolderText(mySettings.GetDownloaderOptions().GetDownloadFolder());
-            gui.SetAddToItunes(mySettings.GetDownloaderOptions().GetAddToItunes());
+            gui.SetTrayText(mySettings.GetUiSettings().GetTitle());
+            gui.SetFormTop(mySettings.GetUiSettings().GetWindowBounds().GetTop());
+            gui.SetFormLeft(mySettings.GetUiSettings().GetWindowBounds().GetLeft());
+            gui.SetFormWidth(mySettings.GetUiSettings().GetWindowBounds().GetWidth());
+            gui.SetFormHeight(mySettings.GetUiSettings().GetWindowBounds().GetHeight());
+            gui.SetHideToTray(mySettings.GetUiSettings().GetGeneralOptions().GetHideToSystemTray());
+            gui.SetFolderText(mySettings.GetDownloaderOptions().GetFolder());
+            gui.SetAddToItunes(mySettings.GetDownloaderOptions().GetAutoConvert());
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Zalnetra.Download.Web
 			{
 				try
 				{
-					File.Delete(item.GetDestinationFolder() + "\\" + fileName);
+					File.Delete(Path.Combine(item.GetDestinationFolder(), fileName));
 				}
 				catch (Exception)
 				{
@@ -61,11 +61,11 @@ namespace Zalnetra.Download.Web
 				WebResponse webResponse = request.EndGetResponse(result);
 				startTime = DateTime.Now;
 				lastTick = Environment.TickCount;
-				if (File.Exists(item.GetDestinationFolder() + "\\" + fileName))
+				if (File.Exists(Path.Combine(item.GetDestinationFolder(), fileName)))
 				{
 					throw new Exception("File Already Exists");
 				}
-				fileStream = new FileStream(item.GetDestinationFolder() + "\\" + fileName, FileMode.Create);
+				fileStream = new FileStream(Path.Combine(item.GetDestinationFolder(), fileName), FileMode.Create);
 				writer = new BinaryWriter(fileStream);
 				string contentLength = webResponse.Headers["Content-Length"];
 				if (contentLength != null)

@@ -29,7 +29,7 @@ namespace Zalnetra.XML.RootTypes
 		public static void saveSettings(Zalnetra.XML.RootTypes.Settings settings, string appPath, string file)
 		{
 			XmlSerializer xmlSerializer = new XmlSerializer(typeof(Zalnetra.XML.RootTypes.Settings));
-			TextWriter textWriter = new StreamWriter(appPath + "\\" + file);
+			TextWriter textWriter = new StreamWriter(Path.Combine(appPath, file));
 			xmlSerializer.Serialize(textWriter, settings);
 			textWriter.Close();
 		}
@@ -38,7 +38,7 @@ namespace Zalnetra.XML.RootTypes
 		{
 			Zalnetra.XML.RootTypes.Settings result = null;
 			XmlSerializer xmlSerializer = new XmlSerializer(typeof(Zalnetra.XML.RootTypes.Settings));
-			TextReader textReader = new StreamReader(appPath + "\\" + file);
+			TextReader textReader = new StreamReader(Path.Combine(appPath, file));
 			result = (Zalnetra.XML.RootTypes.Settings)xmlSerializer.Deserialize(textReader);
 			textReader.Close();
 			return result;

@@ -1,0 +1,287 @@
+// Stand-in site for the servers the programs talk to (www.video-tools.example, keepvid.com,
+// the five video sites, www.app-home.example). It is an HTTP server that also answers as a
+// proxy, so that the programs reach the hosts they name through http_proxy. It serves plain
+// pages with the titles the programs react to, and small video files for the downloads.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace StandInSite
+{
+    public class Site
+    {
+        private readonly TcpListener listener;
+
+        public Site(int port)
+        {
+            listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Thread thread = new Thread(Accept);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public int Port
+        {
+            get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+        }
+
+        public static void Main(string[] args)
+        {
+            Site site = new Site(args.Length > 0 ? int.Parse(args[0]) : 8080);
+            Console.WriteLine("Stand-in site on http://127.0.0.1:" + site.Port + "/ (use it as http_proxy)");
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        private void Accept()
+        {
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                ThreadPool.QueueUserWorkItem(delegate { Serve(client); });
+            }
+        }
+
+        private void Serve(TcpClient client)
+        {
+            using (client)
+            using (NetworkStream stream = client.GetStream())
+            {
+                try
+                {
+                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                    string[] request = reader.ReadLine().Split(' ');
+                    string host = "";
+                    string line;
+                    while (!string.IsNullOrEmpty(line = reader.ReadLine()))
+                    {
+                        if (line.StartsWith("Host:", StringComparison.OrdinalIgnoreCase))
+                        {
+                            host = line.Substring(5).Trim();
+                        }
+                    }
+                    Uri url = request[1].StartsWith("/") ? new Uri("http://" + host + request[1]) : new Uri(request[1]);
+                    Answer(url, stream);
+                }
+                catch (IOException)
+                {
+                    // The client went away, as a cancelled download does.
+                }
+            }
+        }
+
+        private static void Answer(Uri url, Stream stream)
+        {
+            string path = url.AbsolutePath;
+            if (url.Host == "keepvid.com" && path.StartsWith("/save/"))
+            {
+                SendVideo(url, stream);
+                return;
+            }
+            string title = null;
+            string body = "";
+            if (url.Host == "www.video-tools.example")
+            {
+                VideoToolsPage(url, out title, out body);
+            }
+            else if (url.Host == "keepvid.com" && path == "/")
+            {
+                KeepVidPage(url, out title, out body);
+            }
+            else if (url.Host == "www.app-home.example" && path.StartsWith("/donate"))
+            {
+                title = "Donate";
+            }
+            else
+            {
+                WatchPage(url, out title, out body);
+            }
+            if (title == null)
+            {
+                Send(stream, "404 Not Found", "text/html", Encoding.UTF8.GetBytes(Html("Not Found", "No page at " + url)));
+                return;
+            }
+            Send(stream, "200 OK", "text/html", Encoding.UTF8.GetBytes(Html(title, body)));
+        }
+
+        // The Downloader App's server pages: /software/downloader2/<site>/<section>/<page>.php
+        private static void VideoToolsPage(Uri url, out string title, out string body)
+        {
+            string[] parts = url.AbsolutePath.Trim('/').Split('/');
+            string page = parts.Length >= 5 && parts[1] == "downloader2" ? parts[3] + "/" + parts[4] : url.AbsolutePath;
+            string start = "http://www.video-tools.example/software/downloader2/" + (parts.Length > 2 ? parts[2] : "youtube") + "/";
+            string query = WebUtility.UrlDecode(url.Query.TrimStart('?'));
+            title = null;
+            body = "";
+            switch (page)
+            {
+                case "start/index.php":
+                case "firstrun/index.php":
+                    title = "Downloader App";
+                    body = "Find a video: " + Link("http://www.youtube.com/watch?v=clip1", "YouTube") + Link("http://vids.myspace.com/index.cfm?fuseaction=vids.individual&videoid=clip2", "MySpace")
+                        + Link("http://www.veoh.com/watch/clip3", "Veoh") + Link("http://www.dailymotion.com/video/clip4", "Dailymotion") + Link("http://www.metacafe.com/watch/clip5/", "Metacafe");
+                    break;
+                case "firstrun/pickdevice.php":
+                    title = "Downloader App";
+                    body = "Pick your device: ";
+                    foreach (string device in new string[] { "ipod_5g", "ipodclassic_6g", "ipodnano_3g", "ipodnano_4g", "ipodnano_5g", "ipodtouch_1g", "ipodtouch_2g", "ipodtouch_3g", "ipodtouch_4g", "iphone_1g", "iphone_2g", "iphone_3g", "iphone_4g", "ipad_1g" })
+                    {
+                        body += Link(start + "firstrun/setdevice.php?device=" + device, device);
+                    }
+                    break;
+                case "firstrun/setdevice.php":
+                    title = "Set Device";
+                    body = "Device set: " + query + Link(start + "start/index.php", "Start");
+                    break;
+                case "help/index.php":
+                    title = "Downloader App Help";
+                    body = "Open a video page, press Select Stream, choose a folder and a format, then Download.";
+                    break;
+                case "stream/check.php":
+                    title = "Check Stream";
+                    body = "Looking up the stream: " + query;
+                    break;
+                case "stream/urlerror.php":
+                    title = "URL Error";
+                    body = "This page is not a video of a supported site.";
+                    break;
+                case "stream/download.php":
+                    title = "Download Started";
+                    body = "The download has started: " + query;
+                    break;
+                case "stream/downloaderror.php":
+                    title = "Download Error";
+                    body = "No download link for that format: " + query;
+                    break;
+                case "stream/linksiteerror.php":
+                    title = "Link Site Error";
+                    body = "The link site has not answered yet.";
+                    break;
+                case "/redirect.php":
+                    title = "Redirect:" + WebUtility.UrlDecode(url.Query.Substring(4));
+                    break;
+                case "/redirectex.php":
+                    title = "RedirectEx:" + WebUtility.UrlDecode(url.Query.Substring(4));
+                    break;
+            }
+        }
+
+        // A watch page of each video site, titled as each site titles its pages.
+        private static void WatchPage(Uri url, out string title, out string body)
+        {
+            string address = url.ToString();
+            string id = url.Segments.Length > 2 ? url.Segments[2].Trim('/') : "";
+            string video = "Clip " + id;
+            title = null;
+            body = "";
+            if (address.StartsWith("http://www.youtube.com/watch?v="))
+            {
+                video = "Clip " + address.Substring(31);
+                title = "YouTube - " + video;
+            }
+            else if (address.StartsWith("http://vids.myspace.com/index.cfm?fuseaction=vids.individual"))
+            {
+                int start = address.IndexOf("videoid=");
+                video = "Clip " + (start < 0 ? "" : address.Substring(start + 8));
+                title = video + " - MySpace Video";
+            }
+            else if (address.StartsWith("http://www.veoh.com/watch/") || address.StartsWith("http://www.veoh.com/videos/"))
+            {
+                title = video + " | Veoh";
+            }
+            else if (address.StartsWith("http://www.dailymotion.com/video/"))
+            {
+                title = "Dailymotion - " + video + ", a video from Dailymotion";
+            }
+            else if (address.StartsWith("http://www.metacafe.com/watch/"))
+            {
+                title = video + " - Video";
+            }
+            else if (url.Host.EndsWith("youtube.com") || url.Host.EndsWith("myspace.com") || url.Host.EndsWith("veoh.com") || url.Host.EndsWith("dailymotion.com") || url.Host.EndsWith("metacafe.com"))
+            {
+                title = url.Host;
+                body = "The home page of " + url.Host;
+                return;
+            }
+            if (title != null)
+            {
+                body = "Watching " + video;
+            }
+        }
+
+        // The stream lookup: "Download" links to the video in FLV and MP4. A video address
+        // containing "noflv" or "nomp4" has no such link; one containing "gone" links to files
+        // that are not there; one containing "slow" is served slowly.
+        private static void KeepVidPage(Uri url, out string title, out string body)
+        {
+            string video = WebUtility.UrlDecode(url.Query.StartsWith("?url=") ? url.Query.Substring(5) : "");
+            string name = "video" + (video.GetHashCode() & 0x7fffffff);
+            foreach (string mark in new string[] { "gone", "slow" })
+            {
+                if (video.Contains(mark))
+                {
+                    name = mark + name;
+                }
+            }
+            title = "KeepVid: Download " + video;
+            body = "Links for " + video + ":";
+            if (!video.Contains("noflv"))
+            {
+                body += Link("http://keepvid.com/save/" + name + ".flv", "Download FLV");
+            }
+            if (!video.Contains("nomp4"))
+            {
+                body += Link("http://keepvid.com/save/" + name + ".mp4", "Download MP4");
+            }
+            body += Link("http://keepvid.com/page_out?to=help", "Download help");
+        }
+
+        // A small video file: a fixed header and generated frames, sent in pieces.
+        private static void SendVideo(Uri url, Stream stream)
+        {
+            string name = url.Segments[url.Segments.Length - 1];
+            if (name.StartsWith("gone"))
+            {
+                Send(stream, "404 Not Found", "text/html", Encoding.UTF8.GetBytes(Html("Not Found", name)));
+                return;
+            }
+            bool slow = name.StartsWith("slow");
+            byte[] header = name.EndsWith(".mp4") ? new byte[] { 0, 0, 0, 24, (byte)'f', (byte)'t', (byte)'y', (byte)'p', (byte)'m', (byte)'p', (byte)'4', (byte)'2' } : new byte[] { (byte)'F', (byte)'L', (byte)'V', 1, 5, 0, 0, 0, 9 };
+            byte[] data = new byte[slow ? 4 << 20 : 384 << 10];
+            new Random(name.GetHashCode()).NextBytes(data);
+            Array.Copy(header, data, header.Length);
+            WriteHead(stream, "200 OK", name.EndsWith(".mp4") ? "video/mp4" : "video/x-flv", data.Length);
+            for (int offset = 0; offset < data.Length; offset += 16 << 10)
+            {
+                stream.Write(data, offset, Math.Min(16 << 10, data.Length - offset));
+                Thread.Sleep(slow ? 100 : 50);
+            }
+        }
+
+        private static string Link(string href, string text)
+        {
+            return "<p><a href=\"" + WebUtility.HtmlEncode(href) + "\">" + WebUtility.HtmlEncode(text) + "</a></p>";
+        }
+
+        private static string Html(string title, string body)
+        {
+            return "<html><head><title>" + WebUtility.HtmlEncode(title) + "</title></head><body>" + body + "</body></html>";
+        }
+
+        private static void Send(Stream stream, string status, string type, byte[] content)
+        {
+            WriteHead(stream, status, type, content.Length);
+            stream.Write(content, 0, content.Length);
+        }
+
+        private static void WriteHead(Stream stream, string status, string type, int length)
+        {
+            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + length + "\r\nConnection: close\r\n\r\n");
+            stream.Write(head, 0, head.Length);
+        }
+    }
+}

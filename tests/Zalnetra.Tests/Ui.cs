@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Zalnetra.Tests
+{
+    // Drives the programs' windows in this process: the stand-in site as the web, the
+    // program's run-time folders in the start folder, a fresh user folder for each test.
+    internal static class Ui
+    {
+        private static StandInSite.Site site;
+
+        [DllImport("__Internal")]
+        private static extern void mono_runtime_set_main_args(int argc, string[] argv);
+
+        // Starts a program as if from its build output: its exe becomes the process's
+        // first argument (so Application.StartupPath is the program's start folder), the
+        // test gets its own user folder and the web is the stand-in site.
+        public static string Install(string program, string exe)
+        {
+            if (site == null)
+            {
+                site = new StandInSite.Site(0);
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", site.Port);
+            }
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            mono_runtime_set_main_args(1, new[] { Path.Combine(root, program, "bin", "Debug", exe) });
+            string user = AddToItunesTests.NewFolder();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(user, ".config"));
+            return user;
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        // Runs the window's messages until the condition holds.
+        public static void WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+    }
+}
