@@ -871,7 +871,7 @@ namespace Zalnetra
             string filename = (string)state;
 
             Process oProc = new Process();
-            oProc.StartInfo.FileName = "AddToItunes.exe";
+            oProc.StartInfo.FileName = Path.Combine(GetStartupPath(), "Tools", "AddToItunes", "AddToItunes.exe");
             oProc.StartInfo.WorkingDirectory = Path.Combine(GetStartupPath(), "Tools", "AddToItunes");
             oProc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             oProc.StartInfo.Arguments = "-add \"" + (filename ?? "").Replace("\"", "") + "\"";

@@ -96,7 +96,7 @@ namespace Skybound.Gecko
             }
             if (!IsHandleCreated)
             {
-                CreateControl();
+                CreateHandle();
             }
             ThreadPool.QueueUserWorkItem(delegate
             {

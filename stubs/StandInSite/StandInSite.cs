@@ -42,7 +42,9 @@ namespace StandInSite
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
-                ThreadPool.QueueUserWorkItem(delegate { Serve(client); });
+                Thread thread = new Thread(delegate () { Serve(client); });
+                thread.IsBackground = true;
+                thread.Start();
             }
         }
 
@@ -251,7 +253,7 @@ namespace StandInSite
             }
             bool slow = name.StartsWith("slow");
             byte[] header = name.EndsWith(".mp4") ? new byte[] { 0, 0, 0, 24, (byte)'f', (byte)'t', (byte)'y', (byte)'p', (byte)'m', (byte)'p', (byte)'4', (byte)'2' } : new byte[] { (byte)'F', (byte)'L', (byte)'V', 1, 5, 0, 0, 0, 9 };
-            byte[] data = new byte[slow ? 4 << 20 : 384 << 10];
+            byte[] data = new byte[slow ? 1 << 20 : 384 << 10];
             new Random(name.GetHashCode()).NextBytes(data);
             Array.Copy(header, data, header.Length);
             WriteHead(stream, "200 OK", name.EndsWith(".mp4") ? "video/mp4" : "video/x-flv", data.Length);
@@ -280,7 +282,7 @@ namespace StandInSite
 
         private static void WriteHead(Stream stream, string status, string type, int length)
         {
-            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + length + "\r\nConnection: close\r\n\r\n");
+            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + length + "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n");
             stream.Write(head, 0, head.Length);
         }
     }

@@ -20,6 +20,11 @@ namespace Zalnetra.Tests
         [DllImport("__Internal")]
         private static extern void mono_runtime_set_main_args(int argc, string[] argv);
 
+        public static string Root
+        {
+            get { return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..")); }
+        }
+
         // Starts a program as if from its build output: its exe becomes the process's
         // first argument (so Application.StartupPath is the program's start folder), the
         // test gets its own user folder and the web is the stand-in site.
@@ -30,8 +35,8 @@ namespace Zalnetra.Tests
                 site = new StandInSite.Site(0);
                 WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", site.Port);
             }
-            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
-            mono_runtime_set_main_args(1, new[] { Path.Combine(root, program, "bin", "Debug", exe) });
+            string folder = Path.IsPathRooted(program) ? program : Path.Combine(Root, program, "bin", "Debug");
+            mono_runtime_set_main_args(1, new[] { Path.Combine(folder, exe) });
             string user = AddToItunesTests.NewFolder();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(user, ".config"));
             return user;
@@ -45,6 +50,66 @@ namespace Zalnetra.Tests
         public static object Call(object owner, string name, params object[] args)
         {
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        // Answers the next modal dialog that opens with its button of that text.
+        public static void AnswerDialog(string button)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Modal)
+                    {
+                        Button answer = Find(form, button);
+                        if (answer != null)
+                        {
+                            TreeView tree = Find<TreeView>(form);
+                            if (tree != null && tree.Nodes.Count > 0)
+                            {
+                                tree.SelectedNode = tree.Nodes[0];
+                            }
+                            timer.Stop();
+                            answer.PerformClick();
+                            return;
+                        }
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                T found = control as T ?? Find<T>(control);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        private static Button Find(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                Button button = control as Button;
+                if (button != null && button.Text.Replace("&", "") == text)
+                {
+                    return button;
+                }
+                button = Find(control, text);
+                if (button != null)
+                {
+                    return button;
+                }
+            }
+            return null;
         }
 
         // Runs the window's messages until the condition holds.
