@@ -51,8 +51,8 @@ namespace Zalnetra.Core {
 		public void AddConversionWithSettings(string source, string deviceCode, string profileName, string outputPath, string lengthText) {
 			mainController.UpdateDeviceSettings(source, deviceCode, profileName);
 			SettingsRoot settings = mainController.GetProgramSettings();
-			settings.GetDeviceSettings().GetOutputSettings().SetOutputPath(outputPath);
-			settings.GetDeviceSettings().GetClipSettings().SetLengthText(lengthText);
+			settings.GetDeviceSettings().GetOutput().SetDeviceFolder(outputPath);
+			settings.GetDeviceSettings().GetFirmware().SetFirmware(lengthText);
 			mainController.SaveProgramSettings();
 			RefreshSettingsView(deviceCode, profileName, settings);
 		}
@@ -644,21 +644,21 @@ namespace Zalnetra.Core {
 				intervalMinutes = "0";
 			}
 			SettingsRoot settings = mainController.GetProgramSettings();
-			settings.GetDeviceSettings().GetOutputSettings().SetOutputFormat(outputFormat);
-			settings.GetDeviceSettings().GetOutputSettings().SetInputPath(inputPath);
-			settings.GetDeviceSettings().GetOutputSettings().SetOutputPath(outputPath);
-			settings.GetDeviceSettings().GetOutputSettings().SetOptionEnabled(optionEnabled);
-			settings.GetDeviceSettings().GetWatchSettings().SetAutoEnabled(autoEnabled);
-			settings.GetDeviceSettings().GetWatchSettings().SetWatchFolder(watchFolder);
-			settings.GetDeviceSettings().GetWatchSettings().SetIntervalMinutes(int.Parse(intervalMinutes));
-			settings.GetDeviceSettings().GetJobSettings().SetDurationText(durationText);
-			settings.GetDeviceSettings().GetJobSettings().SetJobEnabled(jobEnabled);
-			settings.GetDeviceSettings().GetClipSettings().SetLengthText(lengthText);
-			settings.GetDeviceSettings().GetClipSettings().SetTitleValue(int.Parse(titleValue));
-			settings.GetGuiSettings().GetOptionSettings().GetAutoSettings().SetAutoOptions(autoOptions);
-			settings.GetGuiSettings().GetOptionSettings().GetStepSettings().SetStepOption(stepOption);
-			settings.GetGuiSettings().GetOptionSettings().GetStepSettings().SetPowerMode(powerMode);
-			settings.GetGuiSettings().GetStartupSettings().SetSkipEnabled(skipEnabled);
+			settings.GetDeviceSettings().GetOutput().SetPriority(outputFormat);
+			settings.GetDeviceSettings().GetOutput().SetOutputFolder(inputPath);
+			settings.GetDeviceSettings().GetOutput().SetDeviceFolder(outputPath);
+			settings.GetDeviceSettings().GetOutput().SetAutoItunesAdd(optionEnabled);
+			settings.GetDeviceSettings().GetAutoQueue().SetActive(autoEnabled);
+			settings.GetDeviceSettings().GetAutoQueue().SetFolder(watchFolder);
+			settings.GetDeviceSettings().GetAutoQueue().SetDelay(int.Parse(intervalMinutes));
+			settings.GetDeviceSettings().GetDownload().SetFolder(durationText);
+			settings.GetDeviceSettings().GetDownload().SetAutoConvert(jobEnabled);
+			settings.GetDeviceSettings().GetFirmware().SetFirmware(lengthText);
+			settings.GetDeviceSettings().GetFirmware().SetVideoNumber(int.Parse(titleValue));
+			settings.GetGuiSettings().GetVideo().GetProgress().SetShowDetails(autoOptions);
+			settings.GetGuiSettings().GetVideo().GetVideoFiles().SetSteps(stepOption);
+			settings.GetGuiSettings().GetVideo().GetVideoFiles().SetMode(powerMode);
+			settings.GetGuiSettings().GetTray().SetHideToTray(skipEnabled);
 			mainController.UpdateDeviceSettings(device, profileName);
 			mainController.SaveProgramSettings();
 		}
@@ -666,12 +666,12 @@ namespace Zalnetra.Core {
 		public void SetCropRect(int top, int left, int width, int height, int progressWidth) {
 			SettingsRoot settings = mainController.GetProgramSettings();
 			if (top != -32000) {
-				settings.GetGuiSettings().GetWindowSettings().SetTop(top);
-				settings.GetGuiSettings().GetWindowSettings().SetLeft(left);
-				settings.GetGuiSettings().GetWindowSettings().SetWidth(width);
-				settings.GetGuiSettings().GetWindowSettings().SetHeight(height);
+				settings.GetGuiSettings().GetWindowBounds().SetTop(top);
+				settings.GetGuiSettings().GetWindowBounds().SetLeft(left);
+				settings.GetGuiSettings().GetWindowBounds().SetWidth(width);
+				settings.GetGuiSettings().GetWindowBounds().SetHeight(height);
 			}
-			settings.GetGuiSettings().GetLayoutSettings().SetProgressWidth(progressWidth);
+			settings.GetGuiSettings().GetColumnLayout().SetTitle(progressWidth);
 			mainController.SaveProgramSettings();
 		}
 
@@ -923,32 +923,32 @@ namespace Zalnetra.Core {
 
 		public void LoadSettingsView(string deviceCode, string profileName, SettingsRoot settings) {
 			string displayName = DeviceCatalog.DisplayNameFromCode(deviceCode);
-			mainForm.SetTop(settings.GetGuiSettings().GetWindowSettings().GetTop());
-			mainForm.SetLeft(settings.GetGuiSettings().GetWindowSettings().GetLeft());
-			mainForm.SetWidth(settings.GetGuiSettings().GetWindowSettings().GetWidth());
-			mainForm.SetHeight(settings.GetGuiSettings().GetWindowSettings().GetHeight());
-			mainForm.SetProgressWidth(settings.GetGuiSettings().GetLayoutSettings().GetProgressWidth());
+			mainForm.SetTop(settings.GetGuiSettings().GetWindowBounds().GetTop());
+			mainForm.SetLeft(settings.GetGuiSettings().GetWindowBounds().GetLeft());
+			mainForm.SetWidth(settings.GetGuiSettings().GetWindowBounds().GetWidth());
+			mainForm.SetHeight(settings.GetGuiSettings().GetWindowBounds().GetHeight());
+			mainForm.SetProgressWidth(settings.GetGuiSettings().GetColumnLayout().GetTitle());
 			mainForm.SelectSourceItem(displayName);
 			mainForm.SelectTargetItem(profileName);
-			mainForm.SelectFormatItem(settings.GetDeviceSettings().GetOutputSettings().GetOutputFormat());
-			mainForm.SetInputPath(settings.GetDeviceSettings().GetOutputSettings().GetInputPath());
-			mainForm.SetOutputPath(settings.GetDeviceSettings().GetOutputSettings().GetOutputPath());
-			mainForm.SetOptionChecked(settings.GetDeviceSettings().GetOutputSettings().IsOptionEnabled());
-			mainForm.SetAutoEnabled(settings.GetDeviceSettings().GetWatchSettings().IsAutoEnabled());
-			mainForm.SetWatchFolder(settings.GetDeviceSettings().GetWatchSettings().GetWatchFolder());
-			mainForm.SetIntervalMinutes(settings.GetDeviceSettings().GetWatchSettings().GetIntervalMinutes().ToString());
-			mainForm.SetDurationText(settings.GetDeviceSettings().GetJobSettings().GetDurationText());
-			mainForm.SetJobEnabled(settings.GetDeviceSettings().GetJobSettings().IsJobEnabled());
-			mainForm.SetLengthText(settings.GetDeviceSettings().GetClipSettings().GetLengthText());
-			mainForm.SetTitleText(settings.GetDeviceSettings().GetClipSettings().GetTitleValue().ToString());
+			mainForm.SelectFormatItem(settings.GetDeviceSettings().GetOutput().GetPriority());
+			mainForm.SetInputPath(settings.GetDeviceSettings().GetOutput().GetOutputFolder());
+			mainForm.SetOutputPath(settings.GetDeviceSettings().GetOutput().GetDeviceFolder());
+			mainForm.SetOptionChecked(settings.GetDeviceSettings().GetOutput().GetAutoItunesAdd());
+			mainForm.SetAutoEnabled(settings.GetDeviceSettings().GetAutoQueue().GetActive());
+			mainForm.SetWatchFolder(settings.GetDeviceSettings().GetAutoQueue().GetFolder());
+			mainForm.SetIntervalMinutes(settings.GetDeviceSettings().GetAutoQueue().GetDelay().ToString());
+			mainForm.SetDurationText(settings.GetDeviceSettings().GetDownload().GetFolder());
+			mainForm.SetJobEnabled(settings.GetDeviceSettings().GetDownload().GetAutoConvert());
+			mainForm.SetLengthText(settings.GetDeviceSettings().GetFirmware().GetFirmware());
+			mainForm.SetTitleText(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
 			mainForm.SelectDeviceEntry(displayName);
 			mainForm.SelectListEntry(profileName);
 			mainForm.SelectPresetIndex(displayName);
 			mainForm.SelectPresetEntry(profileName);
-			mainForm.SetAutoOptions(settings.GetGuiSettings().GetOptionSettings().GetAutoSettings().IsAutoOptions());
-			mainForm.SelectStepOption(settings.GetGuiSettings().GetOptionSettings().GetStepSettings().GetStepOption());
-			mainForm.SelectPowerMode(settings.GetGuiSettings().GetOptionSettings().GetStepSettings().GetPowerMode());
-			mainForm.SetSkipOption(settings.GetGuiSettings().GetStartupSettings().IsSkipEnabled());
+			mainForm.SetAutoOptions(settings.GetGuiSettings().GetVideo().GetProgress().GetShowDetails());
+			mainForm.SelectStepOption(settings.GetGuiSettings().GetVideo().GetVideoFiles().GetSteps());
+			mainForm.SelectPowerMode(settings.GetGuiSettings().GetVideo().GetVideoFiles().GetMode());
+			mainForm.SetSkipOption(settings.GetGuiSettings().GetTray().GetHideToTray());
 			mainForm.RestartAutoTimer();
 		}
 		public void RefreshSettingsView(string deviceCode, string profileName, SettingsRoot settings) {
@@ -960,14 +960,14 @@ namespace Zalnetra.Core {
 			mainForm.SelectPresetIndex(displayName);
 			mainForm.SelectPresetEntry(profileName);
 			if (settings != null) {
-				mainForm.SetOutputPath(settings.GetDeviceSettings().GetOutputSettings().GetOutputPath());
-				mainForm.SetLengthText(settings.GetDeviceSettings().GetClipSettings().GetLengthText());
-				mainForm.SetTitleText(settings.GetDeviceSettings().GetClipSettings().GetTitleValue().ToString());
+				mainForm.SetOutputPath(settings.GetDeviceSettings().GetOutput().GetDeviceFolder());
+				mainForm.SetLengthText(settings.GetDeviceSettings().GetFirmware().GetFirmware());
+				mainForm.SetTitleText(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
 			}
 			mainForm.NavigateStart();
 		}
 		public void ShowSettingsState(SettingsRoot settings) {
-			mainForm.SetTitleText(settings.GetDeviceSettings().GetClipSettings().GetTitleValue().ToString());
+			mainForm.SetTitleText(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
 		}
 	}
 }

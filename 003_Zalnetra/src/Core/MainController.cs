@@ -140,15 +140,15 @@ namespace Zalnetra.Core{
 			Zalnetra.XML.RootTypes.Settings programSettings = Zalnetra.XML.RootTypes.Settings.loadSettings( GetSettingsDirectory( "Settings\\Program.xml" ), "Settings\\Program.xml" );
 			settings = programSettings.getSettings();
 			
-			if( settings.GetDeviceSettings().GetDownloadSettings().GetDownloadFolder() == "" ){
+			if( settings.GetDeviceSettings().GetDownload().GetFolder() == "" ){
 				
 				string myDocuments = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
 
 				//Download Directory
-				settings.GetDeviceSettings().GetDownloadSettings().SetDownloadFolder( myDocuments + @"\EvteNor\Downloads" );
+				settings.GetDeviceSettings().GetDownload().SetFolder( myDocuments + @"\EvteNor\Downloads" );
 				
 				//Output Directory
-				settings.GetDeviceSettings().GetOutputSettings().SetOutputFolder( myDocuments + @"\EvteNor\Videos" );
+				settings.GetDeviceSettings().GetOutput().SetOutputFolder( myDocuments + @"\EvteNor\Videos" );
 				
 				//Save
 				SaveProgramSettings();
@@ -290,13 +290,13 @@ namespace Zalnetra.Core{
 
         public void ProcessActiveConversion()
         {
-            conversionSession.Process();
+            conversionSession.StopProcessing();
         }
 
         public void SendActiveInput(string logLocation)
         {
             if (conversionSession == null) return;
-            conversionSession.SendInput(logLocation);
+            conversionSession.sendInput(logLocation);
         }
 
         public void StartQueuedItem(int jobNumber)
@@ -312,6 +312,11 @@ namespace Zalnetra.Core{
         public void ReorderQueuedItem(int jobNumber)
         {
             conversionQueue.MoveItemDown(jobNumber);
+        }
+
+        public bool IsShutdownEnabled()
+        {
+            return view.IsShutdownEnabled();
         }
 
         public bool IsViewReady()
@@ -603,7 +608,7 @@ namespace Zalnetra.Core{
         public void StartDownload(string remoteURL, string outFile)
         {
             //Create Job
-            DownloadInfo newJob = downloadList.AddItem(remoteURL, settings.GetDeviceSettings().GetDownloadSettings().GetDownloadFolder(), outFile);
+            DownloadInfo newJob = downloadList.AddItem(remoteURL, settings.GetDeviceSettings().GetDownload().GetFolder(), outFile);
             
             //Add it to the UI
             view.ShowDownload(newJob);
@@ -659,42 +664,42 @@ namespace Zalnetra.Core{
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.RemoveAllFromPlaylist(encoder.GetEncoderProfiles());
+                view.RemoveAllFromPlaylist(encoder.getDeviceVideoCodecs());
         }
 
         public void ShowProfileSettings(string device, string encoderProfile)
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.EnqueueAll(encoder.GetVideoProfiles(encoderProfile));
+                view.EnqueueAll(encoder.getDeviceProfiles(encoderProfile));
 
             if (encoder != null)
-                view.DequeueAll(encoder.GetDefaultCaps(encoderProfile));
+                view.DequeueAll(encoder.getDeviceLevels(encoderProfile));
         }
 
         public void ShowProfileDetails(string device, string encoderProfile, string videoProfile)
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.MoveAllToTop(encoder.GetAudioProfiles(encoderProfile));
+                view.MoveAllToTop(encoder.getDeviceVideoModes(encoderProfile));
 
             if (encoder != null)
-                view.ExpandAll(encoder.GetAudioBitrateOptions(encoderProfile));
+                view.ExpandAll(encoder.getDeviceAspectRatio(encoderProfile));
 
             if (encoder != null)
-                view.CheckAll(encoder.GetAudioBitrate(encoderProfile, videoProfile));
+                view.CheckAll(encoder.getDeviceVideoBitrates(encoderProfile, videoProfile));
 
             if (encoder != null)
-                view.UncheckAll(encoder.GetMaxAudioChannels(encoderProfile, videoProfile));
+                view.UncheckAll(encoder.getDeviceVideoWidths(encoderProfile, videoProfile));
 
             if (encoder != null)
-                view.SelectAll(encoder.GetAudioPresetOptions(encoderProfile, videoProfile));
+                view.SelectAll(encoder.getDeviceVideoHeights(encoderProfile, videoProfile));
 
             if (encoder != null)
-                view.DeselectAll(encoder.GetVideoFramerate(encoderProfile, videoProfile));
+                view.DeselectAll(encoder.getDeviceFrameRate(encoderProfile, videoProfile));
 
             if (encoder != null)
-                view.CollapseAll(encoder.GetVideoProfileOptions(encoderProfile, videoProfile));
+                view.CollapseAll(encoder.getDeviceAutoResize(encoderProfile, videoProfile));
 
         }
 
@@ -702,23 +707,23 @@ namespace Zalnetra.Core{
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.HideAll(encoder.GetMediaProfiles());
+                view.HideAll(encoder.getDeviceAudioCodecs());
         }
 
         public void ShowFilterOptions(string device, string encoderProfile, string videoProfile)
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.ShowAll(encoder.GetMediaBitrateOptions(encoderProfile));
+                view.ShowAll(encoder.getDeviceAudioMode(encoderProfile));
 
             if (encoder != null)
-                view.LockAll(encoder.GetMediaBitrate(encoderProfile));
+                view.LockAll(encoder.getDeviceAudioBitrates(encoderProfile));
 
             if (encoder != null)
-                view.UnlockAll(encoder.GetMediaLimits(encoderProfile));
+                view.UnlockAll(encoder.getDeviceAudioChannels(encoderProfile));
 
             if (encoder != null)
-                view.PinAll(encoder.GetAudioSampleRate(encoderProfile));
+                view.PinAll(encoder.getDeviceAudioSampleRate(encoderProfile));
         }
 
         public ConversionSettings GetProfile(string device, string currentProfileName)
@@ -1281,17 +1286,17 @@ namespace Zalnetra.Core{
 
         public string GetOutputFolder()
         {
-            return settings.GetDeviceSettings().GetOutputSettings().GetOutputFolder();
+            return settings.GetDeviceSettings().GetOutput().GetOutputFolder();
         }
 
         public string GetEncoderPath()
         {
-            return settings.GetDeviceSettings().GetOutputSettings().GetEncoderPath();
+            return settings.GetDeviceSettings().GetOutput().GetDeviceFolder();
         }
 
         public bool IsAutoDetectEnabled()
         {
-            return settings.GetDeviceSettings().GetOutputSettings().IsAutoDetectEnabled();
+            return settings.GetDeviceSettings().GetOutput().GetAutoItunesAdd();
         }
 
         public double GetRefreshInterval()
@@ -1299,7 +1304,7 @@ namespace Zalnetra.Core{
             double timestampOffset = 3.3;
 
             try{
-                timestampOffset = double.Parse( settings.GetDeviceSettings().GetAdvancedSettings().GetRefreshInterval() );
+                timestampOffset = double.Parse( settings.GetDeviceSettings().GetFirmware().GetFirmware() );
             } catch ( Exception ){
                 //Well, we can't make this change sorry!
             }
@@ -1309,8 +1314,8 @@ namespace Zalnetra.Core{
 
         public string IncrementCounter()
         {
-            int ePodLink = settings.GetDeviceSettings().GetAdvancedSettings().GetCounter();
-            settings.GetDeviceSettings().GetAdvancedSettings().SetCounter( ePodLink + 1 );
+            int ePodLink = settings.GetDeviceSettings().GetFirmware().GetVideoNumber();
+            settings.GetDeviceSettings().GetFirmware().SetVideoNumber( ePodLink + 1 );
             view.ShowSettingsState( settings );
             SaveProgramSettings();
             return ePodLink.ToString();

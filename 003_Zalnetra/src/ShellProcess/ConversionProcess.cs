@@ -31,7 +31,7 @@ namespace Zalnetra.ShellProcess
         {
             _state = 1;
             _session = videoConversionSession;
-            _session.WriteLog("Starting Conversion");
+            _session.removeDownload("Starting Conversion");
             StartProcess();
         }
 
@@ -43,21 +43,21 @@ namespace Zalnetra.ShellProcess
             string exePath = "";
             string cliArgs = "";
 
-            exePath = _session.getEncoderFlow(_state);
-            cliArgs = _session.FlowCliArguments(_state);
+            exePath = _session.getExecutable(_state);
+            cliArgs = _session.getExecutableArguements(_state);
 
-            _session.WriteDebugLog("EXEC: " + exePath + " " + cliArgs + Environment.NewLine);
-            _consoleBase = new CommandProcess(_session.GetSettings().GetWorkingDirectory());
+            _session.setDownloadFolder("EXEC: " + exePath + " " + cliArgs + Environment.NewLine);
+            _consoleBase = new CommandProcess(_session.getZalnetraGUI().GetMainForm());
             _consoleBase.FileName = exePath;
             _consoleBase.Arguments = cliArgs;
-            _consoleBase.ShowWindow = _session.ShowCliWindow();
+            _consoleBase.ShowWindow = _session.isViewReady();
 
             //Bind events...			
-            _consoleBase.OutputParser += new ShellEventHandler(Encoder_OutputParser);
-            _consoleBase.ErrorParser += new ShellEventHandler(Encoder_OutputParser);
-            _consoleBase.Exited += new EventHandler(Encoder_ProcessExited);
+            _consoleBase.OutputReceived += new ShellEventHandler(Encoder_OutputParser);
+            _consoleBase.ErrorReceived += new ShellEventHandler(Encoder_OutputParser);
+            _consoleBase.Completed += new EventHandler(Encoder_ProcessExited);
 
-            _consoleBase.Canceled += new EventHandler(Encoder_ProcessCanceled);
+            _consoleBase.Cancelled += new EventHandler(Encoder_ProcessCanceled);
             _consoleBase.Start();
 
         }
@@ -81,7 +81,7 @@ namespace Zalnetra.ShellProcess
         {
             if (_consoleBase != null)
             {
-                _consoleBase.PrintText(text);
+                _consoleBase.WriteInput(text);
             }
         }
 
@@ -91,7 +91,7 @@ namespace Zalnetra.ShellProcess
         /// <param name="state"></param>
         public void AdvanceQueue(int state)
         {
-            _state = _session.ModifyState(state);
+            _state = _session.ChangeState(state);
             if (_state != -1)
             {
                 if (_state == 0)
@@ -114,7 +114,7 @@ namespace Zalnetra.ShellProcess
         {
             CommandProcess process = (CommandProcess)sender;
 
-            _session.WriteToCLILog(e.Line);
+            _session.addDownloadUrl(e.Line);
             _session.ParseConsoleLine(_state, process.FileName, e.Line);
 
         }
@@ -128,10 +128,10 @@ namespace Zalnetra.ShellProcess
         {
             _state = 0;
             _session.CanceledEncoding();
-            _session.FindNextAndSetupCLI();
-            _session.WriteLog("Conversion Canceled");
-            _session.resetClosingWindowActions();
-            _session.InitQueueConversion("Converter Queue Empty");
+            _session.startNextConversion();
+            _session.removeDownload("Conversion Canceled");
+            _session.resetDisplay();
+            _session.showMessage("Converter Queue Empty");
         }
         /// <summary>
         /// Called when the encoder sends a normal exited event.
@@ -140,7 +140,7 @@ namespace Zalnetra.ShellProcess
         /// <param name="e"></param>
         void Encoder_ProcessExited(object sender, EventArgs e)
         {
-            _state = _session.ModifyState(_state);
+            _state = _session.ChangeState(_state);
             if (_state != -1)
             {
                 if (_state == 0)
@@ -161,12 +161,12 @@ namespace Zalnetra.ShellProcess
         {
             _state = 0;
             _session.FinishedEncoding();
-            _session.CompleteCurrentItem();
-            _session.FindNextAndSetupCLI();
-            _session.WriteLog("Conversion Complete");
-            _session.resetClosingWindowActions();
-            if (_session.emptyQueue()) _session.InitQueueConversion("Converter Queue Empty");
-            if (_session.emptyQueue() && _session.ClosingWindowsEnabled())
+            _session.clearProgress();
+            _session.startNextConversion();
+            _session.removeDownload("Conversion Complete");
+            _session.resetDisplay();
+            if (_session.hasPendingConversion()) _session.showMessage("Converter Queue Empty");
+            if (_session.hasPendingConversion() && _session.ClosingWindowsEnabled())
                 SystemShutdown.ShutdownComputer();
         }
 

@@ -25,16 +25,16 @@ namespace Zalnetra.ShellProcess
 
             session.ReportError("EXEC: " + fileName + " " + arguments + Environment.NewLine);
 
-            process = new CommandProcess(session.GetMainForm().GetDispatcher());
+            process = new CommandProcess(session.GetMainForm().GetMainForm());
             process.FileName = fileName;
             process.Arguments = arguments;
-            process.ProcessorAffinity = session.GetCoreInfo();
+            process.WorkingDirectory = session.GetCoreInfo();
             process.OutputReceived += new ShellEventHandler(this.OnOutput);
             process.ErrorReceived += new ShellEventHandler(this.OnOutput);
             process.Completed += new EventHandler(this.OnCompleted);
             process.Cancelled += new EventHandler(this.OnCancelled);
 
-            process.StartProcess();
+            process.Start();
         }
 
         public void StopJob()
@@ -68,8 +68,8 @@ namespace Zalnetra.ShellProcess
 
         private void OnOutput(object sender, ShellEventArgs e)
         {
-            session.SetStatus(e.Data);
-            session.ParseOutput(currentStep, process.FileName, e.Data);
+            session.SetStatus(e.Line);
+            session.ParseOutput(currentStep, process.FileName, e.Line);
         }
 
         private void OnCompleted(object sender, EventArgs e)

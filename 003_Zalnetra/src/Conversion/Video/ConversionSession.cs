@@ -15,6 +15,7 @@ namespace Zalnetra.Conversion.Video
         private ShellProcess.ConversionProcess SingleShellProcess;
 
         private EncoderFlow VideoFormat;
+        private string Pass = "1";
         private bool IsUserStopEncoding = false;
 
         public ConversionSession(Core.ConversionController zalnetraGUI, Core.MainController zalnetra, ConversionJob queueItem)
@@ -140,6 +141,19 @@ namespace Zalnetra.Conversion.Video
         public void FinishedEncoding()
         {
             VideoFormat.FinishedEncoding();
+        }
+
+        public void setPass(string pass)
+        {
+            Pass = pass;
+        }
+        public string getPass()
+        {
+            return Pass;
+        }
+        public bool ClosingWindowsEnabled()
+        {
+            return Zalnetra.IsShutdownEnabled();
         }
 
         public void sendInput(string input)

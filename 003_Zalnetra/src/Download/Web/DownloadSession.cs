@@ -6,18 +6,18 @@ namespace Zalnetra.Download.Web
     class DownloadSession
     {
         private MainController controller;
-        public DownloadSession(MainController zalnetra, DownloadItem downloadItem)
+        public DownloadSession(MainController zalnetra, DownloadInfo downloadItem)
         {
             controller = zalnetra;
             DownloadWorker downloasSession = new DownloadWorker(downloadItem);
-            downloasSession.bnf +=new DownloadAbortHandler(OnDownloadFinished);
-            downloasSession.efb4feae1d7de64a +=new ProgressCallback(OnProgress);
-            System.Threading.Thread dt = new System.Threading.Thread(downloasSession.asv);
+            downloasSession.Completed +=new DownloadAbortHandler(OnDownloadFinished);
+            downloasSession.Progress +=new ProgressCallback(OnProgress);
+            System.Threading.Thread dt = new System.Threading.Thread(downloasSession.Run);
             dt.SetApartmentState(System.Threading.ApartmentState.STA);
             dt.Start();
         }
 
-        private void OnProgress(int bytesReceived, int totalBytes, DownloadItem item, double bytesPerSecond, bool refresh)
+        private void OnProgress(int bytesReceived, int totalBytes, DownloadInfo item, double bytesPerSecond, bool refresh)
         {
             double dataDownloaded = (double)bytesReceived/1000;
             item.SetErrorMessage(dataDownloaded.ToString("#,###,##0.0") + " KB");
@@ -45,7 +45,7 @@ namespace Zalnetra.Download.Web
         }
 
         // Event Handler
-        private void OnDownloadFinished(DownloadItem item, bool aborted)
+        private void OnDownloadFinished(DownloadInfo item, bool aborted)
         {
             if (aborted == false)
             {

@@ -37,3 +37,13 @@ namespace Zalnetra.Win32.Taskbar
         Paused = 0x8
     }
 }
+
+namespace Zalnetra.Win32.Taskbar
+{
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("56FDF344-FD6D-11d0-958A-006097C9A090")]
+    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    internal class TaskbarListCoClass
+    {
+    }
+}

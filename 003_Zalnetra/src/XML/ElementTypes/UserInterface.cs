@@ -43,10 +43,10 @@ namespace Zalnetra.XML.ElementTypes
         }
         public WindowState(SettingsRoot store)
         {            
-            Top = store.GetGuiSettings().getMainWindowLocation().getTop();
-            Left = store.GetGuiSettings().getMainWindowLocation().getLeft();
-            Width = store.GetGuiSettings().getMainWindowLocation().getWidth();
-            Height = store.GetGuiSettings().getMainWindowLocation().getHeight();
+            Top = store.GetGuiSettings().GetWindowBounds().GetTop();
+            Left = store.GetGuiSettings().GetWindowBounds().GetLeft();
+            Width = store.GetGuiSettings().GetWindowBounds().GetWidth();
+            Height = store.GetGuiSettings().GetWindowBounds().GetHeight();
         }
     }
     public class ColumnWidths
@@ -59,7 +59,7 @@ namespace Zalnetra.XML.ElementTypes
         }
         public ColumnWidths(SettingsRoot store)
         {            
-		        Title = store.GetGuiSettings().getFilebrowserPanel().getColumnWidth();
+		        Title = store.GetGuiSettings().GetColumnLayout().GetTitle();
 		}
     }
 
@@ -89,7 +89,7 @@ namespace Zalnetra.XML.ElementTypes
         }
         public Progress(SettingsRoot store)
         {            
-	        Details = store.GetGuiSettings().getProgressWindow().getProgress().getDetailView();
+	        Details = store.GetGuiSettings().GetVideo().GetProgress().GetShowDetails();
         }
     }	
     public class VideoFile
@@ -104,8 +104,8 @@ namespace Zalnetra.XML.ElementTypes
         }
         public VideoFile(SettingsRoot store)
         {            
-	        Steps = store.GetGuiSettings().getProgressWindow().getVideoFile().getStepsActive();
-	        Mode = store.GetGuiSettings().getProgressWindow().getVideoFile().getViewFullstepsActiveMode();
+	        Steps = store.GetGuiSettings().GetVideo().GetVideoFiles().GetSteps();
+	        Mode = store.GetGuiSettings().GetVideo().GetVideoFiles().GetMode();
         }
     }
     public class General
@@ -119,7 +119,7 @@ namespace Zalnetra.XML.ElementTypes
 
         public General(SettingsRoot store)
         {            
-	        HideToSystemTray = store.GetGuiSettings().getGeneral().getHideToSystemTray();
+	        HideToSystemTray = store.GetGuiSettings().GetTray().GetHideToTray();
         }
     }
 
@@ -161,12 +161,31 @@ namespace Zalnetra.XML.ElementTypes
         }
         public Defaults(SettingsRoot store)
         {   
-	        ProcessPriority = store.GetDeviceSettings().getDefaults().getPriority();
-	        OutputFolder = store.GetDeviceSettings().getDefaults().getOutputFolder();
-	        DeviceFolder = store.GetDeviceSettings().getDefaults().getDeviceFolder();
-	        AutoItunesAdd = store.GetDeviceSettings().getDefaults().getAutoItunesAdd();
+	        ProcessPriority = store.GetDeviceSettings().GetOutput().GetPriority();
+	        OutputFolder = store.GetDeviceSettings().GetOutput().GetOutputFolder();
+	        DeviceFolder = store.GetDeviceSettings().GetOutput().GetDeviceFolder();
+	        AutoItunesAdd = store.GetDeviceSettings().GetOutput().GetAutoItunesAdd();
         }
     }	
+    public class Automation
+    {
+        [XmlElement("QueueFileActive")]
+        public bool QueueFileActive;
+        [XmlElement("QueueFileFolder")]
+        public string QueueFileFolder;
+        [XmlElement("QueueFileDelay")]
+        public int QueueFileDelay;
+
+        public Automation()
+        {
+        }
+        public Automation(SettingsRoot store)
+        {
+            QueueFileActive = store.GetDeviceSettings().GetAutoQueue().GetActive();
+            QueueFileFolder = store.GetDeviceSettings().GetAutoQueue().GetFolder();
+            QueueFileDelay = store.GetDeviceSettings().GetAutoQueue().GetDelay();
+        }
+    }
     public class Download
     {
         [XmlElement("Folder")]
@@ -179,8 +198,8 @@ namespace Zalnetra.XML.ElementTypes
         }
         public Download(SettingsRoot store)
         {      
-	        Folder = store.GetDeviceSettings().getDownload().getOutputFolder();
-	        AutoConvert = store.GetDeviceSettings().getDownload().getConvert();
+	        Folder = store.GetDeviceSettings().GetDownload().GetFolder();
+	        AutoConvert = store.GetDeviceSettings().GetDownload().GetAutoConvert();
         }
     }		
     public class PSP
@@ -195,8 +214,8 @@ namespace Zalnetra.XML.ElementTypes
         }
         public PSP(SettingsRoot store)
         {      
-	        Firmware = store.GetDeviceSettings().getPSPSettings().getPreferedFirmware();
-	        VideoNumber = store.GetDeviceSettings().getPSPSettings().getPreferedVideoNumber();
+	        Firmware = store.GetDeviceSettings().GetFirmware().GetFirmware();
+	        VideoNumber = store.GetDeviceSettings().GetFirmware().GetVideoNumber();
         }
     }
 }

@@ -1,6 +1,8 @@
+using Zalnetra.CommandLine;
+
 namespace Zalnetra.CommandLine.ToolItems.Tools
 {
-    class FileToolItem : NamedToolItem
+    class FileToolItem : CommandLineItem
     {
         private string name;
         private string file;

@@ -40,19 +40,19 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
         {
             CodecCatalog i_mp4 = new CodecCatalog(mpeg4Name, audioName, mpeg4Profiles, videoModes, aspectOptions, audioModes, audioBitrates, audioChannels, audioSampleRates);
             i_mp4.AddLevel(mpeg4Level, mpeg4Bitrates, mpeg4Widths, mpeg4Heights, mpeg4FrameRates, mpeg4MaxResolutions);
-            Compressions.Add(i_mp4);
+            ProfileArray.Add(i_mp4);
 
             CodecCatalog i_h264 = new CodecCatalog(h264Name, audioName, h264Profiles, videoModes, aspectOptions, audioModes, audioBitrates, audioChannels, audioSampleRates);
             i_h264.AddLevel(level13Name, level13Bitrates, level13Widths, level13Heights, h264FrameRates, level13MaxResolutions);
             i_h264.AddLevel(level21Name, level21Bitrates, level21Widths, level21Heights, h264FrameRates, level21MaxResolutions);
             i_h264.AddLevel(level3Name, level3Bitrates, level3Widths, level3Heights, h264FrameRates, level3MaxResolutions);
-            Compressions.Add(i_h264);
+            ProfileArray.Add(i_h264);
         }
 
         public override string getVWVideoCodec(string codec, double firmware)
         {
-            if (codec == VideoMPEG4) { return "MPEG-4"; }
-            else if (codec == VideoFormatH264) { return "H.264"; }
+            if (codec == FORMAT_MPEG4) { return "MPEG-4"; }
+            else if (codec == FORMAT_H264) { return "H.264"; }
             else { return "H.264"; }
         }
 
@@ -63,8 +63,8 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
 
         public override string getVWVideoProfile(string codec, string resolution)
         {
-            if (codec == VideoMPEG4) { return "Simple Profile"; }
-            else if (codec == VideoFormatH264) { return "Baseline Profile"; }
+            if (codec == FORMAT_MPEG4) { return "Simple Profile"; }
+            else if (codec == FORMAT_H264) { return "Baseline Profile"; }
             else { return "Baseline Profile"; }
         }
 
@@ -75,15 +75,15 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
 
         public override string getVWVideoLevel(string codec, string resolution)
         {
-            if (codec == VideoMPEG4)
+            if (codec == FORMAT_MPEG4)
             {
                 return "Unrestricted";
             }
-            else if (codec == VideoFormatH264 && resolution == "qvga")
+            else if (codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "Level 1.3";
             }
-            else if (codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "Level 3";
             }
@@ -106,7 +106,7 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
             {
                 return "320x240";
             }
-            else if (resolution == VideoVGA)
+            else if (resolution == RESOLUTION_VGA)
             {
                 return "640x480";
             }
@@ -115,7 +115,7 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
 
         public override bool getVWVideoVgaUUID(string resolution)
         {
-            if (resolution == VideoVGA)
+            if (resolution == RESOLUTION_VGA)
             {
                 return true;
             }
@@ -128,15 +128,15 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
             {
                 return "";
             }
-            else if (flags == "on" && codec == VideoMPEG4)
+            else if (flags == "on" && codec == FORMAT_MPEG4)
             {
                 return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
             }
-            else if (flags == "on" && codec == VideoFormatH264 && resolution == "qvga")
+            else if (flags == "on" && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
             }
-            else if (flags == "on" && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (flags == "on" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -me_method umh -subq 6 -trellis 1 -refs 1 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
             }
@@ -145,67 +145,67 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
 
         public override string getVWVideoBitrate(string quality, string codec, string resolution, double firmware)
         {
-            if (quality == "basic" && codec == VideoMPEG4 && resolution == "qvga")
+            if (quality == "basic" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "512";
             }
-            else if (quality == "medium" && codec == VideoMPEG4 && resolution == "qvga")
+            else if (quality == "medium" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "768";
             }
-            else if (quality == VideoBETTER && codec == VideoMPEG4 && resolution == "qvga")
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "1024";
             }
-            else if (quality == "best" && codec == VideoMPEG4 && resolution == "qvga")
+            else if (quality == "best" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "1536";
             }
-            else if (quality == "basic" && codec == VideoMPEG4 && resolution == VideoVGA)
+            else if (quality == "basic" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (quality == "medium" && codec == VideoMPEG4 && resolution == VideoVGA)
+            else if (quality == "medium" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (quality == VideoBETTER && codec == VideoMPEG4 && resolution == VideoVGA)
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
-            else if (quality == "best" && codec == VideoMPEG4 && resolution == VideoVGA)
+            else if (quality == "best" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "2048";
             }
-            else if (quality == "basic" && codec == VideoFormatH264 && resolution == "qvga")
+            else if (quality == "basic" && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "384";
             }
-            else if (quality == "medium" && codec == VideoFormatH264 && resolution == "qvga")
+            else if (quality == "medium" && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "512";
             }
-            else if (quality == VideoBETTER && codec == VideoFormatH264 && resolution == "qvga")
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "640";
             }
-            else if (quality == "best" && codec == VideoFormatH264 && resolution == "qvga")
+            else if (quality == "best" && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "768";
             }
-            else if (quality == "basic" && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (quality == "basic" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "512";
             }
-            else if (quality == "medium" && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (quality == "medium" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (quality == VideoBETTER && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (quality == "best" && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (quality == "best" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "1408";
             }
@@ -216,7 +216,7 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
         {
             if (quality == "basic") { return "64"; }
             else if (quality == "medium") { return "96"; }
-            else if (quality == VideoBETTER) { return "128"; }
+            else if (quality == VIDEO_QUALITY_HIGH) { return "128"; }
             else if (quality == "best") { return "160"; }
             else { return "128"; }
         }
@@ -262,19 +262,19 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
         {
             CodecCatalog i_mp4 = new CodecCatalog(mpeg4Name, audioName, mpeg4Profiles, videoModes, aspectOptions, audioModes, audioBitrates, audioChannels, audioSampleRates);
             i_mp4.AddLevel(mpeg4Level, mpeg4Bitrates, mpeg4Widths, mpeg4Heights, mpeg4FrameRates, mpeg4MaxResolutions);
-            Compressions.Add(i_mp4);
+            ProfileArray.Add(i_mp4);
 
             CodecCatalog i_h264 = new CodecCatalog(h264Name, audioName, h264Profiles, videoModes, aspectOptions, audioModes, audioBitrates, audioChannels, audioSampleRates);
             i_h264.AddLevel(level13Name, level13Bitrates, level13Widths, level13Heights, h264FrameRates, level13MaxResolutions);
             i_h264.AddLevel(level21Name, level21Bitrates, level21Widths, level21Heights, h264FrameRates, level21MaxResolutions);
             i_h264.AddLevel(level3Name, level3Bitrates, level3Widths, level3Heights, h264FrameRates, level3MaxResolutions);
-            Compressions.Add(i_h264);
+            ProfileArray.Add(i_h264);
         }
 
         public override string getVWVideoCodec(string codec, double firmware)
         {
-            if (codec == VideoMPEG4) { return "MPEG-4"; }
-            else if (codec == VideoFormatH264) { return "H.264"; }
+            if (codec == FORMAT_MPEG4) { return "MPEG-4"; }
+            else if (codec == FORMAT_H264) { return "H.264"; }
             else { return "H.264"; }
         }
 
@@ -285,8 +285,8 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
 
         public override string getVWVideoProfile(string codec, string resolution)
         {
-            if (codec == VideoMPEG4) { return "Simple Profile"; }
-            else if (codec == VideoFormatH264) { return "Baseline Profile"; }
+            if (codec == FORMAT_MPEG4) { return "Simple Profile"; }
+            else if (codec == FORMAT_H264) { return "Baseline Profile"; }
             else { return "Baseline Profile"; }
         }
 
@@ -297,15 +297,15 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
 
         public override string getVWVideoLevel(string codec, string resolution)
         {
-            if (codec == VideoMPEG4)
+            if (codec == FORMAT_MPEG4)
             {
                 return "Unrestricted";
             }
-            else if (codec == VideoFormatH264 && resolution == "qvga")
+            else if (codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "Level 2.1";
             }
-            else if (codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "Level 3";
             }
@@ -328,7 +328,7 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
             {
                 return "320x240";
             }
-            else if (resolution == VideoVGA)
+            else if (resolution == RESOLUTION_VGA)
             {
                 return "640x480";
             }
@@ -346,11 +346,11 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
             {
                 return "";
             }
-            else if (flags == "on" && codec == VideoMPEG4)
+            else if (flags == "on" && codec == FORMAT_MPEG4)
             {
                 return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
             }
-            else if (flags == "on" && codec == VideoFormatH264)
+            else if (flags == "on" && codec == FORMAT_H264)
             {
                 return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
             }
@@ -359,67 +359,67 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
 
         public override string getVWVideoBitrate(string quality, string codec, string resolution, double firmware)
         {
-            if (quality == "basic" && codec == VideoMPEG4 && resolution == "qvga")
+            if (quality == "basic" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "512";
             }
-            else if (quality == "medium" && codec == VideoMPEG4 && resolution == "qvga")
+            else if (quality == "medium" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "768";
             }
-            else if (quality == VideoBETTER && codec == VideoMPEG4 && resolution == "qvga")
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "1024";
             }
-            else if (quality == "best" && codec == VideoMPEG4 && resolution == "qvga")
+            else if (quality == "best" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "1536";
             }
-            else if (quality == "basic" && codec == VideoMPEG4 && resolution == VideoVGA)
+            else if (quality == "basic" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (quality == "medium" && codec == VideoMPEG4 && resolution == VideoVGA)
+            else if (quality == "medium" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (quality == VideoBETTER && codec == VideoMPEG4 && resolution == VideoVGA)
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
-            else if (quality == "best" && codec == VideoMPEG4 && resolution == VideoVGA)
+            else if (quality == "best" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "2048";
             }
-            else if (quality == "basic" && codec == VideoFormatH264 && resolution == "qvga")
+            else if (quality == "basic" && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "512";
             }
-            else if (quality == "medium" && codec == VideoFormatH264 && resolution == "qvga")
+            else if (quality == "medium" && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "768";
             }
-            else if (quality == VideoBETTER && codec == VideoFormatH264 && resolution == "qvga")
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "1024";
             }
-            else if (quality == "best" && codec == VideoFormatH264 && resolution == "qvga")
+            else if (quality == "best" && codec == FORMAT_H264 && resolution == "qvga")
             {
                 return "1536";
             }
-            else if (quality == "basic" && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (quality == "basic" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (quality == "medium" && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (quality == "medium" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (quality == VideoBETTER && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
-            else if (quality == "best" && codec == VideoFormatH264 && resolution == VideoVGA)
+            else if (quality == "best" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "2048";
             }
@@ -430,7 +430,7 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
         {
             if(quality == "basic"){return "64";}
             else if(quality == "medium"){return "96";}
-            else if(quality == VideoBETTER){return "128";}
+            else if(quality == VIDEO_QUALITY_HIGH){return "128";}
             else if(quality == "best"){return "160";}
             else{return "128";}
         }

@@ -67,13 +67,13 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
                                                      _videoProfiles, _bitratemodes, _audioProfiles,
                                                      _abitratemodes, _abitrates, _achannels, _asamplerates);
             xvid_normal.AddLevel(_levels, _vbitrates, _widths, _heights, _framerates, _resolutions);
-            Profiles.Add(xvid_normal);
+            ProfileArray.Add(xvid_normal);
 
             CodecCatalog xvidDx = new CodecCatalog(_videoFormatDx, _audioFormatDx,
                                                 _videoProfilesDx, _bitratemodes, _audioProfiles,
                                                 _abitratemodes, _abitrates, _achannels, _asamplerates);
             xvidDx.AddLevel(_levels, _vbitrates, _widths, _heights, _framerates, _resolutions);
-            Profiles.Add(xvidDx);
+            ProfileArray.Add(xvidDx);
 
             CodecCatalog h264 = new CodecCatalog(_videoFormatX264, _audioFormat,
                                                 _videoProfilesX264, _bitratemodes, _audioProfiles,
@@ -84,16 +84,16 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
             h264.AddLevel(_levels_Level4, _vbitrates_Level4, _widths_Level4, _heights_Level4, _framerates_Level3, _resolutions_Level4);
             h264.AddLevel(_levels_Level4_1, _vbitrates_Level4, _widths_Level4, _heights_Level4, _framerates_Level3, _resolutions_Level4);
 
-            Profiles.Add(h264);
+            ProfileArray.Add(h264);
         }
 
         public override string getVWVideoCodec(string _codec, double _firmware)
         {
-            if (_codec == VideoFormatH264)
+            if (_codec == FORMAT_H264)
             {
                 return "H.264";
             }
-            else if (_codec == VideoFormatXvid)
+            else if (_codec == FORMAT_XVID)
             {
                 return "Xvid";
             }
@@ -102,20 +102,20 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
 
         public override string getVWAudioCodec(string _codec)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
                 return "MP3";
-            else if (_codec == VideoFormatH264)
+            else if (_codec == FORMAT_H264)
                 return "AAC-LC";
             return "AAC-LC";
         }
 
         public override string getVWVideoProfile(string _codec, string _resolution)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
             {
                 return "Advanced Simple Profile";
             }
-            else if (_codec == VideoFormatH264)
+            else if (_codec == FORMAT_H264)
             {
                 return "Main Profile";
             }
@@ -124,24 +124,24 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
 
         public override bool getVWVideoCABAC(string _codec)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
                 return false;
-            else if (_codec == VideoFormatH264)
+            else if (_codec == FORMAT_H264)
                 return true;
             return true;
         }
 
         public override string getVWVideoLevel(string _codec, string _resolution)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
             {
                 return "Unrestricted";
             }
-            else if ((_codec == VideoFormatH264) && (_resolution == Resolution480p))
+            else if ((_codec == FORMAT_H264) && (_resolution == RESOLUTION_VGA))
             {
                 return "Level 3";
             }
-            else if ((_codec == VideoFormatH264) && (_resolution == "1080p"))
+            else if ((_codec == FORMAT_H264) && (_resolution == "1080p"))
             {
                 return "Level 4.1";
             }
@@ -160,11 +160,11 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
 
         public override string getVWVideoMaxRes(string _codec, string _resolution)
         {
-            if (_resolution == Resolution480p)
+            if (_resolution == RESOLUTION_VGA)
             {
                 return "640x480";
             }
-            else if (_codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "1280x720";
             }
@@ -186,11 +186,11 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
             {
                 return "";
             }
-            else if (_flags == "on" && _codec == VideoFormatMpeg4)
+            else if (_flags == "on" && _codec == FORMAT_MPEG4)
             {
                 return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
             }
-            else if (_flags == "on" && _codec == VideoFormatH264)
+            else if (_flags == "on" && _codec == FORMAT_H264)
             {
                 return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
             }
@@ -199,70 +199,70 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
 
         public override string getVWVideoBitrate(string _quality, string _codec, string _resolution, double _firmware)
         {
-            if (_quality == "basic" && _codec == VideoFormatXvid && _resolution == Resolution480p)
+            if (_quality == "basic" && _codec == FORMAT_XVID && _resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (_quality == "medium" && _codec == VideoFormatXvid && _resolution == Resolution480p)
+            else if (_quality == "medium" && _codec == FORMAT_XVID && _resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (_quality == QualityHigh && _codec == VideoFormatXvid && _resolution == Resolution480p)
+            else if (_quality == VIDEO_QUALITY_HIGH && _codec == FORMAT_XVID && _resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
-            else if (_quality == "best" && _codec == VideoFormatXvid && _resolution == Resolution480p)
+            else if (_quality == "best" && _codec == FORMAT_XVID && _resolution == RESOLUTION_VGA)
             {
                 return "2048";
             }
-            else if (_quality == "basic" && _codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_quality == "basic" && _codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "1536";
             }
-            else if (_quality == "medium" && _codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_quality == "medium" && _codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "2048";
             }
-            else if (_quality == QualityHigh && _codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_quality == VIDEO_QUALITY_HIGH && _codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "3072";
             }
-            else if (_quality == "best" && _codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_quality == "best" && _codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "4096";
             }
 
 
             // H.264
-            else if (_quality == "basic" && _codec == VideoFormatH264 && _resolution == Resolution480p)
+            else if (_quality == "basic" && _codec == FORMAT_H264 && _resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (_quality == "medium" && _codec == VideoFormatH264 && _resolution == Resolution480p)
+            else if (_quality == "medium" && _codec == FORMAT_H264 && _resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (_quality == QualityHigh && _codec == VideoFormatH264 && _resolution == Resolution480p)
+            else if (_quality == VIDEO_QUALITY_HIGH && _codec == FORMAT_H264 && _resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
-            else if (_quality == "best" && _codec == VideoFormatH264 && _resolution == Resolution480p)
+            else if (_quality == "best" && _codec == FORMAT_H264 && _resolution == RESOLUTION_VGA)
             {
                 return "2048";
             }
-            else if (_quality == "basic" && _codec == VideoFormatH264 && _resolution == "1080p")
+            else if (_quality == "basic" && _codec == FORMAT_H264 && _resolution == "1080p")
             {
                 return "2048";
             }
-            else if (_quality == "medium" && _codec == VideoFormatH264 && _resolution == "1080p")
+            else if (_quality == "medium" && _codec == FORMAT_H264 && _resolution == "1080p")
             {
                 return "3072";
             }
-            else if (_quality == QualityHigh && _codec == VideoFormatH264 && _resolution == "1080p")
+            else if (_quality == VIDEO_QUALITY_HIGH && _codec == FORMAT_H264 && _resolution == "1080p")
             {
                 return "4096";
             }
-            else if (_quality == "best" && _codec == VideoFormatH264 && _resolution == "1080p")
+            else if (_quality == "best" && _codec == FORMAT_H264 && _resolution == "1080p")
             {
                 return "5120";
             }
@@ -279,7 +279,7 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
             {
                 return "128";
             }
-            else if (_quality == QualityHigh)
+            else if (_quality == VIDEO_QUALITY_HIGH)
             {
                 return "160";
             }

@@ -85,7 +85,7 @@ namespace Zalnetra.Conversion.Video.Devices.Motorola
         {
             CodecCatalog mpeg4 = new CodecCatalog(_videoFormat, _audioFormat, _mpeg4Profiles, _videoModes, _audioProfiles, _audioModes, _audioBitrates, _audioChannels, _audioSampleRates);
             mpeg4.AddLevel(_level, _videoBitrates, _widths, _heights, _mpeg4FrameRates, _mpeg4Resolutions);
-            Formats.Add(mpeg4);
+            ProfileArray.Add(mpeg4);
         }
 		public override string getVWVideoCodec(string codec, double firmware)
 		{
@@ -143,7 +143,7 @@ namespace Zalnetra.Conversion.Video.Devices.Motorola
                 return "48";
             else if (quality == "medium")
                 return "64";
-            else if (quality == QualityGood)
+            else if (quality == VIDEO_QUALITY_HIGH)
                 return "80";
             else if (quality == "best")
                 return "96";
@@ -157,7 +157,7 @@ namespace Zalnetra.Conversion.Video.Devices.Motorola
 				return "80";
 			else if ( quality == "medium" )
 				return "64";
-			else if ( quality == QualityGood )
+			else if ( quality == VIDEO_QUALITY_HIGH )
 				return "48";
 			else if ( quality == "best" )
 				return "32";

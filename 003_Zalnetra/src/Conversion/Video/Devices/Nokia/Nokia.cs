@@ -47,7 +47,7 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
                 mpeg4FrameRates,
                 mpeg4MaxResolutions);
 
-            Codecs.Add(mpeg4Catalog);
+            ProfileArray.Add(mpeg4Catalog);
 
             CodecCatalog h264Catalog = new CodecCatalog(h264Codec,
                         audioCodec,
@@ -65,16 +65,16 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
                 h264FrameRates,
                 h264MaxResolutions);
 
-            Codecs.Add(h264Catalog);
+            ProfileArray.Add(h264Catalog);
         }
 
         public override string getVWVideoCodec(string codec, double firmware)
         {
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
             {
                 return mpeg4Codec;
             }
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
             {
                 return h264Codec;
             }
@@ -90,11 +90,11 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
 
         public override string getVWVideoProfile(string codec, string resolution)
         {
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
             {
                 return mpeg4Profiles[0];
             }
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
             {
                 return h264Profiles[0];
             }
@@ -108,11 +108,11 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
 
         public override string getVWVideoLevel(string codec, string resolution)
         {
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
             {
                 return mpeg4Level;
             }
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
             {
                 return h264Level;
             }
@@ -135,16 +135,16 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
             {
                 return mpeg4MaxResolutions[0];
             }
-            else if (codec == VideoFormatMpeg4)
+            else if (codec == FORMAT_MPEG4)
             {
-                if (resolution == ResolutionVga)
+                if (resolution == RESOLUTION_VGA)
                 {
                     return mpeg4MaxResolutions[1];
                 }
             }
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
             {
-                if (resolution == ResolutionVga)
+                if (resolution == RESOLUTION_VGA)
                 {
                     return mpeg4MaxResolutions[0];
                 }
@@ -165,11 +165,11 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
             }
             else if (flags == "on")
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8" +
                     " -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25" +
@@ -184,72 +184,72 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
         {
             if (quality == "basic")
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     if (resolution == "qvga")
                     {
                         return "512";
                     }
-                    else if (resolution == ResolutionVga)
+                    else if (resolution == RESOLUTION_VGA)
                     {
                         return "768";
                     }
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "384";
                 }
             }
             else if (quality == "medium")
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     if (resolution == "qvga")
                     {
                         return "768";
                     }
-                    else if (resolution == ResolutionVga)
+                    else if (resolution == RESOLUTION_VGA)
                     {
                         return "1024";
                     }
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "512";
                 }
             }
-            else if (quality == QualityHigh)
+            else if (quality == VIDEO_QUALITY_HIGH)
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     if (resolution == "qvga")
                     {
                         return "1024";
                     }
-                    else if (resolution == ResolutionVga)
+                    else if (resolution == RESOLUTION_VGA)
                     {
                         return "1536";
                     }
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "768";
                 }
             }
             else if (quality == "best")
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     if (resolution == "qvga")
                     {
                         return "1536";
                     }
-                    else if (resolution == ResolutionVga)
+                    else if (resolution == RESOLUTION_VGA)
                     {
                         return "2048";
                     }
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "1024";
                 }
@@ -267,7 +267,7 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
             {
                 return "96";
             }
-            else if (quality == QualityHigh)
+            else if (quality == VIDEO_QUALITY_HIGH)
             {
                 return "128";
             }
@@ -330,7 +330,7 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
                 mpeg4FrameRates,
                 mpeg4MaxResolutions);
 
-            Codecs.Add(mpeg4Catalog);
+            ProfileArray.Add(mpeg4Catalog);
 
             CodecCatalog h264Catalog = new CodecCatalog(h264Codec,
                         audioCodec,
@@ -348,17 +348,17 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
                 h264FrameRates,
                 h264MaxResolutions);
 
-            Codecs.Add(h264Catalog);
+            ProfileArray.Add(h264Catalog);
         }
 
         public override string getVWVideoCodec(string codec, double firmware)
         {
 
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
             {
                 return mpeg4Codec;
             }
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
             {
                 return h264Codec;
             }
@@ -375,11 +375,11 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
         public override string getVWVideoProfile(string codec, string resolution)
         {
 
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
             {
                 return mpeg4Profiles[0];
             }
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
             {
                 return h264Profiles[0];
             }
@@ -394,11 +394,11 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
         public override string getVWVideoLevel(string codec, string resolution)
         {
 
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
             {
                 return mpeg4Level;
             }
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
             {
                 return h264Level;
             }
@@ -434,11 +434,11 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
             else if (flags == "on")
             {
 
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8" +
                     " -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25" +
@@ -453,44 +453,44 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
         {
             if (quality == "basic")
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     return "192";
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "128";
                 }
             }
             else if (quality == "medium")
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     return "256";
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "192";
                 }
             }
-            else if (quality == QualityHigh)
+            else if (quality == VIDEO_QUALITY_HIGH)
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     return "384";
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "256";
                 }
             }
             else if (quality == "best")
             {
-                if (codec == VideoFormatMpeg4)
+                if (codec == FORMAT_MPEG4)
                 {
                     return "512";
                 }
-                else if (codec == VideoFormatH264)
+                else if (codec == FORMAT_H264)
                 {
                     return "384";
                 }
@@ -508,7 +508,7 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
             {
                 return "96";
             }
-            else if (quality == QualityHigh)
+            else if (quality == VIDEO_QUALITY_HIGH)
             {
                 return "128";
             }

@@ -38,21 +38,21 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
         {
             CodecCatalog mpeg4 = new CodecCatalog(mpeg4Codec, audioCodec, mpeg4Profiles, videoEncodeModes, aspectRatios, audioEncodeModes, audioBitrates, audioChannels, audioSampleRates);
             mpeg4.AddLevel(mpeg4Level, mpeg4Bitrates, mpeg4Widths, mpeg4Heights, mpeg4Framerates, mpeg4MaxResolutions);
-            Codecs.Add(mpeg4);
+            ProfileArray.Add(mpeg4);
 
             CodecCatalog h264 = new CodecCatalog(h264Codec, audioCodec, h264Profiles, videoEncodeModes, aspectRatios, audioEncodeModes, audioBitrates, audioChannels, audioSampleRates);
             h264.AddLevel(h264Level13, h264Level13Bitrates, h264Level13Widths, h264Level13Heights, h264Framerates, h264Level13MaxResolutions);
             h264.AddLevel(h264Level22, h264Level22Bitrates, h264Level22Widths, h264Level22Heights, h264Framerates, h264Level22MaxResolutions);
-            Codecs.Add(h264);
+            ProfileArray.Add(h264);
         }
 
         public override string getVWVideoCodec(string codec, double firmware)
         {
-                                if(codec == VideoFormatMpeg4)
+                                if(codec == FORMAT_MPEG4)
                                 {
                                         return "MPEG-4";
                                 }
-                                if(codec == VideoFormatH264)
+                                if(codec == FORMAT_H264)
                                 {
                                         return "H.264";
                                 }
@@ -67,11 +67,11 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 
         public override string getVWVideoProfile(string codec, string resolution)
         {
-                                if(codec == VideoFormatMpeg4)
+                                if(codec == FORMAT_MPEG4)
                                 {
                                         return "Simple Profile";
                                 }
-                                if(codec == VideoFormatH264)
+                                if(codec == FORMAT_H264)
                                 {
                                         return "Baseline Profile";
                                 }
@@ -86,15 +86,15 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 
         public override string getVWVideoLevel(string codec, string resolution)
         {
-                                if(codec == VideoFormatMpeg4)
+                                if(codec == FORMAT_MPEG4)
                                 {
                                         return "Unrestricted";
                                 }
-                                if(codec == VideoFormatH264 && resolution == "qvga")
+                                if(codec == FORMAT_H264 && resolution == "qvga")
                                 {
                                         return "Level 1.3";
                                 }
-                                if(codec == VideoFormatH264 && resolution == ResolutionVga)
+                                if(codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
                                 {
                                         return "Level 2.2";
                                 }
@@ -119,7 +119,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
                                 {
                                         return "320x240";
                                 }
-                                if(resolution == ResolutionVga)
+                                if(resolution == RESOLUTION_VGA)
                                 {
                                         return "480x360";
                                 }
@@ -137,11 +137,11 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
                 {
                         return "";
                 }
-                if(flags == "on" && codec == VideoFormatMpeg4)
+                if(flags == "on" && codec == FORMAT_MPEG4)
                 {
                         return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
                 }
-                if(flags == "on" && codec == VideoFormatH264)
+                if(flags == "on" && codec == FORMAT_H264)
                 {
                         return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
                 }
@@ -151,67 +151,67 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
         public override string getVWVideoBitrate(string quality, string codec, string resolution, double firmware)
         {
 
-                                if(quality == "basic" && codec == VideoFormatMpeg4 && resolution == "qvga")
+                                if(quality == "basic" && codec == FORMAT_MPEG4 && resolution == "qvga")
                                 {
                                         return "512";
                                 }
-                                if(quality == "medium" && codec == VideoFormatMpeg4 && resolution == "qvga")
+                                if(quality == "medium" && codec == FORMAT_MPEG4 && resolution == "qvga")
                                 {
                                         return "768";
                                 }
-                                if(quality == QualityHigh && codec == VideoFormatMpeg4 && resolution == "qvga")
+                                if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4 && resolution == "qvga")
                                 {
                                         return "1024";
                                 }
-                                if(quality == "best" && codec == VideoFormatMpeg4 && resolution == "qvga")
+                                if(quality == "best" && codec == FORMAT_MPEG4 && resolution == "qvga")
                                 {
                                         return "1536";
                                 }
-                                if(quality == "basic" && codec == VideoFormatMpeg4 && resolution == ResolutionVga)
+                                if(quality == "basic" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
                                 {
                                         return "768";
                                 }
-                                if(quality == "medium" && codec == VideoFormatMpeg4 && resolution == ResolutionVga)
+                                if(quality == "medium" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
                                 {
                                         return "1024";
                                 }
-                                if(quality == QualityHigh && codec == VideoFormatMpeg4 && resolution == ResolutionVga)
+                                if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
                                 {
                                         return "1536";
                                 }
-                                if(quality == "best" && codec == VideoFormatMpeg4 && resolution == ResolutionVga)
+                                if(quality == "best" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
                                 {
                                         return "2048";
                                 }
-                                if(quality == "basic" && codec == VideoFormatH264 && resolution == "qvga")
+                                if(quality == "basic" && codec == FORMAT_H264 && resolution == "qvga")
                                 {
                                         return "512";
                                 }
-                                if(quality == "medium" && codec == VideoFormatH264 && resolution == "qvga")
+                                if(quality == "medium" && codec == FORMAT_H264 && resolution == "qvga")
                                 {
                                         return "768";
                                 }
-                                if(quality == QualityHigh && codec == VideoFormatH264 && resolution == "qvga")
+                                if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == "qvga")
                                 {
                                         return "1024";
                                 }
-                                if(quality == "best" && codec == VideoFormatH264 && resolution == "qvga")
+                                if(quality == "best" && codec == FORMAT_H264 && resolution == "qvga")
                                 {
                                         return "1536";
                                 }
-                                if(quality == "basic" && codec == VideoFormatH264 && resolution == ResolutionVga)
+                                if(quality == "basic" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
                                 {
                                         return "768";
                                 }
-                                if(quality == "medium" && codec == VideoFormatH264 && resolution == ResolutionVga)
+                                if(quality == "medium" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
                                 {
                                         return "1024";
                                 }
-                                if(quality == QualityHigh && codec == VideoFormatH264 && resolution == ResolutionVga)
+                                if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
                                 {
                                         return "1536";
                                 }
-                                if(quality == "best" && codec == VideoFormatH264 && resolution == ResolutionVga)
+                                if(quality == "best" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
                                 {
                                         return "2048";
                                 }
@@ -230,7 +230,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
                                 {
                                         return "96";
                                 }
-                                if(quality == QualityHigh)
+                                if(quality == VIDEO_QUALITY_HIGH)
                                 {
                                         return "128";
                                 }

@@ -40,25 +40,25 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 		{
 			CodecCatalog MpegProfile = new CodecCatalog(MpegVideo, AacAudio, MpegProfiles, Mpeg2Passes, Mpeg2Channels, Mpeg2Bitrate, Mpeg2Audio, Mpeg2Stereo, Mpeg2Sample);
 			MpegProfile.AddLevel(Mpeg4Level, Mpeg4Video, Mpeg4Width, Mpeg4Height, MpegFrames, Mpeg4MaxRes);
-			profiles.Add(MpegProfile);
+			ProfileArray.Add(MpegProfile);
 
 			CodecCatalog XvidProfile = new CodecCatalog(XvidVideo, MP3Audio, XvidProfiles, Mpeg2Passes,  Mpeg2Channels, Mpeg2Bitrate, Mpeg2Audio, Mpeg2Stereo, Mpeg2Sample);
 			XvidProfile.AddLevel(Mpeg4Level, Mpeg4Video, Mpeg4Width, Mpeg4Height, MpegFrames, Mpeg4MaxRes);
-			profiles.Add(XvidProfile);
+			ProfileArray.Add(XvidProfile);
 					
 			CodecCatalog AvcProfile = new CodecCatalog(AvcVideo, AacAudio, AvcProfiles, Mpeg2Passes,  Mpeg2Channels, Mpeg2Bitrate, Mpeg2Audio, Mpeg2Stereo, Mpeg2Sample);
 			AvcProfile.AddLevel(AvcBasic, AvcBasicZalneTrate, AvcBasicWidth, AvcBasicHeight, AvcFrames, AvcBasicMaxRes);
 			AvcProfile.AddLevel(AvcAdvanced, AvcAdvZalneTrate, AvcAdvWidth, AvcAdvHeight, AvcFrames, AvcAdvMaxRes);
-			profiles.Add(AvcProfile);
+			ProfileArray.Add(AvcProfile);
 		}
 
 		#region OverRide Methods
 		public override string getVWVideoCodec(string codec, double firmware)
 		{
-			if(codec == kVideoMpeg4)
+			if(codec == FORMAT_MPEG4)
 				return MpegVideo;
 
-			else if(codec == kVideoAVC)
+			else if(codec == FORMAT_H264)
 				return AvcVideo;
 			
 			return AvcVideo;
@@ -71,10 +71,10 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 
 		public override string getVWVideoProfile(string codec, string resolution)
 		{
-			if(codec == kVideoMpeg4)
+			if(codec == FORMAT_MPEG4)
 				return MpegProfiles[0];
 	
-			else if(codec == kVideoAVC)
+			else if(codec == FORMAT_H264)
 				return AvcProfiles[0];
 
 			return AvcProfiles[0];
@@ -87,13 +87,13 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 
 		public override string getVWVideoLevel(string codec, string resolution)
 		{
-			if(codec == kVideoMpeg4)
+			if(codec == FORMAT_MPEG4)
 				return Mpeg4Level;
 
-			else if(codec == kVideoAVC && resolution == "qvga")
+			else if(codec == FORMAT_H264 && resolution == "qvga")
 				return AvcBasic;
 
-			else if(codec == kVideoAVC && resolution == kVideoAdvanced)
+			else if(codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
 				return AvcAdvanced;
 
 			return AvcAdvanced;
@@ -114,7 +114,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 			if(resolution == "qvga")
 				return AvcBasicMaxRes[0];
 
-			else if(resolution == kVideoAdvanced)
+			else if(resolution == RESOLUTION_VGA)
 				return AvcAdvMaxRes[1];
 			
 			else 
@@ -131,10 +131,10 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 			if(flags == "off")
 				return "";
 			
-			else if (flags == "on" && codec == kVideoMpeg4)
+			else if (flags == "on" && codec == FORMAT_MPEG4)
 				return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
 
-			else if(flags == "on" && codec == kVideoAVC)
+			else if(flags == "on" && codec == FORMAT_H264)
 				return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
 			
 			return "";
@@ -142,52 +142,52 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 		
 		public override string getVWVideoBitrate(string quality, string codec, string resolution, double firmware)
 		{
-			if(quality == "basic" && codec == kVideoMpeg4 && resolution == "qvga")
+			if(quality == "basic" && codec == FORMAT_MPEG4 && resolution == "qvga")
 				return Mpeg4Video[3];
 
-			else if(quality == "medium" && codec == kVideoMpeg4 && resolution == "qvga")
+			else if(quality == "medium" && codec == FORMAT_MPEG4 && resolution == "qvga")
 				return Mpeg4Video[6];
 
-			else if(quality == kQualityGood && codec == kVideoMpeg4 && resolution == "qvga")
+			else if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4 && resolution == "qvga")
 				return Mpeg4Video[7];
 
-			else if(quality == "best" && codec == kVideoMpeg4 && resolution == "qvga")
+			else if(quality == "best" && codec == FORMAT_MPEG4 && resolution == "qvga")
 				return Mpeg4Video[8];
 
-			else if(quality == "basic" && codec == kVideoMpeg4 && resolution == kVideoAdvanced)
+			else if(quality == "basic" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
 				return Mpeg4Video[6];
 
-			else if(quality == "medium" && codec == kVideoMpeg4 && resolution == kVideoAdvanced)
+			else if(quality == "medium" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
 				return Mpeg4Video[7];
 
-			else if(quality == kQualityGood && codec == kVideoMpeg4 && resolution == kVideoAdvanced)
+			else if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
 				return Mpeg4Video[8];
 
-			else if(quality == "best" && codec == kVideoMpeg4 && resolution == kVideoAdvanced)
+			else if(quality == "best" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
 				return "2048";
 
-			else if(quality == "basic" && codec == kVideoAVC && resolution == "qvga")
+			else if(quality == "basic" && codec == FORMAT_H264 && resolution == "qvga")
 				return AvcAdvZalneTrate[0];
 			
-			else if(quality == "medium" && codec == kVideoAVC && resolution == "qvga")
+			else if(quality == "medium" && codec == FORMAT_H264 && resolution == "qvga")
 				return AvcAdvZalneTrate[1];
 			
-			else if(quality == kQualityGood && codec == kVideoAVC && resolution == "qvga")
+			else if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == "qvga")
 				return AvcAdvZalneTrate[2];
 
-			else if(quality == "best" && codec == kVideoAVC && resolution == "qvga")
+			else if(quality == "best" && codec == FORMAT_H264 && resolution == "qvga")
 				return AvcAdvZalneTrate[3];
 
-			else if(quality == "basic" && codec == kVideoAVC && resolution == kVideoAdvanced)
+			else if(quality == "basic" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
 				return AvcAdvZalneTrate[1];
 
-			else if(quality == "medium" && codec == kVideoAVC && resolution == kVideoAdvanced)
+			else if(quality == "medium" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
 				return AvcAdvZalneTrate[2];
 
-			else if(quality == kQualityGood && codec == kVideoAVC && resolution == kVideoAdvanced)
+			else if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
 				return AvcAdvZalneTrate[3];
 
-			else if(quality == "best" && codec == kVideoAVC && resolution == kVideoAdvanced)
+			else if(quality == "best" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
 				return "2048";
 
 			return Mpeg4Video[6];
@@ -201,7 +201,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 			else if(quality == "medium")
 				return Mpeg2Audio[4];
 
-			else if(quality == kQualityGood)
+			else if(quality == VIDEO_QUALITY_HIGH)
 				return Mpeg2Audio[6];
 
 			else if(quality == "best")

@@ -33,7 +33,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
                                                      _videoProfiles, _bitratemodes, _audioProfiles,
                                                      _abitratemodes, _abitrates, _achannels, _asamplerates);
             xvid_normal.AddLevel(_levels, _vbitrates, _widths, _heights, _framerates, _resolutions);
-            Profiles.Add(xvid_normal);
+            ProfileArray.Add(xvid_normal);
         }
 
         public override string getVWVideoCodec(string _codec, double _firmware)
@@ -104,7 +104,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
             {
                 return "384";
             }
-            else if (_quality == QualityHigh)
+            else if (_quality == VIDEO_QUALITY_HIGH)
             {
                 return "512";
             }
@@ -125,7 +125,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
             {
                 return "96";
             }
-            else if (_quality == QualityHigh)
+            else if (_quality == VIDEO_QUALITY_HIGH)
             {
                 return "128";
             }

@@ -36,7 +36,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 		{
 			CodecCatalog e = new CodecCatalog(videoCodec, audioCodec, videoProfiles, videoEncodingModes, sourceOptions, audioEncodingModes, audioBitrates, audioChannels, audioSampleRates);
 			e.AddLevel(videoLevel, videoBitrates, videoWidths, videoHeights, frameRates, maxResolutions);
-			eb.Add(e);
+			ProfileArray.Add(e);
 		}
 
 		public override string getVWVideoCodec(string codec, double firmware)
@@ -107,7 +107,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 			{
 				return "512";
 			}
-			if (quality == b93412253b5db4a9)
+			if (quality == VIDEO_QUALITY_HIGH)
 			{
 				return "768";
 			}
@@ -128,7 +128,7 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 			{
 				return "96";
 			}
-			if (quality == b93412253b5db4a9)
+			if (quality == VIDEO_QUALITY_HIGH)
 			{
 				return "128";
 			}

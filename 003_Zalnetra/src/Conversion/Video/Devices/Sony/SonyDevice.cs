@@ -139,16 +139,16 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
         {
             CodecCatalog mpeg4 = new CodecCatalog(_mpeg4Format, _audioFormat, _mpeg4Profiles, _videoModes, _audioProfiles, _audioModes, _audioBitrates, _audioChannels, _audioSampleRates);
             mpeg4.AddLevel(_mpeg4Level, _mpeg4Bitrates, _mpeg4Widths, _mpeg4Heights, _mpeg4FrameRates, _mpeg4Resolutions);
-            Formats.Add(mpeg4);
+            ProfileArray.Add(mpeg4);
             CodecCatalog h264 = new CodecCatalog(_h264Format, _audioFormat, _h264Profiles, _videoModes, _audioProfiles, _audioModes, _audioBitrates, _audioChannels, _audioSampleRates);
             h264.AddLevel(_h264Level, _h264Bitrates, _h264Widths, _h264Heights, _h264FrameRates, _h264Resolutions);
-            Formats.Add(h264);
+            ProfileArray.Add(h264);
         }
           public override string getVWVideoCodec(string codec, double firmware)
 		{
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
                 return "MPEG-4";
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
                 return "H.264";
             else
                 return "H.264";
@@ -161,9 +161,9 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoProfile(string codec, string resolution)
 		{
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
                 return "Simple Profile";
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
                 return "Baseline Profile";
             else
                 return "Baseline Profile";
@@ -176,9 +176,9 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoLevel(string codec, string resolution)
 		{
-            if (codec == VideoFormatMpeg4)
+            if (codec == FORMAT_MPEG4)
                 return "Level 0b";
-            else if (codec == VideoFormatH264)
+            else if (codec == FORMAT_H264)
                 return "Level 1b";
             else
                 return "Level 1b";
@@ -211,21 +211,21 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoBitrate(string quality, string codec, string resolution, double firmware)
 		{
-            if (quality == "basic" && codec == VideoFormatMpeg4)
+            if (quality == "basic" && codec == FORMAT_MPEG4)
                 return "64";
-            else if (quality == "medium" && codec == VideoFormatMpeg4)
+            else if (quality == "medium" && codec == FORMAT_MPEG4)
                 return "80";
-            else if (quality == QualityGood && codec == VideoFormatMpeg4)
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_MPEG4)
                 return "96";
-            else if (quality == "best" && codec == VideoFormatMpeg4)
+            else if (quality == "best" && codec == FORMAT_MPEG4)
                 return "128";
-            else if (quality == "basic" && codec == VideoFormatH264)
+            else if (quality == "basic" && codec == FORMAT_H264)
                 return "64";
-            else if (quality == "medium" && codec == VideoFormatH264)
+            else if (quality == "medium" && codec == FORMAT_H264)
                 return "80";
-            else if (quality == QualityGood && codec == VideoFormatH264)
+            else if (quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264)
                 return "96";
-            else if (quality == "best" && codec == VideoFormatH264)
+            else if (quality == "best" && codec == FORMAT_H264)
                 return "128";
             else
                 return "128";
@@ -237,7 +237,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
                 return "64";
             else if (quality == "medium")
                 return "80";
-            else if (quality == QualityGood)
+            else if (quality == VIDEO_QUALITY_HIGH)
                 return "96";
             else if (quality == "best")
                 return "128";

@@ -75,13 +75,13 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
                                                      _VideoProfiles, _BitRateModes, _AudioProfiles,
                                                      _ABitRateModes, _ABitRates, _AChannels, _ASampleRates);
             xvid_normal.AddLevel(_levels, _vbitrates, _widths, _heights, _framerates, _resolutions);
-            Profiles.Add(xvid_normal);
+            ProfileArray.Add(xvid_normal);
 
             CodecCatalog xvidDx = new CodecCatalog(_VideoFormatDx, _AudioFormatDx,
                                                 _VideoProfilesDx, _BitRateModes, _AudioProfiles,
                                                 _ABitRateModes, _ABitRates, _AChannels, _ASampleRates);
             xvidDx.AddLevel(_levels_ASP, _vbitrates_ASP, _widths_ASP, _heights_ASP, _framerates_ASP, _resolutions_ASP);
-            Profiles.Add(xvidDx);
+            ProfileArray.Add(xvidDx);
 
             CodecCatalog xvidMPEG4AVC = new CodecCatalog(_VideoFormatX264, _AudioFormat,
                                                 _VideoProfilesX264, _BitRateModes, _AudioProfiles,
@@ -92,16 +92,16 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
             xvidMPEG4AVC.AddLevel(_levels_Level4, _vbitrates_Level4, _widths_Level4, _heights_Level4, _framerates_Level3, _resolutions_Level4);
             xvidMPEG4AVC.AddLevel(_levels_Level4_1, _vbitrates_Level4, _widths_Level4, _heights_Level4, _framerates_Level3, _resolutions_Level4);
             xvidMPEG4AVC.AddLevel(_levels_Level4_2, _vbitrates_Level4, _widths_Level4, _heights_Level4, _framerates_Level3, _resolutions_Level4);
-            Profiles.Add(xvidMPEG4AVC);
+            ProfileArray.Add(xvidMPEG4AVC);
         }
 
         public override string getVWVideoCodec(string _codec, double _firmware)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
             {
                 return "Xvid";
             }
-            else if (_codec == VideoFormatH264)
+            else if (_codec == FORMAT_H264)
             {
                 return "MPEG-4 AVC";
             }
@@ -110,20 +110,20 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWAudioCodec(string _codec)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
                 return "MP3";
-            else if (_codec == VideoFormatH264)
+            else if (_codec == FORMAT_H264)
                 return "AAC-LC";
             return "AAC-LC";
         }
 
         public override string getVWVideoProfile(string _codec, string _resolution)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
             {
                 return "Advanced Simple Profile";
             }
-            else if (_codec == VideoFormatH264)
+            else if (_codec == FORMAT_H264)
             {
                 return "Main Profile";
             }
@@ -132,24 +132,24 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override bool getVWVideoCABAC(string _codec)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
                 return false;
-            else if (_codec == VideoFormatH264)
+            else if (_codec == FORMAT_H264)
                 return true;
             return true;
         }
 
         public override string getVWVideoLevel(string _codec, string _resolution)
         {
-            if (_codec == VideoFormatXvid)
+            if (_codec == FORMAT_XVID)
             {
                 return "Unrestricted";
             }
-            else if ((_codec == VideoFormatH264) && (_resolution == Resolution480p))
+            else if ((_codec == FORMAT_H264) && (_resolution == RESOLUTION_VGA))
             {
                 return "Level 3";
             }
-            else if ((_codec == VideoFormatH264) && (_resolution == "1080p"))
+            else if ((_codec == FORMAT_H264) && (_resolution == "1080p"))
             {
                 return "Level 4.1";
             }
@@ -168,7 +168,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoMaxRes(string _codec, string _resolution)
         {
-            if (_resolution == Resolution480p)
+            if (_resolution == RESOLUTION_VGA)
             {
                 return "640x480";
             }
@@ -190,11 +190,11 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
             {
                 return "";
             }
-            else if (_flags == "on" && _codec == VideoFormatMpeg4)
+            else if (_flags == "on" && _codec == FORMAT_MPEG4)
             {
                 return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
             }
-            else if (_flags == "on" && _codec == VideoFormatH264)
+            else if (_flags == "on" && _codec == FORMAT_H264)
             {
                 return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
             }
@@ -203,70 +203,70 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoBitrate(string _quality, string _codec, string _resolution, double _firmware)
         {
-            if (_quality == "basic" && _codec == VideoFormatXvid && _resolution == Resolution480p)
+            if (_quality == "basic" && _codec == FORMAT_XVID && _resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (_quality == "medium" && _codec == VideoFormatXvid && _resolution == Resolution480p)
+            else if (_quality == "medium" && _codec == FORMAT_XVID && _resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (_quality == QualityHigh && _codec == VideoFormatXvid && _resolution == Resolution480p)
+            else if (_quality == VIDEO_QUALITY_HIGH && _codec == FORMAT_XVID && _resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
-            else if (_quality == "best" && _codec == VideoFormatXvid && _resolution == Resolution480p)
+            else if (_quality == "best" && _codec == FORMAT_XVID && _resolution == RESOLUTION_VGA)
             {
                 return "2048";
             }
-            else if (_quality == "basic" && _codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_quality == "basic" && _codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "1536";
             }
-            else if (_quality == "medium" && _codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_quality == "medium" && _codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "2048";
             }
-            else if (_quality == QualityHigh && _codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_quality == VIDEO_QUALITY_HIGH && _codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "3072";
             }
-            else if (_quality == "best" && _codec == VideoFormatXvid && _resolution == "1080p")
+            else if (_quality == "best" && _codec == FORMAT_XVID && _resolution == "1080p")
             {
                 return "4096";
             }
 
 
             // MPEG-4 AVC
-            else if (_quality == "basic" && _codec == VideoFormatH264 && _resolution == Resolution480p)
+            else if (_quality == "basic" && _codec == FORMAT_H264 && _resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (_quality == "medium" && _codec == VideoFormatH264 && _resolution == Resolution480p)
+            else if (_quality == "medium" && _codec == FORMAT_H264 && _resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (_quality == QualityHigh && _codec == VideoFormatH264 && _resolution == Resolution480p)
+            else if (_quality == VIDEO_QUALITY_HIGH && _codec == FORMAT_H264 && _resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
-            else if (_quality == "best" && _codec == VideoFormatH264 && _resolution == Resolution480p)
+            else if (_quality == "best" && _codec == FORMAT_H264 && _resolution == RESOLUTION_VGA)
             {
                 return "2048";
             }
-            else if (_quality == "basic" && _codec == VideoFormatH264 && _resolution == "1080p")
+            else if (_quality == "basic" && _codec == FORMAT_H264 && _resolution == "1080p")
             {
                 return "2048";
             }
-            else if (_quality == "medium" && _codec == VideoFormatH264 && _resolution == "1080p")
+            else if (_quality == "medium" && _codec == FORMAT_H264 && _resolution == "1080p")
             {
                 return "3072";
             }
-            else if (_quality == QualityHigh && _codec == VideoFormatH264 && _resolution == "1080p")
+            else if (_quality == VIDEO_QUALITY_HIGH && _codec == FORMAT_H264 && _resolution == "1080p")
             {
                 return "4096";
             }
-            else if (_quality == "best" && _codec == VideoFormatH264 && _resolution == "1080p")
+            else if (_quality == "best" && _codec == FORMAT_H264 && _resolution == "1080p")
             {
                 return "5120";
             }
@@ -283,7 +283,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
             {
                 return "128";
             }
-            else if (_quality == QualityHigh)
+            else if (_quality == VIDEO_QUALITY_HIGH)
             {
                 return "160";
             }

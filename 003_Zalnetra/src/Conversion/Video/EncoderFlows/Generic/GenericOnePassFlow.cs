@@ -36,11 +36,11 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
 
         public override void CanceledEncoding()
         {
-            VideoInfo.CanceledEncoding();
+            VideoInfo.Cancel();
         }
         public override void FinishedEncoding()
         {           
-            VideoInfo.FinishedEncoding();
+            VideoInfo.Finish();
         }
 
         private string getExecutableActual(int state)
@@ -51,17 +51,17 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
             {
                 case 1:
                     {
-                        executable = Session.getSelectedFolder() + "\\Tools\\VideoInfo\\VideoInfo.exe";
+                        executable = Path.Combine(Session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
                         break;
                     }
                 case 2:
                     {
-                        executable = VideoInfo.VideoInfoCommand();
+                        executable = VideoInfo.GetEncoderPath();
                         break;
                     }
                 case 3:
                     {
-                        executable = VideoInfo.VideoInfoCommand();
+                        executable = VideoInfo.GetEncoderPath();
                         break;
                     }
             }
@@ -90,9 +90,9 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
             {
                 case 1:	// Extracting
                     {
-                        if (!VideoInfo.IsVideoExtracting())
+                        if (!VideoInfo.HasVideoInfo())
                         {
-                            VideoInfo.ChangeExtractingStatus(true);
+                            VideoInfo.SetFailed(true);
                             return -1;  // return negative state to prevent state changing
                         }                        
                         return 2;
@@ -117,15 +117,15 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
             {
                 case 1:
                     {
-                        return VideoInfo.GetFilename();                    
+                        return VideoInfo.GetVideoInfoArguments();                    
                     }
                 case 2:
                     {
-                        return VideoInfo.GetVideoStreamArgs();
+                        return VideoInfo.GetPrepassArguments();
                     }
                 case 3:
                     {
-                        return VideoInfo.GetAudioStreamArgs(VVSO_GENERIC, 0);
+                        return VideoInfo.GetEncodeArguments(VVSO_GENERIC, 0);
                     }
             }
             return "";
@@ -142,22 +142,22 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
             {
                 case 1: // VideoInfo - VideoInfo.exe
                     {
-                        VideoInfo.ParseNormalLine(line);
+                        VideoInfo.ParseVideoInfoLine(line);
                         break;
                     }
                 case 2:  // -  FFmpeg.exe - Convert VideoStream
                     {
-                        VideoInfo.ParseFFmpegVideoLine(line);
+                        VideoInfo.ParsePrepassLine(line);
                         break;
                     }
                 case 3: // -  FFmpeg.exe - Convert AudioStream
                     {
-                        VideoInfo.ParseFFmpegAudioLine(line, 0);
+                        VideoInfo.ParseEncodeLine(line, 0);
                         break;
                     }
             }
 
-            VideoInfo.SaveLine();
+            VideoInfo.UpdateProgress();
         }
     }
 

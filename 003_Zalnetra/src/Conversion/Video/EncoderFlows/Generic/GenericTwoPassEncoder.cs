@@ -1,3 +1,4 @@
+using System.IO;
 using System;
 
 namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
@@ -40,12 +41,12 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
 	
 		public override void CanceledEncoding()
 		{
-			m_EncoderData.KillJobCleanUp();
+			m_EncoderData.Cancel();
 		}
 
 		public override void FinishedEncoding()
 		{
-			m_EncoderData.quitWmv();
+			m_EncoderData.Finish();
 		}
 		#endregion
 
@@ -56,19 +57,19 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
 			switch(state)
 			{
 				case 1:
-					ret = m_Session.getStartInfo() + "\\Tools\\VideoInfo\\VideoInfo.exe";
+					ret = Path.Combine(m_Session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
 					break;
 
 				case 2:
-					ret = m_EncoderData.getFfmpegPath();
+					ret = m_EncoderData.GetEncoderPath();
 					break;
 
 				case 3:
-					ret = m_EncoderData.getFfmpegPath();
+					ret = m_EncoderData.GetEncoderPath();
 					break;
 
 				case 4:
-					ret = m_EncoderData.getFfmpegPath();
+					ret = m_EncoderData.GetEncoderPath();
 					break;
 			}
 
@@ -95,9 +96,9 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
 			switch(state)
 			{
 				case 1: //Check If VideoInfo Did what it needed to do
-					if(!m_EncoderData.ShowLogo())
+					if(!m_EncoderData.HasVideoInfo())
 					{
-						m_EncoderData.setConversionCanceled(true);
+						m_EncoderData.SetFailed(true);
 						return -1;
 					}
 					else
@@ -106,13 +107,13 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
 					return 3;
 
 				case 3:
-					if(m_EncoderData.checkRunConcat() > 0)
+					if(m_EncoderData.GetErrorCode() > 0)
 						return 0;
 					else
 					{
 						//Change The Pass to 2 now
-						m_Session.SetPassStatus("Converting (Pass 2) " + m_Session.CVVideoFile().GetTitle());
-						m_Session.setFfmpegPass("2");
+						m_Session.setStatusText("Converting (Pass 2) " + m_Session.getQueueItem().GetTitle());
+						m_Session.setPass("2");
 						return 4;
 					}
 
@@ -131,15 +132,15 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
 			switch(tag)
 			{
 				case 1:
-					return m_EncoderData.getVideoInfo();
+					return m_EncoderData.GetVideoInfoArguments();
 				case 2:
-					return m_EncoderData.getFFMPEGWmvCreate();
+					return m_EncoderData.GetPrepassArguments();
 
 				case 3:
-					return m_EncoderData.getFfmpegArguments(_kStateVideoInfo, 1);
+					return m_EncoderData.GetEncodeArguments(_kStateVideoInfo, 1);
 
 				case 4:
-					return m_EncoderData.getFfmpegArguments(_kStateVideoInfo, 2);
+					return m_EncoderData.GetEncodeArguments(_kStateVideoInfo, 2);
 	
 				default:
 					return "";
@@ -154,22 +155,22 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
 			switch(state)
 			{
 				case 1:
-					m_EncoderData.checkVideoInfoLine(line);
+					m_EncoderData.ParseVideoInfoLine(line);
 					break;
 
 				case 2:
-					m_EncoderData.checkWmvFfmpegLine(line);
+					m_EncoderData.ParsePrepassLine(line);
 					break;
 
 				case 3:
-					m_EncoderData.checkConcatFfmpegLine(line, 1);
+					m_EncoderData.ParseEncodeLine(line, 1);
 					break;
 
 				case 4:
-					m_EncoderData.checkConcatFfmpegLine(line, 2);
+					m_EncoderData.ParseEncodeLine(line, 2);
 					break;
 			}
-			m_EncoderData.calculateProgress_VI();
+			m_EncoderData.UpdateProgress();
 		}
 		#endregion
 	}

@@ -1,3 +1,4 @@
+using System.IO;
 using System;
 using System.Windows.Forms;
 
@@ -53,9 +54,9 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (state)
             {
                 case 1:
-                    if (!_commands.IsVideoInfoValid())
+                    if (!_commands.HasVideoInfo())
                     {
-                        _commands.SetVideoInfoFailed(true);
+                        _commands.SetFailed(true);
                         return -1;
                     }
                     //Go to next state.
@@ -66,14 +67,14 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
                     return 3;
 
                 case 3:
-                    if (_commands.GetNumAttachedFiles() > 0)
+                    if (_commands.GetErrorCode() > 0)
                     {
                         return 0;
                     }
                     else
                     {
-                        _session.WriteLog("Converting (Pass 2) " + _session.getConversionSet().getName());
-                        _session.setGeckoTemp("2");
+                        _session.setStatusText("Converting (Pass 2) " + _session.getQueueItem().GetTitle());
+                        _session.setPass("2");
                         return 4;
                     }
             
@@ -126,25 +127,25 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (state)
             {
                 case 1:
-                    ret = _session.GetApplicationBasePath() + "\\Tools\\VideoInfo\\VideoInfo.exe";
+                    ret = Path.Combine(_session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
 
                 case 2:
-                    ret = _commands.getFFmpegPath();
+                    ret = _commands.GetEncoderPath();
                     break;
 
                 case 3:
-                    ret = _commands.getFFmpegPath();
+                    ret = _commands.GetEncoderPath();
                     break;
 
 
                 case 4:
-                    ret = _commands.getFFmpegPath();
+                    ret = _commands.GetEncoderPath();
                     break;
 
 
                 case 5:
-                    ret = _commands.getFFmpegPath();
+                    ret = _commands.GetEncoderPath();
                     break;
             }
 
@@ -166,27 +167,27 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (state)
             {
                 case 1:
-                    _commands.VideoInfoParser(line);
+                    _commands.ParseVideoInfoLine(line);
                     break;
 
                 case 2:
-                    _commands.FFmpegDurationParse(line);
+                    _commands.ParsePrepassLine(line);
                     break;
 
                 case 3:
-                    _commands.FFmpegEncodingParse(line, 1);
+                    _commands.ParseEncodeLine(line, 1);
                     break;
 
                 case 4:
-                    _commands.FFmpegEncodingParse(line, 2);
+                    _commands.ParseEncodeLine(line, 2);
                     break;
 
                 case 5:
-                    _commands.FFmpegThumbnailOutputParse(line);
+                    _commands.ParseThumbnailLine(line);
                     break;
             }
 
-            _commands.FFmpegEncoderStatus();
+            _commands.UpdateProgress();
         }
 
         /// <summary>
@@ -195,7 +196,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
         /// </summary>
         public override void CanceledEncoding()
         {
-            _commands.FFmpegCancelCleanup();
+            _commands.Cancel();
         }
 
         /// <summary>
@@ -204,7 +205,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
         /// </summary>
         public override void FinishedEncoding()
         {
-            _commands.FFmpegEncodingCleanup();
+            _commands.Finish();
         }
 
         /// <summary>
@@ -217,19 +218,19 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (state)
             {
                 case 1:
-                    return _commands.VideoInfoCommand();
+                    return _commands.GetVideoInfoArguments();
 
                 case 2:
-                    return _commands.FFmpegDurationArgument();
+                    return _commands.GetPrepassArguments();
 
                 case 3:
-                    return _commands.FFmpegEncodingArgument(_pass1Title, 1);
+                    return _commands.GetEncodeArguments(_pass1Title, 1);
 
                 case 4:
-                    return _commands.FFmpegEncodingArgument(_pass1Title, 2);
+                    return _commands.GetEncodeArguments(_pass1Title, 2);
 
                 case 5:
-                    return _commands.FFmpegThumbnailArgument("jpg");
+                    return _commands.GetThumbnailArguments("jpg");
 
                 default:
                     return "";

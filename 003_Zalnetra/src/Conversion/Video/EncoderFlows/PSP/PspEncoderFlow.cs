@@ -1,3 +1,4 @@
+using System.IO;
 using System;
 
 namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
@@ -41,11 +42,11 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
 
         public override void CanceledEncoding()
         {
-            m_Parser.setCanceled();
+            m_Parser.Cancel();
         }
         public override void FinishedEncoding()
         {
-            m_Parser.setFinished();
+            m_Parser.Finish();
         }
 
         #endregion
@@ -58,19 +59,19 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (e)
             {
                 case 1:
-                    m_strReturn = m_Session.GetInstallDir() + "\\Tools\\VideoInfo\\VideoInfo.exe";
+                    m_strReturn = Path.Combine(m_Session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
 
                 case 2:
-                    m_strReturn = m_Parser.GetFfmpegPath();
+                    m_strReturn = m_Parser.GetEncoderPath();
                     break;
 
                 case 3:
-                    m_strReturn = m_Parser.GetFfmpegPath();
+                    m_strReturn = m_Parser.GetEncoderPath();
                     break;
 
                 case 4:
-                    m_strReturn = m_Parser.GetFfmpegPath();
+                    m_strReturn = m_Parser.GetEncoderPath();
                     break;
             }
             return m_strReturn;
@@ -100,9 +101,9 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (m_intReturn)
             {
                 case 1:
-                    if (!m_Parser.FileExists())
+                    if (!m_Parser.HasVideoInfo())
                     {
-                        m_Parser.setError(true);
+                        m_Parser.SetFailed(true);
                         return -1;
                     }
                     return 2;
@@ -111,7 +112,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
                     return 3;
 
                 case 3:
-                    if (m_Parser.ExternalText() > 0)
+                    if (m_Parser.GetErrorCode() > 0)
                     {
                         return 0;
                     }
@@ -136,19 +137,19 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (e)
             {
                 case 1:
-                    m_strReturn = m_Parser.getArgumentVideoInfo();
+                    m_strReturn = m_Parser.GetVideoInfoArguments();
                     break;
 
                 case 2:
-                    m_strReturn = m_Parser.getArgumentFFmpeg1P();
+                    m_strReturn = m_Parser.GetPrepassArguments();
                     break;
 
                 case 3:
-                    m_strReturn = m_Parser.getArgumentDTS(PSP_1Pass, 0);
+                    m_strReturn = m_Parser.GetEncodeArguments(PSP_1Pass, 0);
                     break;
 
                 case 4:
-                    m_strReturn = m_Parser.getArgumentScreenshot("jpg");
+                    m_strReturn = m_Parser.GetThumbnailArguments("jpg");
                     break;
             }
             return m_strReturn;
@@ -163,22 +164,22 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (e)
             {
                 case 1:
-                    m_Parser.parseVideoInfo(line);
+                    m_Parser.ParseVideoInfoLine(line);
                     break;
 
                 case 2:
-                    m_Parser.parseFfmpeg(line);
+                    m_Parser.ParsePrepassLine(line);
                     break;
 
                 case 3:
-                    m_Parser.parseMencoder(line, 0);
+                    m_Parser.ParseEncodeLine(line, 0);
                     break;
 
                 case 4:
-                    m_Parser.parseDTS(line);
+                    m_Parser.ParseThumbnailLine(line);
                     break;
             }
-            m_Parser.parseConsole();
+            m_Parser.UpdateProgress();
         }
         #endregion
     }

@@ -54,7 +54,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
             switch (state)
             {
                 case 1:
-                    result = _session.GetApplicationPath() + "\\Tools\\VideoInfo\\VideoInfo.exe";
+                    result = Path.Combine(_session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
                 case 2:
                     result = _context.GetEncoderPath();
@@ -68,10 +68,10 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                     result = _context.GetEncoderPath();
                     break;
                 case 5:
-                    result = _session.GetApplicationPath() + "\\Tools\\NicMP4Box\\NicMP4Box.exe";
+                    result = Path.Combine(_session.getSelectedFolder(), "Tools", "NicMP4Box", "NicMP4Box.exe");
                     break;
                 case 6:
-                    result = _session.GetApplicationPath() + "\\Tools\\AddToItunes\\AddToItunes.exe";
+                    result = Path.Combine(_session.getSelectedFolder(), "Tools", "AddToItunes", "AddToItunes.exe");
                     break;
             }
 
@@ -114,15 +114,15 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                 case 3:
                     if (_context.GetErrorCode() > 0)
                         return 0;
-                    _session.SetStatus("Converting (Pass 2) " + _session.GetCurrentItem().GetName());
-                    _session.SetPass("2");
+                    _session.setStatusText("Converting (Pass 2) " + _session.getQueueItem().GetTitle());
+                    _session.setPass("2");
                     return 4;
                 // pass 2
                 case 4:
                     if (_context.GetErrorCode() > 0)
                         return 0;
                     string outputFile = _context.GetOutputFile();
-                    if (_session.GetSettings().GetVideoFormat() == "H.264" && _session.GetSettings().GetVideoLevel() != "Level 1.3" && _session.GetSettings().GetVgaUuid())
+                    if (_session.getProfile().GetVideoCodec() == "H.264" && _session.getProfile().GetVideoLevel() != "Level 1.3" && _session.getProfile().IsVideoVgaUuid())
                     {
                         outputFile = _context.GetOutputFile() + "-1";
                     }
@@ -137,17 +137,17 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                         _context.SetError(100001);
                         return 0;
                     }
-                    if (_session.GetSettings().GetVideoFormat() == "H.264" && _session.GetSettings().GetVideoLevel() != "Level 1.3" && _session.GetSettings().GetVgaUuid())
+                    if (_session.getProfile().GetVideoCodec() == "H.264" && _session.getProfile().GetVideoLevel() != "Level 1.3" && _session.getProfile().IsVideoVgaUuid())
                     {
                         return 5;
                     }
-                    if (_session.GetAddToItunes() == true)
+                    if (_session.isAutoDetectEnabled() == true)
                     {
                         return 6;
                     }
                     return 0;
                 case 5:
-                    if (_session.GetAddToItunes() == true)
+                    if (_session.isAutoDetectEnabled() == true)
                     {
                         if (File.Exists(_context.GetOutputFile()) == false)
                         {

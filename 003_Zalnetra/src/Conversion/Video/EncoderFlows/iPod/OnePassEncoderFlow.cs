@@ -1,3 +1,4 @@
+using System.IO;
 using Zalnetra.Conversion.Video.EncoderFlows;
 
 namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
@@ -36,12 +37,12 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
 
         public override void CanceledEncoding()
         {
-            encoder.ec74212ffbd60c7e();
+            encoder.Cancel();
         }
 
         public override void FinishedEncoding()
         {
-            encoder.yw();
+            encoder.Finish();
         }
 
         private string GetStateExecutable(int s)
@@ -50,19 +51,19 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
             switch (s)
             {
                 case 1:
-                    temp = sess.dg() + "\\Tools\\VideoInfo\\VideoInfo.exe";
+                    temp = Path.Combine(sess.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
                 case 2:
-                    temp = encoder.yx();
+                    temp = encoder.GetEncoderPath();
                     break;
                 case 3:
-                    temp = encoder.yx();
+                    temp = encoder.GetEncoderPath();
                     break;
                 case 4:
-                    temp = sess.dg() + "\\Tools\\NicMP4Box\\NicMP4Box.exe";
+                    temp = Path.Combine(sess.getSelectedFolder(), "Tools", "NicMP4Box", "NicMP4Box.exe");
                     break;
                 case 5:
-                    temp = sess.dg() + "\\Tools\\AddToItunes\\AddToItunes.exe";
+                    temp = Path.Combine(sess.getSelectedFolder(), "Tools", "AddToItunes", "AddToItunes.exe");
                     break;
             }
             return temp;
@@ -92,9 +93,9 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
             switch (s)
             {
                 case 1:
-                    if (encoder.yu() == false)
+                    if (encoder.HasVideoInfo() == false)
                     {
-                        encoder.fd76d1468a882373(true);
+                        encoder.SetFailed(true);
                         return -1;
                     }
                     else
@@ -104,16 +105,16 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                 case 2:
                     return 3;
                 case 3:
-                    if (encoder.b7e75ec2ec40568f() > 0)
+                    if (encoder.GetErrorCode() > 0)
                     {
                         return 0;
                     }
                     else
                     {
-                        tempFilename = encoder.c19e6c967030ccab();
-                        if (sess.cw().bdh() == "H.264" && sess.cw().bdj() != "Level 1.3" && sess.cw().d32303b15e3bd606())
+                        tempFilename = encoder.GetOutputFile();
+                        if (sess.getProfile().GetVideoCodec() == "H.264" && sess.getProfile().GetVideoLevel() != "Level 1.3" && sess.getProfile().IsVideoVgaUuid())
                         {
-                            tempFilename = encoder.c19e6c967030ccab() + "-1";
+                            tempFilename = encoder.GetOutputFile() + "-1";
                         }
 
                         if (System.IO.File.Exists(tempFilename))
@@ -121,11 +122,11 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                             System.IO.FileInfo fInfo = new System.IO.FileInfo(tempFilename);
                             if (fInfo.Length >= 1000)
                             {
-                                if (sess.cw().bdh() == "H.264" && sess.cw().bdj() != "Level 1.3" && sess.cw().d32303b15e3bd606())
+                                if (sess.getProfile().GetVideoCodec() == "H.264" && sess.getProfile().GetVideoLevel() != "Level 1.3" && sess.getProfile().IsVideoVgaUuid())
                                 {
                                     return 4;
                                 }
-                                if (sess.cz() == true)
+                                if (sess.isAutoDetectEnabled() == true)
                                 {
                                     return 5;
                                 }
@@ -133,30 +134,30 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                             }
                             else
                             {
-                                encoder.yv(100001);
+                                encoder.SetError(100001);
                                 return 0;
                             }
                         }
                         else
                         {
-                            encoder.yv(100000);
+                            encoder.SetError(100000);
                             return 0;
                         }
                     }
                 case 4:
-                    if (sess.cz() == true)
+                    if (sess.isAutoDetectEnabled() == true)
                     {
-                        if (System.IO.File.Exists(encoder.c19e6c967030ccab()) == false)
+                        if (System.IO.File.Exists(encoder.GetOutputFile()) == false)
                         {
-                            encoder.yv(300000);
+                            encoder.SetError(300000);
                             return 0;
                         }
                         else
                         {
-                            System.IO.FileInfo fInfo = new System.IO.FileInfo(encoder.c19e6c967030ccab());
+                            System.IO.FileInfo fInfo = new System.IO.FileInfo(encoder.GetOutputFile());
                             if (fInfo.Length < 1000)
                             {
-                                encoder.yv(300001);
+                                encoder.SetError(300001);
                                 return 0;
                             }
                             return 5;
@@ -175,15 +176,15 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
             switch (s)
             {
                 case 1:
-                    return encoder.zc();
+                    return encoder.GetVideoInfoArguments();
                 case 2:
-                    return encoder.c39618f255f64387();
+                    return encoder.GetPrepassArguments();
                 case 3:
-                    return encoder.e822227f9e20086a(encodeMode, 0);
+                    return encoder.GetEncodeArguments(encodeMode, 0);
                 case 4:
-                    return encoder.a8a5ae4752d341d7();
+                    return encoder.GetMuxArguments();
                 case 5:
-                    return encoder.ze();
+                    return encoder.GetAddToItunesArguments();
                 default:
                     return "";
             }
@@ -203,22 +204,22 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
             switch (s)
             {
                 case 1:
-                    encoder.zf(line);
+                    encoder.ParseVideoInfoLine(line);
                     break;
                 case 2:
-                    encoder.eae772782e18a69d(line);
+                    encoder.ParsePrepassLine(line);
                     break;
                 case 3:
-                    encoder.fd0b9bcc3657afe2(line, 0);
+                    encoder.ParseEncodeLine(line, 0);
                     break;
                 case 4:
-                    encoder.zh(line);
+                    encoder.ParseMuxLine(line);
                     break;
                 case 5:
-                    encoder.bb619b3eddcd9ab4(line);
+                    encoder.ParseAddToItunesLine(line);
                     break;
             }
-            encoder.yz();
+            encoder.UpdateProgress();
         }
     }
 }
