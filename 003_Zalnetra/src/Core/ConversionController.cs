@@ -758,6 +758,9 @@ namespace Zalnetra.Core {
 			mainForm.SetBitrateText("");
 			mainForm.SetEncodeDurationText("");
 		}
+		public bool IsShutdownEnabled() {
+			return mainForm.IsShutdownEnabled();
+		}
 		public bool HasActiveConversion() {
 			return mainForm.HasActiveConversion();
 		}

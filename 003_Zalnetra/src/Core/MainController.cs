@@ -72,7 +72,7 @@ namespace Zalnetra.Core{
 			string[] iconList = DeviceCatalog.GetDeviceCodes();
 			
 			foreach( string icon in iconList ){
-				if( FileSystemHelper.FileExists( view.GetSelectedFolder() + "\\Icons\\" + icon + ".ico" )){
+				if( FileSystemHelper.FileExists( view.GetSelectedFolder() + "/Icons/" + icon + ".ico" )){
 					
 					view.LogMessage( DeviceCatalog.DisplayNameFromCode( icon ));
 					
@@ -87,7 +87,7 @@ namespace Zalnetra.Core{
 		}
 
 		private void LoadDevices(){
-			devices = DeviceList.loadDeviceList( GetSettingsDirectory( "Settings\\Device.xml" ), "Settings\\Device.xml" );
+			devices = DeviceList.loadDeviceList( GetSettingsDirectory( "Settings/Device.xml" ), "Settings/Device.xml" );
 			
 			if( devices != null ){
 				ToolProfile[] deviceNameList = new ToolProfile[devices.Count];
@@ -119,9 +119,9 @@ namespace Zalnetra.Core{
 			
 			foreach( string icon in iconList ){
 				
-				if( FileSystemHelper.FileExists( view.GetSelectedFolder() + "\\Icons\\" + icon + ".ico" )){
+				if( FileSystemHelper.FileExists( view.GetSelectedFolder() + "/Icons/" + icon + ".ico" )){
 					
-					Hashtable profileTable = ProfileList.loadProfileList( GetSettingsDirectory( "Profiles\\" + icon + ".xml" ), "Profiles\\" + icon + ".xml" );
+					Hashtable profileTable = ProfileList.loadProfileList( GetSettingsDirectory( "Profiles/" + icon + ".xml" ), "Profiles/" + icon + ".xml" );
 					
 					if( profileTable != null ){
 						ConversionSettings[] profileList = new ConversionSettings[profileTable.Count];
@@ -137,7 +137,7 @@ namespace Zalnetra.Core{
 
 		private void LoadProgramSettings(){
 			
-			Zalnetra.XML.RootTypes.Settings programSettings = Zalnetra.XML.RootTypes.Settings.loadSettings( GetSettingsDirectory( "Settings\\Program.xml" ), "Settings\\Program.xml" );
+			Zalnetra.XML.RootTypes.Settings programSettings = Zalnetra.XML.RootTypes.Settings.loadSettings( GetSettingsDirectory( "Settings/Program.xml" ), "Settings/Program.xml" );
 			settings = programSettings.getSettings();
 			
 			if( settings.GetDeviceSettings().GetDownload().GetFolder() == "" ){
@@ -145,10 +145,10 @@ namespace Zalnetra.Core{
 				string myDocuments = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
 
 				//Download Directory
-				settings.GetDeviceSettings().GetDownload().SetFolder( myDocuments + @"\EvteNor\Downloads" );
+				settings.GetDeviceSettings().GetDownload().SetFolder( myDocuments + "/EvteNor/Downloads" );
 				
 				//Output Directory
-				settings.GetDeviceSettings().GetOutput().SetOutputFolder( myDocuments + @"\EvteNor\Videos" );
+				settings.GetDeviceSettings().GetOutput().SetOutputFolder( myDocuments + "/EvteNor/Videos" );
 				
 				//Save
 				SaveProgramSettings();
@@ -196,20 +196,20 @@ namespace Zalnetra.Core{
 		private void CreateDefaultFiles(){
 
 			//Define all the default locations for the application
-			string roamingFolder = @"\EvteNor\VideoConverterApp5";
+			string roamingFolder = "/EvteNor/VideoConverterApp5";
 			string myDocuments = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
 			string myAppData = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
 			string myApplicationDirectory = view.GetSelectedFolder();
 			
 			//Define the Directories that need to be present
 			string[] defaultDirectories = new string[]{
-				myDocuments + @"\EvteNor",
-				myDocuments + @"\EvteNor\Downloads",
-				myDocuments + @"\EvteNor\Videos",
-				myAppData + @"\EvteNor",
+				myDocuments + "/EvteNor",
+				myDocuments + "/EvteNor/Downloads",
+				myDocuments + "/EvteNor/Videos",
+				myAppData + "/EvteNor",
 				myAppData + roamingFolder,
-				myAppData + roamingFolder + @"\Profiles",
-				myAppData + roamingFolder + @"\Settings"
+				myAppData + roamingFolder + "/Profiles",
+				myAppData + roamingFolder + "/Settings"
 			};
 			
 			foreach( string directory in defaultDirectories ){
@@ -219,26 +219,26 @@ namespace Zalnetra.Core{
 			}
 			
 			//Copy Default Program Settings
-			string programSettings = myAppData + roamingFolder + @"\Settings\Program.xml";
+			string programSettings = myAppData + roamingFolder + "/Settings/Program.xml";
 			if( !FileSystemHelper.FileExists( programSettings )){
-				FileSystemHelper.CopyFile( myApplicationDirectory + @"\Settings\Program.xml", programSettings );
+				FileSystemHelper.CopyFile( myApplicationDirectory + "/Settings/Program.xml", programSettings );
 			}
 
 			//Copy Default Device Settings
-			string deviceSettings = myAppData + roamingFolder + @"\Settings\Device.xml";
+			string deviceSettings = myAppData + roamingFolder + "/Settings/Device.xml";
 			if( !FileSystemHelper.FileExists( deviceSettings )){
-				FileSystemHelper.CopyFile( myApplicationDirectory + @"\Settings\Device.xml", deviceSettings );
+				FileSystemHelper.CopyFile( myApplicationDirectory + "/Settings/Device.xml", deviceSettings );
 			}
 
 			//Copy Default Profiles Settings
-			string[] profileList = FileSystemHelper.ListFiles( myApplicationDirectory + @"\Profiles\" );
+			string[] profileList = FileSystemHelper.ListFiles( myApplicationDirectory + "/Profiles/" );
 			foreach( string profile in profileList ){
 				
 				//Remove the Directories
 				string file = FileSystemHelper.GetFileName( profile );
 				
 				//Set destination filename
-				string destFile = myAppData + roamingFolder + @"\Profiles\" + file;
+				string destFile = myAppData + roamingFolder + "/Profiles/" + file;
 				if( !FileSystemHelper.FileExists( destFile )){
 					FileSystemHelper.CopyFile( profile, destFile );
 				}
@@ -249,7 +249,7 @@ namespace Zalnetra.Core{
 	
 			//Default directory
 			string myAppData = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
-			string directoryName = myAppData + @"\EvteNor\VideoConverterApp5\";
+			string directoryName = myAppData + "/EvteNor/VideoConverterApp5/";
 
 			if( FileSystemHelper.FileExists( directoryName + fileName )){
 				return directoryName;
@@ -733,7 +733,7 @@ namespace Zalnetra.Core{
 
         public void DeleteProfile(string device, string currentProfileName)
         {
-            string fileName = "Profiles\\" + device + ".xml";
+            string fileName = "Profiles/" + device + ".xml";
             profiles.Remove(device + "|" + currentProfileName);
             Hashtable profileList = ProfileList.loadProfileList( GetSettingsDirectory( fileName ), fileName );
             profileList.Remove(currentProfileName);
@@ -744,7 +744,7 @@ namespace Zalnetra.Core{
 
         public void AddProfile(string device, ConversionSettings newProfile)
         {
-            string fileName = "Profiles\\" + device + ".xml";
+            string fileName = "Profiles/" + device + ".xml";
             profiles.Add(device + "|" + newProfile.GetJobName(), newProfile);
             Hashtable profileList = ProfileList.loadProfileList( GetSettingsDirectory( fileName ), fileName );
             profileList.Add(newProfile.GetJobName(), newProfile);
@@ -753,7 +753,7 @@ namespace Zalnetra.Core{
 
         public void UpdateProfileFile(string device, ConversionSettings newProfile)
         {
-            string fileName = "Profiles\\" + device + ".xml";
+            string fileName = "Profiles/" + device + ".xml";
             Hashtable profileList = ProfileList.loadProfileList( GetSettingsDirectory( fileName ), fileName );
             profileList.Remove(newProfile.GetJobName());
             profileList.Add(newProfile.GetJobName(), newProfile);
@@ -762,7 +762,7 @@ namespace Zalnetra.Core{
 
         public void RenameProfile(string device, string originalProfileName, ConversionSettings newProfile)
         {
-            string fileName = "Profiles\\" + device + ".xml";
+            string fileName = "Profiles/" + device + ".xml";
             profiles.Remove(device + "|" + originalProfileName);
             profiles.Add(device + "|" + newProfile.GetJobName(), newProfile);
             Hashtable profileList = ProfileList.loadProfileList( GetSettingsDirectory( fileName ), fileName );
@@ -890,9 +890,9 @@ namespace Zalnetra.Core{
                 deviceDir = device.Substring(0, 3);
 
                 if (m4vDir == "MPEG-4")
-                    deviceDir = deviceDir + "MP_ROOT\\100MNV01";
+                    deviceDir = deviceDir + "MP_ROOT/100MNV01";
                 if (m4vDir == "MPEG-4 AVC")
-                    deviceDir = deviceDir + "MP_ROOT\\100ANV01";
+                    deviceDir = deviceDir + "MP_ROOT/100ANV01";
 
                 //Loop through them
                 if (FileSystemHelper.DirectoryExists( deviceDir )){
@@ -1026,13 +1026,13 @@ namespace Zalnetra.Core{
 
             //Step 2: Add the files to the source/dest list
             sourceFiles.Add(vmedia.GetPath());
-            destFiles.Add(sourcePath + @"\" + newMediaName + sourceExt);
+            destFiles.Add(sourcePath + "/" + newMediaName + sourceExt);
 
             //Check for related file
-            if (FileSystemHelper.FileExists(sourcePath + @"\" + sourceFilename + ".jpg"))
+            if (FileSystemHelper.FileExists(sourcePath + "/" + sourceFilename + ".jpg"))
             {
-                sourceFiles.Add(sourcePath + @"\" + sourceFilename + ".jpg");
-                destFiles.Add(sourcePath + @"\" + newMediaName + ".jpg");
+                sourceFiles.Add(sourcePath + "/" + sourceFilename + ".jpg");
+                destFiles.Add(sourcePath + "/" + newMediaName + ".jpg");
             }
             
             //Step 2.5: Convert the ArrayList to a String array :(
@@ -1083,18 +1083,18 @@ namespace Zalnetra.Core{
                 if (sourceFilename.StartsWith("M4V") || sourceFilename.StartsWith("MAQ"))
                 {
                     //Get the thm
-                    if (FileSystemHelper.FileExists(sourcePath + @"\" + sourceFilename + ".thm"))
+                    if (FileSystemHelper.FileExists(sourcePath + "/" + sourceFilename + ".thm"))
                     {
-                        sourceFiles.Add(sourcePath + @"\" + sourceFilename + ".thm");
+                        sourceFiles.Add(sourcePath + "/" + sourceFilename + ".thm");
                     }
                     
                     continue;
                 }
 
                 //Check for the .jpg file
-                if (FileSystemHelper.FileExists(sourcePath + @"\" + sourceFilename + ".jpg"))
+                if (FileSystemHelper.FileExists(sourcePath + "/" + sourceFilename + ".jpg"))
                 {
-                    sourceFiles.Add(sourcePath + @"\" + sourceFilename + ".jpg");
+                    sourceFiles.Add(sourcePath + "/" + sourceFilename + ".jpg");
                 }
             }
 
@@ -1139,13 +1139,13 @@ namespace Zalnetra.Core{
                 destDir = iPodDir;
                 if (filename.StartsWith("M4V"))
                 {
-                    destDir = destDir.Substring(0, 3) + "MP_ROOT\\100MNV01";
+                    destDir = destDir.Substring(0, 3) + "MP_ROOT/100MNV01";
                 }
                 if (filename.StartsWith("MAQ"))
                 {
-                    destDir = destDir.Substring(0, 3) + "MP_ROOT\\100ANV01";
+                    destDir = destDir.Substring(0, 3) + "MP_ROOT/100ANV01";
                 }
-                destFiles.Add(destDir + @"\" + filename);
+                destFiles.Add(destDir + "/" + filename);
 
                 //Create the filename from the FilePath
                 string sourcePath = FileSystemHelper.GetDirectoryPath(vmedia.GetPath());
@@ -1158,20 +1158,20 @@ namespace Zalnetra.Core{
                 if (sourceFilename.StartsWith("M4V") || sourceFilename.StartsWith("MAQ"))
                 {
                     //Get the thm
-                    if (FileSystemHelper.FileExists(sourcePath + @"\" + sourceFilename + ".thm"))
+                    if (FileSystemHelper.FileExists(sourcePath + "/" + sourceFilename + ".thm"))
                     {
-                        sourceFiles.Add(sourcePath + @"\" + sourceFilename + ".thm");
-                        destFiles.Add(destDir + @"\" + sourceFilename + ".thm");
+                        sourceFiles.Add(sourcePath + "/" + sourceFilename + ".thm");
+                        destFiles.Add(destDir + "/" + sourceFilename + ".thm");
                     }
                     
                     continue;
                 }
 
                 //Check for the .jpg file
-                if (FileSystemHelper.FileExists(sourcePath + @"\" + sourceFilename + ".jpg"))
+                if (FileSystemHelper.FileExists(sourcePath + "/" + sourceFilename + ".jpg"))
                 {
-                    sourceFiles.Add(sourcePath + @"\" + sourceFilename + ".jpg");
-                    destFiles.Add(destDir + @"\" + sourceFilename + ".jpg");
+                    sourceFiles.Add(sourcePath + "/" + sourceFilename + ".jpg");
+                    destFiles.Add(destDir + "/" + sourceFilename + ".jpg");
                 }
             }
             
@@ -1221,7 +1221,7 @@ namespace Zalnetra.Core{
 
                 //Get the name of the file
                 string filename = FileSystemHelper.GetFileName(vmedia.GetPath());
-                destFiles.Add(destination + @"\" + filename);
+                destFiles.Add(destination + "/" + filename);
 
                 //Create the filename from the FilePath
                 string sourcePath = FileSystemHelper.GetDirectoryPath(vmedia.GetPath());
@@ -1234,20 +1234,20 @@ namespace Zalnetra.Core{
                 if (sourceFilename.StartsWith("M4V") || sourceFilename.StartsWith("MAQ"))
                 {
                     //Get the thm
-                    if (FileSystemHelper.FileExists(sourcePath + @"\" + sourceFilename + ".thm"))
+                    if (FileSystemHelper.FileExists(sourcePath + "/" + sourceFilename + ".thm"))
                     {
-                        sourceFiles.Add(sourcePath + @"\" + sourceFilename + ".thm");
-                        destFiles.Add(destination + @"\" + sourceFilename + ".thm");
+                        sourceFiles.Add(sourcePath + "/" + sourceFilename + ".thm");
+                        destFiles.Add(destination + "/" + sourceFilename + ".thm");
                     }
                     
                     continue;
                 }
 
                 //Check for the .jpg file
-                if (FileSystemHelper.FileExists(sourcePath + @"\" + sourceFilename + ".jpg"))
+                if (FileSystemHelper.FileExists(sourcePath + "/" + sourceFilename + ".jpg"))
                 {
-                    sourceFiles.Add(sourcePath + @"\" + sourceFilename + ".jpg");
-                    destFiles.Add(destination + @"\" + sourceFilename + ".jpg");
+                    sourceFiles.Add(sourcePath + "/" + sourceFilename + ".jpg");
+                    destFiles.Add(destination + "/" + sourceFilename + ".jpg");
                 }
             }
             
@@ -1281,7 +1281,7 @@ namespace Zalnetra.Core{
 
         public void SaveProgramSettings()
         {
-            Zalnetra.XML.RootTypes.Settings.saveSettings( new Zalnetra.XML.RootTypes.Settings( settings ), GetSettingsDirectory( "Settings\\Program.xml" ), "Settings\\Program.xml" );
+            Zalnetra.XML.RootTypes.Settings.saveSettings( new Zalnetra.XML.RootTypes.Settings( settings ), GetSettingsDirectory( "Settings/Program.xml" ), "Settings/Program.xml" );
         }
 
         public string GetOutputFolder()
@@ -1352,14 +1352,14 @@ namespace Zalnetra.Core{
                 if (!deviceExist)
                 {
                     ToolProfile device = new ToolProfile(deviceMod, newDevice, newEncoder);
-                    devices.Add(device.GetName(), device);
+                    devices.Add(device.GetArgument(), device);
                     needToSave = true;
                 }
 
                 // Save the file
                 if (needToSave)
                 {
-                    DeviceList.saveDeviceList(devices, GetSettingsDirectory("Settings\\Device.xml"), "Settings\\Device.xml");
+                    DeviceList.saveDeviceList(devices, GetSettingsDirectory("Settings/Device.xml"), "Settings/Device.xml");
                 }
             }
         }

@@ -47,7 +47,7 @@ namespace Zalnetra.XML.RootTypes
                 foreach (Zalnetra.XML.ElementTypes.Device ele in devicesArr)
                 {
                     ToolProfile device = ele.getDevice();
-                    devices.Add(device.GetName(), device);
+                    devices.Add(device.GetArgument(), device);
                 }
             }
         }
@@ -58,7 +58,7 @@ namespace Zalnetra.XML.RootTypes
             System.Xml.Serialization.XmlSerializer settingsSaver = new
                 System.Xml.Serialization.XmlSerializer(typeof(DeviceList));
 
-            System.IO.TextWriter w = new System.IO.StreamWriter(applicationPath + "\\" + file);
+            System.IO.TextWriter w = new System.IO.StreamWriter(System.IO.Path.Combine(applicationPath, file));
 
             settingsSaver.Serialize(w, new DeviceList(devices));
             w.Close();
@@ -72,7 +72,7 @@ namespace Zalnetra.XML.RootTypes
             System.Xml.Serialization.XmlSerializer settingsLoader = new
                 System.Xml.Serialization.XmlSerializer(typeof(DeviceList));
 
-            System.IO.TextReader w = new System.IO.StreamReader(applicationPath + "\\" + file);
+            System.IO.TextReader w = new System.IO.StreamReader(System.IO.Path.Combine(applicationPath, file));
 
             devList = (DeviceList)settingsLoader.Deserialize(w);
             w.Close();

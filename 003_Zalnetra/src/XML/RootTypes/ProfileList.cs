@@ -63,7 +63,7 @@ namespace Zalnetra.XML.RootTypes
         {
             System.Xml.Serialization.XmlSerializer s = new System.Xml.Serialization.XmlSerializer(typeof(Zalnetra.XML.RootTypes.ProfileList));
 
-            System.IO.TextWriter w = new System.IO.StreamWriter(applicationPath + "\\" + file);
+            System.IO.TextWriter w = new System.IO.StreamWriter(System.IO.Path.Combine(applicationPath, file));
             s.Serialize(w, new ProfileList(profiles));
             w.Close();
         }
@@ -78,7 +78,7 @@ namespace Zalnetra.XML.RootTypes
             Zalnetra.XML.RootTypes.ProfileList ok = null;
 
             System.Xml.Serialization.XmlSerializer s = new System.Xml.Serialization.XmlSerializer(typeof(Zalnetra.XML.RootTypes.ProfileList));
-            System.IO.TextReader r = new System.IO.StreamReader(applicationPath + "\\" + file);
+            System.IO.TextReader r = new System.IO.StreamReader(System.IO.Path.Combine(applicationPath, file));
             ok = (Zalnetra.XML.RootTypes.ProfileList)s.Deserialize(r);
             r.Close();
 

@@ -40,7 +40,7 @@ namespace Zalnetra.XML.RootTypes
             System.Xml.Serialization.XmlSerializer settingsSaver = new
                 System.Xml.Serialization.XmlSerializer(typeof(Settings));
 
-            System.IO.TextWriter w = new System.IO.StreamWriter(appPath + "\\" + file);
+            System.IO.TextWriter w = new System.IO.StreamWriter(System.IO.Path.Combine(appPath, file));
 
             settingsSaver.Serialize(w, settings);
             w.Close();
@@ -60,7 +60,7 @@ namespace Zalnetra.XML.RootTypes
             System.Xml.Serialization.XmlSerializer settingsLoader = new
                 System.Xml.Serialization.XmlSerializer(typeof(Settings));
 
-            System.IO.TextReader w = new System.IO.StreamReader(appPath + "\\" + file);
+            System.IO.TextReader w = new System.IO.StreamReader(System.IO.Path.Combine(appPath, file));
 
             settings = (Settings)settingsLoader.Deserialize(w);
             w.Close();

@@ -57,7 +57,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
             switch (state)
             {
                 case 1:
-                    exePath = session.GetApplicationPath() + "\\Tools\\AddToItunes\\AddToItunes.exe";
+                    exePath = System.IO.Path.Combine(session.GetApplicationPath(), "Tools", "AddToItunes", "AddToItunes.exe");
                     break;
             }
 

@@ -46,7 +46,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
             switch (state)
             {
                 case 1: //Examing one
-                    ok = cliInfoSession.GetApplicationPath() + "\\Tools\\VideoInfo\\VideoInfo.exe";
+                    ok = System.IO.Path.Combine(cliInfoSession.GetApplicationPath(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
                 default:
                     break;

@@ -77,7 +77,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
             }
             else
             {
-                if (codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4)
+                if (codec == FORMAT_MPEG4)
                     return "MPEG-4";
                 if (codec == FORMAT_H264)
                     return "MPEG-4 AVC";
@@ -92,7 +92,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoProfile(string codec, string resolution)
         {
-            if (codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4)
+            if (codec == FORMAT_MPEG4)
                 return "Simple Profile";
             if (codec == FORMAT_H264)
                 return "Main Profile";
@@ -101,7 +101,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override bool getVWVideoCABAC(string codec)
         {
-            if (codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4)
+            if (codec == FORMAT_MPEG4)
                 return false;
             if (codec == FORMAT_H264)
                 return true;
@@ -110,7 +110,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoLevel(string codec, string resolution)
         {
-            if (codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4)
+            if (codec == FORMAT_MPEG4)
                 return "Unrestricted";
             if (codec == FORMAT_H264)
             {
@@ -121,7 +121,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoWidth(string codec, string resolution, double firmware)
         {
-            if (firmware >= 3.3 && codec == FORMAT_H264 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            if (firmware >= 3.3 && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "480";
             }
@@ -131,7 +131,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
                 {
                     return "320";
                 }
-                else if (resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+                else if (resolution == RESOLUTION_VGA)
                 {
                     return "368";
                 }
@@ -144,7 +144,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
 
         public override string getVWVideoHeight(string codec, string resolution, double firmware)
         {
-            if (firmware >= 3.3 && codec == FORMAT_H264 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            if (firmware >= 3.3 && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "272";
             }
@@ -154,7 +154,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
                 {
                     return "240";
                 }
-                else if (resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+                else if (resolution == RESOLUTION_VGA)
                 {
                     return "208";
                 }
@@ -179,7 +179,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
         {
             if (flags == "off")
                 return "";
-            if (flags == "on" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4)
+            if (flags == "on" && codec == FORMAT_MPEG4)
                 return "-flags +aic+mv4 -trellis 1 -mbd 2 -cmp 2 -subcmp 2";
             if (flags == "on" && codec == FORMAT_H264)
                 return "-flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -flags2 +mixed_refs -me_method umh -subq 6 -trellis 1 -refs 3 -me_range 16 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -qmin 10 -qmax 51 -qdiff 4";
@@ -192,7 +192,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
         {
             if (firmware < 2.8)
             {
-                if (codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4)
+                if (codec == FORMAT_MPEG4)
                 {
                     if (quality == "basic")
                     {
@@ -213,35 +213,35 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
                 }
             }
 
-            if (quality == "basic" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4 && resolution == "qvga")
+            if (quality == "basic" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "512";
             }
-            else if (quality == "medium" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4 && resolution == "qvga")
+            else if (quality == "medium" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "768";
             }
-            else if (quality == "high" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4 && resolution == "qvga")
+            else if (quality == "high" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "1024";
             }
-            else if (quality == "best" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4 && resolution == "qvga")
+            else if (quality == "best" && codec == FORMAT_MPEG4 && resolution == "qvga")
             {
                 return "1536";
             }
-            else if (quality == "basic" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            else if (quality == "basic" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "512";
             }
-            else if (quality == "medium" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            else if (quality == "medium" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (quality == "high" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            else if (quality == "high" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (quality == "best" && codec == Zalnetra.XML.ElementTypes.FORMAT_MPEG4 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            else if (quality == "best" && codec == FORMAT_MPEG4 && resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
@@ -261,19 +261,19 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
             {
                 return "1536";
             }
-            else if (quality == "basic" && codec == FORMAT_H264 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            else if (quality == "basic" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "512";
             }
-            else if (quality == "medium" && codec == FORMAT_H264 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            else if (quality == "medium" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "768";
             }
-            else if (quality == "high" && codec == FORMAT_H264 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            else if (quality == "high" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "1024";
             }
-            else if (quality == "best" && codec == FORMAT_H264 && resolution == Zalnetra.XML.ElementTypes.RESOLUTION_VGA)
+            else if (quality == "best" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
             {
                 return "1536";
             }
