@@ -113,96 +113,96 @@ namespace Zalnetra
         {
             string destination = comboBoxDestination.Text;
             string package = "VideoWizard";
-            string setting01 = engine.ReadSetting01(destination, package);
-            string setting02 = engine.ReadSetting02(destination, package);
-            string setting03 = engine.ReadSetting03(destination, package);
-            string setting04 = engine.ReadSetting04(destination, package);
-            string setting05 = engine.ReadSetting05(destination, package);
-            string setting06 = engine.ReadSetting06(destination, package);
-            string setting07 = engine.ReadSetting07(destination, package);
-            string setting08 = engine.ReadSetting08(destination, package);
-            string setting09 = engine.ReadSetting09(destination, package);
-            string setting10 = engine.ReadSetting10(destination, package);
-            string setting11 = engine.ReadSetting11(destination, package);
-            string setting12 = engine.ReadSetting12(destination, package);
-            string setting13 = engine.ReadSetting13(destination, package);
-            string setting14 = engine.ReadSetting14(destination, package);
-            string setting15 = engine.ReadSetting15(destination, package);
-            bool setting16 = engine.ReadSetting16(destination, package);
-            bool setting17 = engine.ReadSetting17(destination, package);
-            string setting18 = engine.ReadSetting18(destination, package);
-            string setting19 = engine.ReadSetting19(destination, package);
-            string setting20 = engine.ReadSetting20(destination, package);
-            string setting21 = engine.ReadSetting21(destination, package);
-            string setting22 = engine.ReadSetting22(destination, package);
-            string setting23 = engine.ReadSetting23(destination, package);
-            string setting24 = engine.ReadSetting24(destination, package);
-            string setting25 = engine.ReadSetting25(destination, package);
-            string setting26 = engine.ReadSetting26(destination, package);
-            string setting27 = engine.ReadSetting27(destination, package);
-            string setting28 = engine.ReadSetting28(destination, package);
-            bool setting29 = engine.ReadSetting29(destination, package);
-            bool setting30 = engine.ReadSetting30(destination, package);
-            string setting31 = engine.ReadSetting31(destination, package);
-            bool setting32 = engine.ReadSetting32(destination, package);
-            string setting33 = engine.ReadSetting33(destination, package);
-            bool setting34 = engine.ReadSetting34(destination, package);
-            string setting35 = engine.ReadSetting35(destination, package);
-            string setting36 = engine.ReadSetting36(destination, package);
-            string setting37 = engine.ReadSetting37(destination, package);
-            string setting38 = engine.ReadSetting38(destination, package);
-            bool setting39 = engine.ReadSetting39(destination, package);
-            string setting40 = engine.ReadSetting40(destination, package);
-            bool setting41 = engine.ReadSetting41(destination, package);
-            bool setting42 = engine.ReadSetting42(destination, package);
-            string setting43 = engine.ReadSetting43(destination, package);
-            string setting44 = engine.ReadSetting44(destination, package);
-            string setting45 = engine.ReadSetting45(destination, package);
-            string setting46 = engine.ReadSetting46(destination, package);
-            string setting47 = engine.ReadSetting47(destination, package);
-            string setting48 = engine.ReadSetting48(destination, package);
-            string setting49 = engine.ReadSetting49(destination, package);
+            string setting01 = engine.GetJobPath(destination, package);
+            string setting02 = engine.GetJobWidth(destination, package);
+            string setting03 = engine.GetJobHeight(destination, package);
+            string setting04 = engine.GetJobCodec(destination, package);
+            string setting05 = engine.GetJobAudioCodec(destination, package);
+            string setting06 = engine.GetJobFormat(destination, package);
+            string setting07 = engine.GetJobBitrate(destination, package);
+            string setting08 = engine.GetJobFrameRate(destination, package);
+            string setting09 = engine.GetJobStartTime(destination, package);
+            string setting10 = engine.GetJobEndTime(destination, package);
+            string setting11 = engine.GetJobVideoScale(destination, package);
+            string setting12 = engine.GetJobAudioScale(destination, package);
+            string setting13 = engine.GetJobName(destination, package);
+            string setting14 = engine.GetJobSpeed(destination, package);
+            string setting15 = engine.GetJobTitle(destination, package);
+            bool setting16 = engine.IsJobDeinterlaced(destination, package);
+            bool setting17 = engine.IsJobCropped(destination, package);
+            string setting18 = engine.GetJobChannels(destination, package);
+            string setting19 = engine.GetJobSampleRate(destination, package);
+            string setting20 = engine.GetJobBufferSize(destination, package);
+            string setting21 = engine.GetJobQuality(destination, package);
+            string setting22 = engine.GetJobPasses(destination, package);
+            string setting23 = engine.GetJobThreads(destination, package);
+            string setting24 = engine.GetJobPriority(destination, package);
+            string setting25 = engine.GetJobCrf(destination, package);
+            string setting26 = engine.GetJobOutputFolder(destination, package);
+            string setting27 = engine.GetJobPreset(destination, package);
+            string setting28 = engine.GetJobLabel(destination, package);
+            bool setting29 = engine.IsJobTwoPass(destination, package);
+            bool setting30 = engine.IsJobFastStart(destination, package);
+            string setting31 = engine.GetJobMaxRate(destination, package);
+            bool setting32 = engine.IsJobRemuxed(destination, package);
+            string setting33 = engine.GetJobMinRate(destination, package);
+            bool setting34 = engine.IsJobLooped(destination, package);
+            string setting35 = engine.GetJobSubtitleIndex(destination, package);
+            string setting36 = engine.GetJobRotation(destination, package);
+            string setting37 = engine.GetJobFlip(destination, package);
+            string setting38 = engine.GetJobCropMode(destination, package);
+            bool setting39 = engine.IsJobStereoMix(destination, package);
+            string setting40 = engine.GetJobAspect(destination, package);
+            bool setting41 = engine.IsJobNormalized(destination, package);
+            bool setting42 = engine.IsJobHalfSize(destination, package);
+            string setting43 = engine.GetJobComment(destination, package);
+            string setting44 = engine.GetJobLanguage(destination, package);
+            string setting45 = engine.GetJobDelay(destination, package);
+            string setting46 = engine.GetJobChannelLayout(destination, package);
+            string setting47 = engine.GetJobAudioBitrate(destination, package);
+            string setting48 = engine.GetJobVolumeGain(destination, package);
+            string setting49 = engine.GetJobTag(destination, package);
             double localVideoLength = double.Parse(labelVideoLength.Text);
 
-            setting04 = engine.ResolveSetting04(destination, files, localVideoLength);
+            setting04 = engine.ComputeScaledValue(destination, files, localVideoLength);
 
-            setting43 = engine.ResolveSetting43(destination, files);
+            setting43 = engine.GetStreamInfo(destination, files);
 
-            setting05 = engine.ResolveSetting05(destination, files, sourcefile);
+            setting05 = engine.GetTrackInfo(destination, files, sourcefile);
 
-            setting42 = engine.ResolveSetting42(destination, files);
+            setting42 = engine.HasStream(destination, files);
 
-            setting06 = engine.ResolveSetting06(destination, files, sourcefile);
+            setting06 = engine.GetChapterInfo(destination, files, sourcefile);
 
-            setting11 = engine.ResolveSetting11(destination, files, sourcefile, localVideoLength);
+            setting11 = engine.GetTimedValue(destination, files, sourcefile, localVideoLength);
 
-            setting12 = engine.ResolveSetting12(destination, files, sourcefile, localVideoLength);
+            setting12 = engine.GetTimedText(destination, files, sourcefile, localVideoLength);
 
-            setting15 = engine.ResolveSetting15(destination, files, sourcefile);
+            setting15 = engine.GetSubtitleInfo(destination, files, sourcefile);
 
-            setting41 = engine.ResolveSetting41(destination, sourcefile);
+            setting41 = engine.IsSubtitleEnabled(destination, sourcefile);
 
-            setting26 = engine.ResolveSetting26(destination, localDestination, files, sourcefile);
+            setting26 = engine.GetAudioDetail(destination, localDestination, files, sourcefile);
 
-            setting08 = engine.ResolveSetting08(destination, con, files, sourcefile, localVideoLength);
+            setting08 = engine.GetFilterValue(destination, con, files, sourcefile, localVideoLength);
 
-            setting45 = engine.ResolveSetting45(destination, localFileName, localVideoLength);
+            setting45 = engine.GetScaledInfo(destination, localFileName, localVideoLength);
 
-            setting29 = engine.ResolveSetting29(comboBoxWidth.Text);
+            setting29 = engine.IsReady(comboBoxWidth.Text);
 
-            setting30 = engine.ResolveSetting30(comboBoxWidth.Text);
+            setting30 = engine.HasErrors(comboBoxWidth.Text);
 
-            setting32 = engine.ResolveSetting32(comboBoxWidth.Text);
+            setting32 = engine.IsFinished(comboBoxWidth.Text);
 
-            setting33 = engine.ResolveSetting33(comboBoxWidth.Text, numericUpDownCrop.Text);
+            setting33 = engine.GetStatusText(comboBoxWidth.Text, numericUpDownCrop.Text);
 
-            setting26 = engine.AdjustSetting26(comboBoxHeight.Text, setting26);
+            setting26 = engine.GetProgressText(comboBoxHeight.Text, setting26);
 
-            setting14 = engine.ResolveSetting14(comboBoxHeight.Text);
+            setting14 = engine.GetOutputName(comboBoxHeight.Text);
 
-            setting03 = engine.ResolveSetting03(comboBoxAspect.Text);
+            setting03 = engine.GetSourceName(comboBoxAspect.Text);
 
-            engine.StartConversion(destination, package, package, setting01, setting02, setting03, setting04, setting05, setting06, setting07, setting08, setting09, setting10,
+            engine.UpdateConversionJob(destination, package, package, setting01, setting02, setting03, setting04, setting05, setting06, setting07, setting08, setting09, setting10,
             setting11, setting12, setting13, setting14, setting15, setting16, setting17, setting18, setting19, setting20, setting21, setting22, setting23, setting24, setting25,
             setting26, setting27, setting28, setting29, setting30, setting31, setting32, setting33, setting34, setting35, setting36, setting37, setting38, setting39, setting40,
             setting42, setting41, setting43, setting44, setting45, setting46, setting47, setting48, setting49);
@@ -499,7 +499,7 @@ namespace Zalnetra
                 if (oldName == selected)
                 {
                     comboBoxTarget.SelectedIndex = index;
-                    engine.SaveSettings(textBoxAVISYNTH.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxMKVTYPE.Text, comboBoxFolder.Text,
+                    engine.ApplySettings(textBoxAVISYNTH.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxMKVTYPE.Text, comboBoxFolder.Text,
                         checkboxVideoThumbnail.Checked, textBox27.Text, checkboxavisyntha.Checked, labelVideoLength.Text, textBoxVolume2.Text,
                         checkboxAutoConvert.Checked, textboxAutoQueue2.Text, textboxAutoQueue.Text, checkboxAggressiveAutoQueue.Checked,
                         comboBoxSteps.Text, headtitle.Text, checkboxBatchConvert.Checked);
@@ -630,9 +630,9 @@ namespace Zalnetra
         public void OpenInputSource(string file)
         {
 
-            if (!engine.is_file(file))
+            if (!engine.IsValidToken(file))
             {
-                string t = engine.is_open();
+                string t = engine.GetCurrentOutput();
 
                 if (t != "")
                 {
@@ -646,9 +646,9 @@ namespace Zalnetra
             }
 
 
-            write_settings(engine.getfilename(file));
+            write_settings(engine.ResolvePath(file));
 
-            if (!engine.is_mobile(file))
+            if (!engine.SendToQueue(file))
             {
                 NavigateStart();
             }
@@ -661,7 +661,7 @@ namespace Zalnetra
 
         string get_product()
         {
-            return engine.Readproduct(comboBoxDestination.Text);
+            return engine.NormalizeValue(comboBoxDestination.Text);
         }
 
         string get_url()
@@ -694,7 +694,7 @@ namespace Zalnetra
         public bool ShellOpenFiles(string[] s)
         {
             ShellFileOperation si = new ShellFileOperation();
-            si.Operation = ShellFileOperation.FileOperationType.Delete;
+            si.Operation = ShellFileOperation.FileOperationType.Action3;
             si.OwnerWindow = this.Handle;
             si.SourcePaths = s;
 
@@ -751,7 +751,7 @@ namespace Zalnetra
                     else
                     {
                         string[] tfolders;
-                        tfolders = engine.getfolder();
+                        tfolders = engine.GetPresetNames();
 
                         int ti = 200;
                         for (int i = 0; i < tfolders.Length; i++)
@@ -852,7 +852,7 @@ namespace Zalnetra
                                 earliest2 = ctime;
                             earliest = DateTime.Now.AddMinutes(-int.Parse(textboxAutoQueue.Text));
                             if (DateTime.Compare(earliest2, earliest) > 0)
-                                engine.QueueFile(srcFilePath);
+                                engine.DeleteFile(srcFilePath);
                         }
                     }
                 }
@@ -894,6 +894,455 @@ namespace Zalnetra
         public void SetNotifyText(string t)
         {
             _notifyIcon.Text = t;
+        }
+
+        public MainForm(string[] args)
+        {
+            string device = "";
+            if (args.Length != 0)
+            {
+                device = args[0];
+            }
+            try
+            {
+                InitializeComponent();
+                engine = new Zalnetra.Core.ConversionController(this);
+                init_main();
+                engine.RunCommand(device);
+                OpenInputSource(device);
+            }
+            catch (FileNotFoundException e)
+            {
+                CustomExceptionHandler(0, "FileNotFoundException", e);
+            }
+            catch (Exception e)
+            {
+                CustomExceptionHandler(0, "Exception", e);
+            }
+        }
+
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                engine.ApplySettings(textBoxAVISYNTH.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxMKVTYPE.Text, comboBoxFolder.Text,
+                    checkboxVideoThumbnail.Checked, textBox27.Text, checkboxavisyntha.Checked, labelVideoLength.Text, textBoxVolume2.Text,
+                    checkboxAutoConvert.Checked, textboxAutoQueue2.Text, textboxAutoQueue.Text, checkboxAggressiveAutoQueue.Checked,
+                    comboBoxSteps.Text, headtitle.Text, checkboxBatchConvert.Checked);
+                engine.SetCropRect(this.Top, this.Left, this.Width, this.Height, panelSettings.Width);
+            }
+            catch (Exception ex)
+            {
+                CustomExceptionHandler(1, "Exception", ex);
+            }
+        }
+
+        // Minimised with hide to tray on: only the tray icon stays
+        private void MainForm_Resize(object sender, EventArgs e)
+        {
+            if (checkboxBatchConvert.Checked && FormWindowState.Minimized == WindowState)
+            {
+                _notifyIcon.Visible = true;
+                Hide();
+            }
+        }
+
+        ///////////////////////
+        // ENGINE CALLBACKS
+        ///////////////////////
+
+        // A device with an icon: offered in the device lists
+        public void LogMessage(string destination)
+        {
+            comboBoxDestination.Items.Add(destination);
+            comboBoxDeviceCategory.Items.Add(destination);
+            comboBoxPresetCategory.Items.Add(destination);
+        }
+
+        // First run: the device choice
+        public void RefreshView()
+        {
+            FirstRunForm firstRun = new FirstRunForm(engine);
+            engine.SetQueue(firstRun);
+            firstRun.Show();
+        }
+
+        public void SetBusy(bool busy)
+        {
+            isBusy = busy;
+        }
+
+        public void SetStatusText(string t)
+        {
+            labelStatusValue.Text = t;
+        }
+
+        public void SetSourcePath(string t)
+        {
+            labelSourceValue.Text = t;
+        }
+
+        public void SetProgress(int t)
+        {
+            progressBarConversion.Value = Math.Max(0, Math.Min(100, t));
+        }
+
+        public void SetOutputFilePath(string t)
+        {
+            labelOutputValue.Text = t;
+        }
+
+        public void SetOutputName(string t)
+        {
+            labelOutputNameValue.Text = t;
+        }
+
+        public void SetErrorText(string t)
+        {
+            labelErrorValue.Text = t;
+        }
+
+        public void SetSpeedText(string t)
+        {
+            labelSpeedValue.Text = t;
+        }
+
+        public void SetTimeText(string t)
+        {
+            labelTimeValue.Text = t;
+        }
+
+        public void SetSizeText(string t)
+        {
+            labelSizeValue.Text = t;
+        }
+
+        public void SetBitrateText(string t)
+        {
+            labelBitrateValue.Text = t;
+        }
+
+        public void SetEncodeDurationText(string t)
+        {
+            labelDurationValue.Text = t;
+        }
+
+        public void ClearProgress()
+        {
+            SetProgress(0);
+            SetSpeedText("");
+            SetTimeText("");
+            SetSizeText("");
+            SetBitrateText("");
+        }
+
+        public bool HasActiveConversion()
+        {
+            return labelStatusValue.Text != "No Active Conversion";
+        }
+
+        public bool IsShutdownEnabled()
+        {
+            return checkboxShutdown.Checked;
+        }
+
+        // A queued file
+        public void ShowConversionTitle(string title)
+        {
+            listviewConversion.Items.Add(title);
+        }
+
+        // The head of the queue has started
+        public void RefreshList()
+        {
+            if (listviewConversion.Items.Count > 0)
+            {
+                listviewConversion.Items.RemoveAt(0);
+            }
+        }
+
+        // Custom Message Box, as the Downloader App's ShowMessage
+        public void SetDetails(string msgTitle, string msgText, string msgButton, string msgIcon)
+        {
+            MessageBoxIcon icon = MessageBoxIcon.Information;
+            if (msgIcon == "Exclamation")
+            {
+                icon = MessageBoxIcon.Exclamation;
+            }
+            MessageBox.Show(msgText, msgTitle, MessageBoxButtons.OK, icon);
+        }
+
+        // The interstitial page takes over the import
+        private void ClearImportState()
+        {
+            _webBrowserBlank.Visible = true;
+        }
+
+        // No device: the start page imports nothing
+        private void DisableImport()
+        {
+            _webBrowserStart.Dock = DockStyle.None;
+        }
+
+        ///////////////////////
+        // CONTROLS
+        ///////////////////////
+
+        private void comboBoxDestination_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            comboBoxTarget.Items.Clear();
+            engine.AddLast(comboBoxDestination.Text);
+        }
+
+        private void comboBoxDeviceCategory_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            comboBoxDevice.Items.Clear();
+            engine.AddFirst(comboBoxDeviceCategory.Text);
+        }
+
+        private void comboBoxPresetCategory_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            comboBoxPreset.Items.Clear();
+            engine.AddNext(comboBoxPresetCategory.Text);
+        }
+
+        private void buttonOpenFiles_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                if (openFileDialog.FileNames.Length == 1)
+                {
+                    engine.DeleteFile(openFileDialog.FileName);
+                }
+                else
+                {
+                    engine.RemoveFiles(openFileDialog.FileNames);
+                }
+            }
+        }
+
+        private void buttonAddToQueue_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog(this) != DialogResult.OK || openFileDialog.FileNames.Length == 0)
+            {
+                CustomExceptionHandler(2222, "", null);
+                return;
+            }
+            foreach (string file in openFileDialog.FileNames)
+            {
+                engine.SetItemFields(file, comboBoxDestination.Text, comboBoxTarget.Text, Path.GetFileNameWithoutExtension(file), "");
+            }
+        }
+
+        private void buttonStart_Click(object sender, EventArgs e)
+        {
+            if (listviewConversion.Items.Count == 0)
+            {
+                CustomExceptionHandler(2223, "", null);
+                return;
+            }
+            engine.ResetAll();
+        }
+
+        private void buttonStop_Click(object sender, EventArgs e)
+        {
+            engine.ClearCompleted();
+        }
+
+        private void buttonSendInput_Click(object sender, EventArgs e)
+        {
+            engine.RemoveByName(textBox_input.Text);
+        }
+
+        private void buttonVideoInfo_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                engine.SetOutputFolder(openFileDialog.FileName);
+            }
+        }
+
+        private void buttonQueueUp_Click(object sender, EventArgs e)
+        {
+            if (listviewConversion.SelectedIndices.Count == 1 && listviewConversion.SelectedIndices[0] > 0)
+            {
+                int index = listviewConversion.SelectedIndices[0];
+                engine.StartItem(index);
+                MoveQueueRow(index, index - 1);
+            }
+        }
+
+        private void buttonQueueDown_Click(object sender, EventArgs e)
+        {
+            if (listviewConversion.SelectedIndices.Count == 1 && listviewConversion.SelectedIndices[0] < listviewConversion.Items.Count - 1)
+            {
+                int index = listviewConversion.SelectedIndices[0];
+                engine.StopItem(index);
+                MoveQueueRow(index, index + 1);
+            }
+        }
+
+        private void MoveQueueRow(int from, int to)
+        {
+            ListViewItem row = listviewConversion.Items[from];
+            listviewConversion.Items.RemoveAt(from);
+            listviewConversion.Items.Insert(to, row);
+            row.Selected = true;
+        }
+
+        private void buttonQueueRemove_Click(object sender, EventArgs e)
+        {
+            if (listviewConversion.SelectedIndices.Count == 1)
+            {
+                int index = listviewConversion.SelectedIndices[0];
+                engine.RemoveItem(index);
+                listviewConversion.Items.RemoveAt(index);
+            }
+        }
+
+        private void buttonStartWizard_Click(object sender, EventArgs e)
+        {
+            wizard_load();
+            StartWizard(headtitle.Text == "Power" ? "power" : "normal");
+        }
+
+        private void buttonProfileAdd_Click(object sender, EventArgs e)
+        {
+            OpenProfileEditor(true);
+        }
+
+        private void buttonProfileEdit_Click(object sender, EventArgs e)
+        {
+            OpenProfileEditor(false);
+        }
+
+        private void OpenProfileEditor(bool newProfile)
+        {
+            ProfileEditorForm editor = new ProfileEditorForm(engine, comboBoxPresetCategory.Text, comboBoxPreset.Text, newProfile, false);
+            engine.SetPlaylist(editor);
+            isBusy = true;
+            editor.ShowDialog(this);
+        }
+
+        private void buttonProfileDelete_Click(object sender, EventArgs e)
+        {
+            string profile = comboBoxPreset.Text;
+            engine.SetItemOutput(comboBoxPresetCategory.Text, profile);
+            comboBoxPreset.Items.Remove(profile);
+            if (comboBoxPresetCategory.Text == comboBoxDeviceCategory.Text)
+            {
+                comboBoxDevice.Items.Remove(profile);
+            }
+            if (comboBoxPresetCategory.Text == comboBoxDestination.Text)
+            {
+                comboBoxTarget.Items.Remove(profile);
+            }
+            if (comboBoxPreset.Items.Count > 0)
+            {
+                comboBoxPreset.SelectedIndex = 0;
+            }
+        }
+
+        private void buttonLibraryRefresh_Click(object sender, EventArgs e)
+        {
+            engine.ClearJob(textBoxAVISYNTH.Text);
+            engine.ReleaseJob(textBoxMKVTYPE.Text);
+        }
+
+        private int[] SelectedRows(ListView list)
+        {
+            int[] rows = new int[list.SelectedIndices.Count];
+            list.SelectedIndices.CopyTo(rows, 0);
+            return rows;
+        }
+
+        private void buttonComputerRename_Click(object sender, EventArgs e)
+        {
+            if (listviewOriginalQueue.SelectedIndices.Count == 1)
+            {
+                engine.SetItemValue(textBoxAVISYNTH.Text, listviewOriginalQueue.SelectedIndices[0], textBoxLibraryName.Text);
+            }
+        }
+
+        private void buttonDeviceRename_Click(object sender, EventArgs e)
+        {
+            if (listviewTempFiles.SelectedIndices.Count == 1)
+            {
+                engine.SetItemValueRaw(textBoxMKVTYPE.Text, listviewTempFiles.SelectedIndices[0], textBoxLibraryName.Text);
+            }
+        }
+
+        private void buttonComputerDelete_Click(object sender, EventArgs e)
+        {
+            engine.SetItemIndexes(textBoxAVISYNTH.Text, SelectedRows(listviewOriginalQueue));
+        }
+
+        private void buttonDeviceDelete_Click(object sender, EventArgs e)
+        {
+            engine.SetItemIndexesRaw(textBoxMKVTYPE.Text, SelectedRows(listviewTempFiles));
+        }
+
+        private void buttonComputerCopy_Click(object sender, EventArgs e)
+        {
+            engine.ClearFlags(textBoxAVISYNTH.Text, textBoxMKVTYPE.Text, SelectedRows(listviewOriginalQueue));
+        }
+
+        private void buttonComputerMove_Click(object sender, EventArgs e)
+        {
+            engine.SetFlags(textBoxAVISYNTH.Text, textBoxMKVTYPE.Text, SelectedRows(listviewOriginalQueue));
+        }
+
+        private void buttonDeviceCopy_Click(object sender, EventArgs e)
+        {
+            engine.AddItemsUnchecked(textBoxMKVTYPE.Text, textBoxAVISYNTH.Text, SelectedRows(listviewTempFiles));
+        }
+
+        private void buttonDeviceMove_Click(object sender, EventArgs e)
+        {
+            engine.AddItemsChecked(textBoxMKVTYPE.Text, textBoxAVISYNTH.Text, SelectedRows(listviewTempFiles));
+        }
+
+        private void buttonDownloadCancel_Click(object sender, EventArgs e)
+        {
+            if (listviewQueue.SelectedIndices.Count == 1)
+            {
+                engine.PauseItem(listviewQueue.SelectedIndices[0]);
+            }
+        }
+
+        private void buttonDownloadRemove_Click(object sender, EventArgs e)
+        {
+            if (listviewQueue.SelectedIndices.Count == 1)
+            {
+                int index = listviewQueue.SelectedIndices[0];
+                engine.ResumeItem(index);
+                listviewQueue.Items.RemoveAt(index);
+            }
+        }
+
+        private void buttonBrowseOutput_Click(object sender, EventArgs e)
+        {
+            textBoxAVISYNTH.Text = GetFolder(textBoxAVISYNTH.Text);
+        }
+
+        private void buttonBrowseDevice_Click(object sender, EventArgs e)
+        {
+            textBoxMKVTYPE.Text = GetFolder(textBoxMKVTYPE.Text);
+        }
+
+        private void buttonBrowseDownload_Click(object sender, EventArgs e)
+        {
+            textBox27.Text = GetFolder(textBox27.Text);
+        }
+
+        private void buttonBrowseWatch_Click(object sender, EventArgs e)
+        {
+            textboxAutoQueue2.Text = GetFolder(textboxAutoQueue2.Text);
+        }
+
+        private void buttonClearLog_Click(object sender, EventArgs e)
+        {
+            richtextboxLogger.Clear();
         }
 
         protected override void Dispose(bool disposing)

@@ -94,6 +94,10 @@ namespace StandInSite
             {
                 KeepVidPage(url, out title, out body);
             }
+            else if (url.Host == "www.converter-vendor.example" || url.Host == "www.converter-wizard.example")
+            {
+                ConverterPage(url, out title, out body);
+            }
             else if (url.Host == "www.app-home.example" && path.StartsWith("/donate"))
             {
                 title = "Donate";
@@ -168,6 +172,49 @@ namespace StandInSite
                     break;
                 case "/redirectex.php":
                     title = "RedirectEx:" + WebUtility.UrlDecode(url.Query.Substring(4));
+                    break;
+            }
+        }
+
+        // The converter's server pages: /software/videoconverter5/<device>/<section>/<page>.php
+        private static void ConverterPage(Uri url, out string title, out string body)
+        {
+            string[] parts = url.AbsolutePath.Trim('/').Split('/');
+            string device = parts.Length > 2 ? parts[2] : "";
+            string page = parts.Length > 3 ? string.Join("/", parts, 3, parts.Length - 3) : "";
+            string query = WebUtility.UrlDecode(url.Query.TrimStart('?'));
+            bool psp = device == "psp" || device == "pspgo";
+            string pspName = device == "pspgo" ? "PSPgo" : "PSP";
+            title = null;
+            body = "";
+            switch (page)
+            {
+                case "firstrun/index.php":
+                    title = "Zalnetra Converter - First Run";
+                    body = "Welcome. " + (psp ? Link("2.php?firmware=3.30", "My " + pspName + " has firmware 3.30") : Link("1.php?model=" + device, "Use my " + device));
+                    break;
+                case "firstrun/1.php":
+                    title = "First Run - 1";
+                    body = "Device chosen: " + query;
+                    break;
+                case "firstrun/2.php":
+                    title = "First Run " + pspName + " - 2";
+                    body = "Firmware: " + query + Link("3.php", "Find my " + pspName);
+                    break;
+                case "firstrun/4.php":
+                    title = "First Run " + pspName + " - 4";
+                    body = "Search result: " + query + Link("5.php?drive=none", "Finish");
+                    break;
+                case "firstrun/5.php":
+                    title = "First Run " + pspName + " - 5";
+                    body = "Done: " + query;
+                    break;
+                case "firstrun/3.php":
+                    title = "First Run " + pspName + " - 3";
+                    break;
+                case "start/index.php":
+                    title = "Zalnetra Converter";
+                    body = "Convert videos for your " + device + ". " + query;
                     break;
             }
         }
