@@ -392,6 +392,7 @@ namespace Zalnetra
             this.listviewConversion.View = View.Details;
             this.listviewConversion.FullRowSelect = true;
             this.listviewConversion.HideSelection = false;
+            this.listviewConversion.MultiSelect = false;
             this.listviewConversion.Dock = DockStyle.Fill;
             this.listviewConversion.Columns.Add("Queue", 400);
             this.buttonQueueUp.Text = "Move Up";

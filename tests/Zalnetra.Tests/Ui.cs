@@ -52,9 +52,14 @@ namespace Zalnetra.Tests
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
         }
 
-        // Answers the next modal dialog that opens with its button of that text.
-        public static void AnswerDialog(string button)
+        // The title of the last dialog answered.
+        public static string Answered;
+
+        // Answers the next modal dialogs that open, each with its button of that text.
+        public static void AnswerDialog(params string[] buttons)
         {
+            int next = 0;
+            Answered = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
             timer.Tick += delegate
@@ -63,15 +68,19 @@ namespace Zalnetra.Tests
                 {
                     if (form.Modal)
                     {
-                        Button answer = Find(form, button);
+                        Button answer = Find(form, buttons[next]);
                         if (answer != null)
                         {
+                            Answered = form.Text;
                             TreeView tree = Find<TreeView>(form);
                             if (tree != null && tree.Nodes.Count > 0)
                             {
                                 tree.SelectedNode = tree.Nodes[0];
                             }
-                            timer.Stop();
+                            if (++next == buttons.Length)
+                            {
+                                timer.Stop();
+                            }
                             answer.PerformClick();
                             return;
                         }

@@ -76,7 +76,7 @@ namespace Zalnetra.Conversion.Video
             if (pass == 1)
             {
                 _session.setPass("1");
-                return args + " -pass 1 -passlogfile " + Quote(GetOutputFile()) + " " + profile.GetVideoCli1() + " -an -f " + Container(profile) + " " + Quote(GetOutputFile() + "-pass1");
+                return args + " -pass 1 -passlogfile " + Quote(GetOutputFile()) + " " + profile.GetVideoCli1() + " -an -f " + Extension(profile) + " " + Quote(GetOutputFile() + "-pass1");
             }
             if (pass == 2)
                 args += " -pass 2 -passlogfile " + Quote(GetOutputFile()) + " " + profile.GetVideoCli2();
