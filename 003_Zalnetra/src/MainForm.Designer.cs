@@ -8,6 +8,7 @@ namespace Zalnetra
         private delegate void UpdateItemDelegate(object data);
 
         private ConversionController engine;
+        private string wizardSource = "";
         private bool isBusy;
         private UpdateItemDelegate updateRowHandler;
         private System.ComponentModel.IContainer components = null;
@@ -302,6 +303,9 @@ namespace Zalnetra
             // tabHome: the start page, and the interstitial page below it
             //
             this._webBrowserStart.Dock = DockStyle.Fill;
+            this._webBrowserStart.DocumentTitleChanged += new System.EventHandler(this.StartPage_TitleChanged);
+            this._webBrowserBlank.DocumentTitleChanged += new System.EventHandler(this.ImportPage_TitleChanged);
+            this._webBrowserBlank.Visible = false;
             this._webBrowserBlank.Dock = DockStyle.Bottom;
             this._webBrowserBlank.Height = 60;
             this.labelVersion.Dock = DockStyle.Bottom;
@@ -356,6 +360,7 @@ namespace Zalnetra
             this.groupBoxOrientation.Height = 60;
             this.groupBoxOrientation.Controls.Add(Flow(this.comboBoxDeviceCategory, this.comboBoxDevice, this.comboBoxWidth, this.comboBoxHeight, this.numericUpDownCrop, this.comboBoxAspect, this.buttonStartWizard));
             this._webBrowser.Dock = DockStyle.Fill;
+            this._webBrowser.DocumentTitleChanged += new System.EventHandler(this.WizardPage_TitleChanged);
             this.tabWizard.Controls.Add(this._webBrowser);
             this.tabWizard.Controls.Add(this.tabControlWizard);
             this.tabWizard.Controls.Add(this.groupBoxOrientation);
@@ -404,6 +409,9 @@ namespace Zalnetra
             this.tabConvert.Controls.Add(this.listviewConversion);
             this.tabConvert.Controls.Add(Flow(this.buttonQueueUp, this.buttonQueueDown, this.buttonQueueRemove));
             this.tabConvert.Controls.Add(this.groupBoxProgress);
+            this.comboBoxDeviceN.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxDeviceN.SelectedIndexChanged += new System.EventHandler(this.comboBoxDeviceN_SelectedIndexChanged);
+            this.tabConvert.Controls.Add(Flow(new Label() { Text = "Switch device", AutoSize = true }, this.comboBoxDeviceN));
             this.tabConvert.Controls.Add(Flow(this.comboBoxDestination, this.comboBoxTarget, this.buttonOpenFiles, this.buttonAddToQueue, this.buttonStart, this.buttonStop, this.buttonVideoInfo, this.checkboxShutdown, this.textBox_input, this.buttonSendInput));
             //
             // tabProfiles
@@ -510,7 +518,6 @@ namespace Zalnetra
             this.checkboxBatchConvert.AutoSize = true;
             this.panelSettings.Width = 400;
             this.panelSettings.Height = 1;
-            this.comboBoxDeviceN.Visible = false;
             this.comboBoxIndexN.Visible = false;
             FlowLayoutPanel settings = Flow(
                 new Label() { Text = "Output folder", AutoSize = true }, this.textBoxAVISYNTH, this.buttonBrowseOutput,
@@ -522,7 +529,7 @@ namespace Zalnetra
                 new Label() { Text = "Firmware", AutoSize = true }, this.labelVideoLength,
                 new Label() { Text = "Video number", AutoSize = true }, this.textBoxVolume2,
                 new Label() { Text = "Wizard", AutoSize = true }, this.headtitle, this.comboBoxSteps,
-                this.checkboxAggressiveAutoQueue, this.checkAutoQueueLast, this.checkboxBatchConvert, this.panelSettings, this.comboBoxDeviceN, this.comboBoxIndexN);
+                this.checkboxAggressiveAutoQueue, this.checkAutoQueueLast, this.checkboxBatchConvert, this.panelSettings, this.comboBoxIndexN);
             this.tabSettings.Controls.Add(settings);
             //
             // tabConsole

@@ -207,6 +207,7 @@ namespace Zalnetra
             setting26, setting27, setting28, setting29, setting30, setting31, setting32, setting33, setting34, setting35, setting36, setting37, setting38, setting39, setting40,
             setting42, setting41, setting43, setting44, setting45, setting46, setting47, setting48, setting49);
 
+            engine.UpdateItemFields(wizardSource, destination, package, Path.GetFileNameWithoutExtension(wizardSource), "");
         }
 
         public void AddListItem(string destination)
@@ -910,6 +911,7 @@ namespace Zalnetra
                 init_main();
                 engine.RunCommand(device);
                 OpenInputSource(device);
+                comboBoxDeviceN.Items.AddRange(engine.GetActiveIds());
             }
             catch (FileNotFoundException e)
             {
@@ -964,6 +966,7 @@ namespace Zalnetra
         {
             FirstRunForm firstRun = new FirstRunForm(engine);
             engine.SetQueue(firstRun);
+            firstRun.FormClosed += delegate { engine.SetQueue(null); };
             firstRun.Show();
         }
 
@@ -1082,6 +1085,94 @@ namespace Zalnetra
         private void DisableImport()
         {
             _webBrowserStart.Dock = DockStyle.None;
+        }
+
+        ///////////////////////
+        // PAGES
+        ///////////////////////
+
+        // The value of a name in the query of a page's address
+        private static string QueryValue(Uri url, string name)
+        {
+            foreach (string pair in url.Query.TrimStart('?').Split('&'))
+            {
+                string[] parts = pair.Split(new char[] { '=' }, 2);
+                if (parts.Length == 2 && parts[0] == name)
+                {
+                    return Uri.UnescapeDataString(parts[1]);
+                }
+            }
+            return "";
+        }
+
+        // Start page: open a video (imported through the interstitial page), start the wizard, download
+        private void StartPage_TitleChanged(object sender, EventArgs e)
+        {
+            string title = _webBrowserStart.DocumentTitle;
+            if (title == "Open Video")
+            {
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    init_import(openFileDialog.FileName);
+                }
+                NavigateStart();
+            }
+            if (title == "Start Wizard")
+            {
+                tabControlMain.SelectedTab = tabWizard;
+                buttonStartWizard_Click(sender, e);
+                NavigateStart();
+            }
+            if (title == "Download")
+            {
+                engine.RenameItem(QueryValue(_webBrowserStart.Url, "url"), QueryValue(_webBrowserStart.Url, "file"));
+                tabControlMain.SelectedTab = tabDownloads;
+                NavigateStart();
+            }
+        }
+
+        // Interstitial page: the imported video is converted
+        private void ImportPage_TitleChanged(object sender, EventArgs e)
+        {
+            if (_webBrowserBlank.DocumentTitle == "Import Video")
+            {
+                engine.DeleteFile(QueryValue(_webBrowserBlank.Url, "source"));
+                _webBrowserBlank.Visible = false;
+                _webBrowserBlank.Navigate("about:blank");
+                tabControlMain.SelectedTab = tabConvert;
+            }
+        }
+
+        // Wizard pages: the source file is chosen and read by VideoInfo, and the last step converts it
+        private void WizardPage_TitleChanged(object sender, EventArgs e)
+        {
+            string title = _webBrowser.DocumentTitle;
+            if (title == "Select Source")
+            {
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    wizardSource = openFileDialog.FileName;
+                    labelClassicSource.Text = wizardSource;
+                    labelPower2Source.Text = wizardSource;
+                    engine.SetOutputFolder(wizardSource);
+                }
+                if (tabControlWizard.SelectedTab == tabPower1)
+                {
+                    _webBrowser.GoBack();
+                }
+            }
+            if (title == "Start Conversion")
+            {
+                Uri url = _webBrowser.Url;
+                StartConvert(QueryValue(url, "codec"), QueryValue(url, "size"), QueryValue(url, "quality"), QueryValue(url, "flags"), QueryValue(url, "audio"));
+                tabControlMain.SelectedTab = tabConvert;
+            }
+        }
+
+        // Switch to another configured device
+        private void comboBoxDeviceN_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            engine.SelectJob(comboBoxDeviceN.Text);
         }
 
         ///////////////////////

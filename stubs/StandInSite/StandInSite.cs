@@ -214,7 +214,56 @@ namespace StandInSite
                     break;
                 case "start/index.php":
                     title = "Zalnetra Converter";
-                    body = "Convert videos for your " + device + ". " + query;
+                    body = "Convert videos for your " + device + ". " + Link("open.php", "Convert a video") + Link("wizard.php", "Video wizard")
+                        + Link("download.php?url=" + Uri.EscapeDataString("http://keepvid.com/save/video1.mp4") + "&file=video1.mp4", "Download a video");
+                    break;
+                case "start/open.php":
+                    title = "Open Video";
+                    break;
+                case "start/wizard.php":
+                    title = "Start Wizard";
+                    break;
+                case "start/download.php":
+                    title = "Download";
+                    body = "Downloading " + query;
+                    break;
+                case "interstitial/index.php":
+                    title = "Import Video";
+                    body = "Importing " + query;
+                    break;
+                case "videowizard/index.php":
+                    title = "Video Wizard";
+                    body = Link("normal/1.php", "Normal") + Link("power/1.php", "Power");
+                    break;
+                case "videowizard/source.php":
+                    title = "Select Source";
+                    break;
+                case "videowizard/normal/1.php":
+                    title = "Video Wizard - Step 1";
+                    body = Link("../source.php", "Select the video to convert");
+                    break;
+                case "videowizard/normal/2.php":
+                    title = "Video Wizard - Step 2";
+                    body = "Source: " + query + Link("3.php" + url.Query + "&codec=h264&size=qvga", "H.264 QVGA") + Link("3.php" + url.Query + "&codec=mpeg4sp&size=vga", "MPEG-4 VGA");
+                    break;
+                case "videowizard/normal/3.php":
+                    title = "Video Wizard - Step 3";
+                    // With step 2 skipped, its choices take their defaults.
+                    string choices = url.Query.Contains("codec=") ? url.Query : url.Query + "&codec=h264&size=qvga";
+                    body = Link("4.php" + choices + "&quality=basic", "Basic quality") + Link("4.php" + choices + "&quality=high", "High quality");
+                    break;
+                case "videowizard/normal/4.php":
+                    title = "Video Wizard - Step 4";
+                    string chosen = url.Query.Contains("codec=") ? url.Query : url.Query + "&codec=h264&size=qvga&quality=high";
+                    body = Link("../convert.php" + chosen + "&flags=on&audio=high", "Convert") + Link("../convert.php" + chosen + "&flags=off&audio=basic", "Convert (fast)");
+                    break;
+                case "videowizard/power/1.php":
+                    title = "Video Wizard - Power";
+                    body = Link("../source.php", "Select the video to convert") + Link("../convert.php?codec=h264&size=qvga&quality=high&flags=off&audio=high", "Convert");
+                    break;
+                case "videowizard/convert.php":
+                    title = "Start Conversion";
+                    body = "Converting with " + query;
                     break;
             }
         }

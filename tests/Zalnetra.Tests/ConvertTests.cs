@@ -264,7 +264,9 @@ namespace Zalnetra.Tests
             ConversionController engine;
             ConverterForm form = Open("iPod_5G", out engine);
             GeckoWebBrowser wizard = Ui.Get<GeckoWebBrowser>(form, "_webBrowser");
-            engine.SetOutputFolder(Video("flows", 2));
+            Ui.OnDialogs(Ui.ChooseFile(Video("flows", 2)));
+            Ui.Get<TabControl>(form, "tabControlMain").SelectedTab = Ui.Get<TabPage>(form, "tabConvert");
+            Ui.Get<Button>(form, "buttonVideoInfo").PerformClick();
             Ui.WaitFor(() => wizard.Url.ToString().Contains("/videowizard/normal/2.php"));
             Assert.EndsWith("?version=5.00&length=2&con=avi&vco=FMP4&aco=mp3&res=640x480&asp=1.333", wizard.Url.ToString());
             form.Close();

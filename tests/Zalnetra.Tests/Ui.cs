@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -52,13 +53,14 @@ namespace Zalnetra.Tests
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
         }
 
-        // The title of the last dialog answered.
+        // The title of the last dialog handled.
         public static string Answered;
 
-        // Answers the next modal dialogs that open, each with its button of that text.
-        public static void AnswerDialog(params string[] buttons)
+        // Runs each step on the next modal dialog that opens.
+        public static void OnDialogs(params Action<Form>[] steps)
         {
             int next = 0;
+            Form handled = null;
             Answered = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
@@ -66,28 +68,65 @@ namespace Zalnetra.Tests
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form.Modal)
+                    if (form.Modal && form.Visible && form != handled)
                     {
-                        Button answer = Find(form, buttons[next]);
-                        if (answer != null)
+                        handled = form;
+                        Answered = form.Text;
+                        if (++next == steps.Length)
                         {
-                            Answered = form.Text;
-                            TreeView tree = Find<TreeView>(form);
-                            if (tree != null && tree.Nodes.Count > 0)
-                            {
-                                tree.SelectedNode = tree.Nodes[0];
-                            }
-                            if (++next == buttons.Length)
-                            {
-                                timer.Stop();
-                            }
-                            answer.PerformClick();
-                            return;
+                            timer.Stop();
                         }
+                        steps[next - 1](form);
+                        return;
                     }
                 }
             };
             timer.Start();
+        }
+
+        // Answers the next modal dialogs, each with its button of that text (a folder dialog with
+        // the first folder of its tree chosen).
+        public static void AnswerDialog(params string[] buttons)
+        {
+            OnDialogs(buttons.Select(button => (Action<Form>)(form => Press(form, button))).ToArray());
+        }
+
+        public static void Press(Form form, string button)
+        {
+            TreeView tree = Find<TreeView>(form);
+            if (tree != null && tree.Nodes.Count > 0)
+            {
+                tree.SelectedNode = tree.Nodes[0];
+            }
+            Find(form, button).PerformClick();
+        }
+
+        // Chooses a file in an open-file dialog.
+        public static Action<Form> ChooseFile(string path)
+        {
+            return form =>
+            {
+                foreach (ComboBox name in FindAll<ComboBox>(form).Where(box => box.DropDownStyle == ComboBoxStyle.DropDown))
+                {
+                    name.Text = path;
+                }
+                Press(form, "Open");
+            };
+        }
+
+        private static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control parent) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is T)
+                {
+                    yield return (T)control;
+                }
+                foreach (T found in FindAll<T>(control))
+                {
+                    yield return found;
+                }
+            }
         }
 
         private static T Find<T>(Control parent) where T : Control
