@@ -472,6 +472,7 @@ namespace Zalnetra
             this.listviewQueue.View = View.Details;
             this.listviewQueue.FullRowSelect = true;
             this.listviewQueue.HideSelection = false;
+            this.listviewQueue.MultiSelect = false;
             this.listviewQueue.Dock = DockStyle.Fill;
             foreach (string column in new string[] { "Name", "Size", "Downloaded", "Status", "Done", "Speed", "Time Left" })
             {

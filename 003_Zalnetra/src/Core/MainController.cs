@@ -886,13 +886,13 @@ namespace Zalnetra.Core{
             string[] subDir = new string[] { "MPEG-4", "MPEG-4 AVC" };
             foreach (string m4vDir in subDir)
             {
-                //Get the first 3 letters of the assigned drive
-                deviceDir = device.Substring(0, 3);
+                //Get the root of the assigned drive, the folder above the device folder
+                deviceDir = Path.GetDirectoryName(device.TrimEnd('/', '\\'));
 
                 if (m4vDir == "MPEG-4")
-                    deviceDir = deviceDir + "MP_ROOT/100MNV01";
+                    deviceDir = Path.Combine(deviceDir, "MP_ROOT/100MNV01");
                 if (m4vDir == "MPEG-4 AVC")
-                    deviceDir = deviceDir + "MP_ROOT/100ANV01";
+                    deviceDir = Path.Combine(deviceDir, "MP_ROOT/100ANV01");
 
                 //Loop through them
                 if (FileSystemHelper.DirectoryExists( deviceDir )){
@@ -940,7 +940,7 @@ namespace Zalnetra.Core{
 
         public bool IsSupportedVideo(string filePath)
         {
-            
+            filePath = filePath.ToLower();
             if( filePath.EndsWith( ".mp4" )){
                 return true;
             }
@@ -1139,11 +1139,11 @@ namespace Zalnetra.Core{
                 destDir = iPodDir;
                 if (filename.StartsWith("M4V"))
                 {
-                    destDir = destDir.Substring(0, 3) + "MP_ROOT/100MNV01";
+                    destDir = Path.Combine(Path.GetDirectoryName(destDir.TrimEnd('/', '\\')), "MP_ROOT/100MNV01");
                 }
                 if (filename.StartsWith("MAQ"))
                 {
-                    destDir = destDir.Substring(0, 3) + "MP_ROOT/100ANV01";
+                    destDir = Path.Combine(Path.GetDirectoryName(destDir.TrimEnd('/', '\\')), "MP_ROOT/100ANV01");
                 }
                 destFiles.Add(destDir + "/" + filename);
 

@@ -57,7 +57,7 @@ namespace Zalnetra.Conversion.Video
         }
         public void clearDownload(string inputfile)
         {
-            ZalnetraGUI.RemoveDownload(inputfile);
+            ZalnetraGUI.CancelDownload(inputfile);
         }
         public void setDetails(string progress, string size, string time, string fps)
         {

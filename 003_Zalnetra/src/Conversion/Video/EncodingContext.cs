@@ -328,6 +328,7 @@ namespace Zalnetra.Conversion.Video
             {
                 _errorCode = 200000;
                 _session.setErrorText(line);
+                _session.clearDownload(line);
             }
         }
 

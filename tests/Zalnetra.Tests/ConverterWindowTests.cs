@@ -1,0 +1,252 @@
+extern alias converter;
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Skybound.Gecko;
+using Xunit;
+using ConverterForm = converter::Zalnetra.MainForm;
+using ConversionController = converter::Zalnetra.Core.ConversionController;
+using DeviceCatalog = converter::Zalnetra.Core.DeviceCatalog;
+
+namespace Zalnetra.Tests
+{
+    // The converter's library, downloads, auto-queue, tray, settings, console and folder buttons.
+    public class ConverterWindowTests
+    {
+        private static void Show(ConverterForm form, string tab)
+        {
+            Ui.Get<TabControl>(form, "tabControlMain").SelectedTab = Ui.Get<TabPage>(form, tab);
+        }
+
+        private static string[] Rows(ConverterForm form, string list)
+        {
+            return Ui.Get<ListView>(form, list).Items.Cast<ListViewItem>().Select(row => row.Text).ToArray();
+        }
+
+        private static void Select(ConverterForm form, string list, string name)
+        {
+            ListView view = Ui.Get<ListView>(form, list);
+            foreach (ListViewItem row in view.Items)
+            {
+                row.Selected = row.Text == name;
+            }
+        }
+
+        [Fact]
+        public void LibraryListsRenamesDeletesAndCopiesAndMovesBetweenComputerAndDevice()
+        {
+            Ui.Install("003_Zalnetra", "Zalnetra.exe");
+            ConverterForm form = ConverterTests.Start("PSP");
+            string computer = AddToItunesTests.NewFolder();
+            string root = AddToItunesTests.NewFolder();
+            Ui.Get<TextBox>(form, "textBoxAVISYNTH").Text = computer;
+            Ui.Get<TextBox>(form, "textBoxMKVTYPE").Text = Directory.CreateDirectory(Path.Combine(root, "VIDEO")).FullName;
+            File.Copy(ConvertTests.Video("flows", 2), Path.Combine(computer, "holiday.avi"));
+            Process.Start(new ProcessStartInfo("ffmpeg", "-v error -i \"" + ConvertTests.Video("flows", 2) + "\" -c copy -metadata title=Beach -f mp4 \"" + Path.Combine(computer, "MAQ00007.MP4") + "\"") { UseShellExecute = false }).WaitForExit();
+            File.WriteAllText(Path.Combine(computer, "notes.txt"), "");
+            Show(form, "tabLibrary");
+            Ui.Get<Button>(form, "buttonLibraryRefresh").PerformClick();
+            Assert.Equal(new[] { "Beach", "holiday" }, Rows(form, "listviewOriginalQueue").OrderBy(name => name));
+
+            Select(form, "listviewOriginalQueue", "Beach");
+            Ui.Get<Button>(form, "buttonComputerMove").PerformClick();
+            Assert.True(File.Exists(Path.Combine(root, "MP_ROOT", "100ANV01", "MAQ00007.MP4")));
+            Assert.Equal(new[] { "holiday" }, Rows(form, "listviewOriginalQueue"));
+            Assert.Equal(new[] { "Beach" }, Rows(form, "listviewTempFiles"));
+
+            Select(form, "listviewTempFiles", "Beach");
+            Ui.Get<TextBox>(form, "textBoxLibraryName").Text = "Sunset";
+            Ui.Get<Button>(form, "buttonDeviceRename").PerformClick();
+            Assert.Equal(new[] { "Sunset" }, Rows(form, "listviewTempFiles"));
+            Select(form, "listviewTempFiles", "Sunset");
+            Ui.Get<Button>(form, "buttonDeviceCopy").PerformClick();
+            Assert.Equal(new[] { "Sunset" }, Rows(form, "listviewTempFiles"));
+            Ui.Get<Button>(form, "buttonLibraryRefresh").PerformClick();
+            Assert.Equal(new[] { "holiday", "Sunset" }, Rows(form, "listviewOriginalQueue").OrderBy(name => name));
+
+            Select(form, "listviewOriginalQueue", "holiday");
+            Ui.Get<TextBox>(form, "textBoxLibraryName").Text = "summer";
+            Ui.Get<Button>(form, "buttonComputerRename").PerformClick();
+            Assert.True(File.Exists(Path.Combine(computer, "summer.avi")));
+            Select(form, "listviewOriginalQueue", "summer");
+            Ui.Get<Button>(form, "buttonComputerCopy").PerformClick();
+            Assert.True(File.Exists(Path.Combine(root, "VIDEO", "summer.avi")));
+            Select(form, "listviewOriginalQueue", "summer");
+            Ui.Get<Button>(form, "buttonComputerDelete").PerformClick();
+            Assert.False(File.Exists(Path.Combine(computer, "summer.avi")));
+            Select(form, "listviewTempFiles", "summer");
+            Ui.Get<Button>(form, "buttonDeviceMove").PerformClick();
+            Assert.True(File.Exists(Path.Combine(computer, "summer.avi")));
+            Assert.False(File.Exists(Path.Combine(root, "VIDEO", "summer.avi")));
+            form.Close();
+        }
+
+        [Fact]
+        public void DownloadFromAPageShowsItsProgressAndCanBeCancelledAndRemoved()
+        {
+            Ui.Install("003_Zalnetra", "Zalnetra.exe");
+            ConverterForm form = ConverterTests.Start("Zune_1G");
+            string folder = Ui.Get<TextBox>(form, "textBox27").Text;
+            GeckoWebBrowser start = Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart");
+            string page = "http://www.converter-wizard.example/software/videoconverter5/zune_1g/start/download.php?url=http://keepvid.com/save/";
+            string fast = "video" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".mp4";
+            start.Navigate(page + fast + "&file=" + fast);
+            ListView rows = Ui.Get<ListView>(form, "listviewQueue");
+            Ui.WaitFor(() => rows.Items.Count == 1 && rows.Items[0].SubItems[3].Text == "Download Complete");
+            Assert.Equal(fast, rows.Items[0].Text);
+            Assert.Equal("393.2 KB", rows.Items[0].SubItems[1].Text);
+            Assert.Equal(393216, new FileInfo(Path.Combine(folder, fast)).Length);
+
+            string slow = "slow" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".mp4";
+            start.Navigate(page + slow + "&file=" + slow);
+            Ui.WaitFor(() => rows.Items.Count == 2 && rows.Items[1].SubItems[3].Text == "Downloading...");
+            Assert.Matches(@"^\d+%$", rows.Items[1].SubItems[4].Text);
+            Assert.Matches(@"KB/s$", rows.Items[1].SubItems[5].Text);
+            Show(form, "tabDownloads");
+            rows.Items[1].Selected = true;
+            Ui.Get<Button>(form, "buttonDownloadCancel").PerformClick();
+            Ui.WaitFor(() => rows.Items[1].SubItems[3].Text == "Cancelled" && rows.Items[1].SubItems[1].Text == "" && !File.Exists(Path.Combine(folder, slow)));
+            rows.Items[0].Selected = true;
+            Ui.Get<Button>(form, "buttonDownloadRemove").PerformClick();
+            Assert.Equal(new[] { slow }, rows.Items.Cast<ListViewItem>().Select(row => row.Text));
+            form.Close();
+        }
+
+        [Fact]
+        public void AutoQueueConvertsTheNewVideosOfTheWatchFolderAndKeepsTicking()
+        {
+            Ui.Install("003_Zalnetra", "Zalnetra.exe");
+            ConverterForm form = ConverterTests.Start("Zune_1G");
+            string watch = AddToItunesTests.NewFolder();
+            Directory.CreateDirectory(Path.Combine(watch, "sub"));
+            File.Copy(ConvertTests.Video("flows", 2), Path.Combine(watch, "top.avi"));
+            File.Copy(ConvertTests.Video("flows", 2), Path.Combine(watch, "sub", "nested.avi"));
+            File.WriteAllText(Path.Combine(watch, "readme.txt"), "");
+            File.SetLastWriteTime(Path.Combine(watch, "top.avi"), DateTime.Now);
+            File.SetLastWriteTime(Path.Combine(watch, "sub", "nested.avi"), DateTime.Now);
+            Ui.Get<CheckBox>(form, "checkboxAutoConvert").Checked = true;
+            Ui.Get<TextBox>(form, "textboxAutoQueue2").Text = watch;
+            Ui.Get<TextBox>(form, "textboxAutoQueue").Text = "5";
+            form.Close();
+
+            form = ConverterTests.Start("Zune_1G");
+            Ui.Get<CheckBox>(form, "checkboxLogging").Checked = true;
+            Timer timer = Ui.Get<Timer>(form, "timer1");
+            Assert.True(timer.Enabled);
+            Assert.Equal(5 * 60 * 1000, timer.Interval);
+            Ui.Call(form, "aqt_control", timer, EventArgs.Empty);
+            Assert.True(timer.Enabled);
+            ConvertTests.WaitForConversions(form, 2);
+            string log = ConvertTests.Log(form);
+            Assert.Contains("* Automated Queue Tick *", log);
+            Assert.Contains("top.avi", log);
+            Assert.Contains("nested.avi", log);
+            form.Close();
+        }
+
+        [Fact]
+        public void HideToTrayOnMinimiseAndExitFromTheTray()
+        {
+            Ui.Install("003_Zalnetra", "Zalnetra.exe");
+            ConverterForm form = ConverterTests.Start("Zune_1G");
+            NotifyIcon tray = Ui.Get<NotifyIcon>(form, "_notifyIcon");
+            Assert.Equal("Open Zalnetra Zune Converter", Ui.Get<ContextMenuStrip>(form, "contextMenuNotify").Items[0].Text);
+            Ui.Get<CheckBox>(form, "checkboxBatchConvert").Checked = true;
+            form.WindowState = FormWindowState.Minimized;
+            Ui.WaitFor(() => !form.Visible);
+            Assert.True(tray.Visible);
+            tray.ContextMenuStrip.Show(0, 0);
+            Ui.Get<ToolStripMenuItem>(form, "notifyExitMenuItem").PerformClick();
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void SettingsAreSavedOnCloseAndLoadedOnTheNextStart()
+        {
+            Ui.Install("003_Zalnetra", "Zalnetra.exe");
+            ConverterForm form = ConverterTests.Start("Zune_1G");
+            string[] folders = { "textBoxAVISYNTH", "textBoxMKVTYPE", "textBox27", "textboxAutoQueue2" };
+            foreach (string folder in folders)
+            {
+                Ui.Get<TextBox>(form, folder).Text = "/tmp/" + folder;
+            }
+            Ui.Get<ComboBox>(form, "comboBoxFolder").SelectedItem = "High";
+            Ui.Get<TextBox>(form, "textBoxVolume2").Text = "42";
+            Ui.Get<TextBox>(form, "textboxAutoQueue").Text = "7";
+            Ui.Get<ComboBox>(form, "comboBoxSteps").SelectedItem = "Skip Step 2";
+            Ui.Get<ComboBox>(form, "headtitle").SelectedItem = "Power";
+            foreach (string option in new[] { "checkboxVideoThumbnail", "checkboxavisyntha", "checkboxAutoConvert", "checkboxAggressiveAutoQueue", "checkboxBatchConvert" })
+            {
+                Ui.Get<CheckBox>(form, option).Checked = true;
+            }
+            Ui.Get<Panel>(form, "panelSettings").Width = 321;
+            form.SetBounds(30, 20, 910, 660);
+            form.Close();
+
+            form = ConverterTests.Start("Zune_1G");
+            foreach (string folder in folders)
+            {
+                Assert.Equal("/tmp/" + folder, Ui.Get<TextBox>(form, folder).Text);
+            }
+            Assert.Equal("High", Ui.Get<ComboBox>(form, "comboBoxFolder").Text);
+            Assert.Equal("42", Ui.Get<TextBox>(form, "textBoxVolume2").Text);
+            Assert.Equal("7", Ui.Get<TextBox>(form, "textboxAutoQueue").Text);
+            Assert.Equal("3.30", Ui.Get<Label>(form, "labelVideoLength").Text);
+            Assert.Equal("Skip Step 2", Ui.Get<ComboBox>(form, "comboBoxSteps").Text);
+            Assert.Equal("Power", Ui.Get<ComboBox>(form, "headtitle").Text);
+            foreach (string option in new[] { "checkboxVideoThumbnail", "checkboxavisyntha", "checkboxAutoConvert", "checkboxAggressiveAutoQueue", "checkAutoQueueLast", "checkboxBatchConvert" })
+            {
+                Assert.True(Ui.Get<CheckBox>(form, option).Checked, option);
+            }
+            Assert.Equal(321, Ui.Get<Panel>(form, "panelSettings").Width);
+            Assert.Equal(new Size(910, 660), form.Size);
+            Assert.Contains("<Top>20</Top>\n      <Left>30</Left>", File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "EvteNor", "VideoConverterApp5", "Settings", "Program.xml")).Replace("\r", ""));
+            form.Close();
+        }
+
+        [Fact]
+        public void ConsoleLogsConversionsWithBoldAndErrorLinesAndClears()
+        {
+            Ui.Install("003_Zalnetra", "Zalnetra.exe");
+            ConversionController engine;
+            ConverterForm form = ConvertTests.Open("Zune_1G", out engine);
+            RichTextBox log = Ui.Get<RichTextBox>(form, "richtextboxLogger");
+            ConvertTests.ChangeProfile(engine, DeviceCatalog.DisplayNameFromCode("Zune_1G"), "VideoWizard", 26, "-bogus");
+            engine.UpdateItemFields(ConvertTests.Video("flows", 2), DeviceCatalog.DisplayNameFromCode("Zune_1G"), "VideoWizard", "flows", "");
+            ConvertTests.WaitForConversions(form, 1);
+            log.Select(log.Text.IndexOf("Starting Conversion"), 8);
+            Assert.True(log.SelectionFont.Bold);
+            int error = log.Text.LastIndexOf("Unrecognized option 'bogus'.");
+            log.Select(error, 8);
+            Assert.Equal(Color.Red, log.SelectionColor);
+            Assert.Contains("EXEC: ", log.Text);
+            Show(form, "tabConsole");
+            Ui.Get<Button>(form, "buttonClearLog").PerformClick();
+            Assert.Equal("", log.Text);
+            Ui.Get<CheckBox>(form, "checkboxLogging").Checked = false;
+            engine.DeleteFile(ConvertTests.Video("flows", 2));
+            ConvertTests.WaitForConversions(form, 0);
+            Assert.Equal("", log.Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void FolderButtonsFillTheirFieldsFromTheFolderPicker()
+        {
+            Ui.Install("003_Zalnetra", "Zalnetra.exe");
+            ConverterForm form = ConverterTests.Start("Zune_1G");
+            Show(form, "tabSettings");
+            string desktop = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Desktop");
+            foreach (string[] pair in new[] { new[] { "buttonBrowseOutput", "textBoxAVISYNTH" }, new[] { "buttonBrowseDevice", "textBoxMKVTYPE" }, new[] { "buttonBrowseDownload", "textBox27" }, new[] { "buttonBrowseWatch", "textboxAutoQueue2" } })
+            {
+                Ui.AnswerDialog("OK");
+                Ui.Get<Button>(form, pair[0]).PerformClick();
+                Assert.Equal(desktop, Ui.Get<TextBox>(form, pair[1]).Text);
+            }
+            form.Close();
+        }
+    }
+}
