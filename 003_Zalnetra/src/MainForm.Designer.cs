@@ -564,6 +564,13 @@ namespace Zalnetra
             FlowLayoutPanel row = new FlowLayoutPanel();
             row.Dock = DockStyle.Top;
             row.AutoSize = true;
+            foreach (Control control in controls)
+            {
+                if (control is Button || control is Label)
+                {
+                    control.AutoSize = true;
+                }
+            }
             row.Controls.AddRange(controls);
             return row;
         }
