@@ -117,13 +117,13 @@ namespace Zalnetra.Tests
             engine.DeleteFile(source);
             WaitForConversions(form, 1);
             Assert.Equal("h264,320,240", Probe(Output(first + ".MP4")));
-            Assert.True(File.Exists(Output(first + ".THM")));
+            Assert.True(File.Exists(Output(first + ".thm")));
             ChangeProfile(engine, Ui.Get<ComboBox>(form, "comboBoxDestination").Text, psp, 1, "PSP 2-Pass - FFmpeg VI");
             engine.DeleteFile(source);
             WaitForConversions(form, 2);
             string second = "MAQ" + (int.Parse(first.Substring(3)) + 1).ToString("00000");
             Assert.Equal("h264,320,240", Probe(Output(second + ".MP4")));
-            Assert.True(File.Exists(Output(second + ".THM")));
+            Assert.True(File.Exists(Output(second + ".thm")));
             Assert.Equal((int.Parse(first.Substring(3)) + 2).ToString(), number.Text);
             form.Close();
         }

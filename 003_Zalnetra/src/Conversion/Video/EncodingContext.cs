@@ -86,11 +86,12 @@ namespace Zalnetra.Conversion.Video
             return args + " -f " + Container(profile) + " " + Quote(EncodedFile());
         }
 
+        // The PSP's thumbnail: a small JPEG beside the video, named as it with .thm, as the library looks for it.
         public string GetThumbnailArguments(string format)
         {
             _session.setStatusText("Creating Thumbnail " + _session.getQueueItem().GetTitle());
             string seek = _duration > 10 ? "5" : "0";
-            return "-y -ss " + seek + " -i " + Quote(GetOutputFile()) + " -vframes 1 -s 160x120 -f image2 -vcodec mjpeg " + Quote(Path.ChangeExtension(GetOutputFile(), ".THM")) + (format == "jpg" ? "" : " -c:v " + format);
+            return "-y -ss " + seek + " -i " + Quote(GetOutputFile()) + " -vframes 1 -s 160x120 -f image2 -vcodec mjpeg " + Quote(Path.ChangeExtension(GetOutputFile(), ".thm"));
         }
 
         public string GetMuxArguments()
