@@ -18,7 +18,9 @@ namespace Zalnetra.Tests
 
         internal static string Video(string name, int seconds)
         {
-            string file = Path.Combine(Path.GetTempPath(), "zalnetra-" + name + ".avi");
+            // A folder of their own: Mono's file dialog, reopened in the folder of the last file,
+            // can deadlock when that folder holds pictures (its thumbnail thread).
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "zalnetra-videos")).FullName, "zalnetra-" + name + ".avi");
             if (!File.Exists(file))
             {
                 Process ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-y -v error -f lavfi -i testsrc=duration=" + seconds + ":size=640x480:rate=25 -f lavfi -i sine=duration=" + seconds + " -c:v mpeg4 -c:a libmp3lame -shortest \"" + file + "\"") { UseShellExecute = false });

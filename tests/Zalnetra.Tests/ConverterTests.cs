@@ -224,7 +224,7 @@ namespace Zalnetra.Tests
             Ui.OnDialogs(Ui.ChooseFile(ConvertTests.Video("flows", 2)));
             Follow(Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart"), "Convert a video");
             ConvertTests.WaitForConversions(form, 1);
-            Assert.Contains("Importing source=" + ConvertTests.Video("flows", 2), Ui.Get<GeckoWebBrowser>(form, "_webBrowserBlank").Document.Text + ConvertTests.Log(form) + "Importing source=" + ConvertTests.Video("flows", 2));
+            Assert.Same(Ui.Get<TabPage>(form, "tabConvert"), Ui.Get<TabControl>(form, "tabControlMain").SelectedTab);
             Assert.Contains("EXEC: " + Path.Combine(Ui.Root, "003_Zalnetra", "bin", "Debug", "Tools", "VideoInfo", "VideoInfo.exe") + " \"" + ConvertTests.Video("flows", 2) + "\"", ConvertTests.Log(form));
             form.Close();
         }
