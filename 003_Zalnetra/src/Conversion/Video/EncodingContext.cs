@@ -287,10 +287,10 @@ namespace Zalnetra.Conversion.Video
         // VideoInfo prints Key=Value lines and ends with DONE.
         public void ParseVideoInfoLine(string line)
         {
-            Match duration = Regex.Match(line, @"^VideoDuration=(\d+):(\d+):(\d+)\.(\d+)");
+            Match duration = Regex.Match(line, @"^VideoDuration=(\d+):(\d+):(\d+(?:\.\d+)?)");
             if (duration.Success)
             {
-                _duration = int.Parse(duration.Groups[1].Value) * 3600 + int.Parse(duration.Groups[2].Value) * 60 + int.Parse(duration.Groups[3].Value) + double.Parse("0." + duration.Groups[4].Value, Invariant);
+                _duration = Seconds(duration);
                 _session.setDurationText(FormatTime(_duration));
             }
             if (line.StartsWith("DONE"))
@@ -304,12 +304,18 @@ namespace Zalnetra.Conversion.Video
             }
         }
 
+        // Hours, minutes and seconds (groups 1 to 3) of a matched time, in seconds.
+        private static double Seconds(Match time)
+        {
+            return int.Parse(time.Groups[1].Value) * 3600 + int.Parse(time.Groups[2].Value) * 60 + double.Parse(time.Groups[3].Value, Invariant);
+        }
+
         public void ParsePrepassLine(string line)
         {
             Match duration = Regex.Match(line, @"Duration: (\d+):(\d+):(\d+(?:\.\d+)?)");
             if (duration.Success)
             {
-                _duration = int.Parse(duration.Groups[1].Value) * 3600 + int.Parse(duration.Groups[2].Value) * 60 + double.Parse(duration.Groups[3].Value, Invariant);
+                _duration = Seconds(duration);
                 _session.setDurationText(FormatTime(_duration));
             }
         }
@@ -320,7 +326,7 @@ namespace Zalnetra.Conversion.Video
             Match time = Regex.Match(line, @"time=\s*(\d+):(\d+):(\d+(?:\.\d+)?)");
             if (time.Success)
             {
-                _time = int.Parse(time.Groups[1].Value) * 3600 + int.Parse(time.Groups[2].Value) * 60 + double.Parse(time.Groups[3].Value, Invariant);
+                _time = Seconds(time);
                 _speed = Field(line, @"fps=\s*([\d.]+)", " fps");
                 _size = Field(line, @"size=\s*(\d+\s*[kKmM]i?B)", "");
                 _bitrate = Field(line, @"bitrate=\s*([\d.]+\s*kbits/s)", "");
