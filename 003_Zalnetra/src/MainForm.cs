@@ -500,10 +500,7 @@ namespace Zalnetra
                 if (oldName == selected)
                 {
                     comboBoxTarget.SelectedIndex = index;
-                    engine.ApplySettings(textBoxAVISYNTH.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxMKVTYPE.Text, comboBoxFolder.Text,
-                        checkboxVideoThumbnail.Checked, textBox27.Text, checkboxavisyntha.Checked, labelVideoLength.Text, textBoxVolume2.Text,
-                        checkboxAutoConvert.Checked, textboxAutoQueue2.Text, textboxAutoQueue.Text, checkboxAggressiveAutoQueue.Checked,
-                        comboBoxSteps.Text, headtitle.Text, checkboxBatchConvert.Checked);
+                    SaveSettings();
                 }
             }
         }
@@ -927,16 +924,22 @@ namespace Zalnetra
         {
             try
             {
-                engine.ApplySettings(textBoxAVISYNTH.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxMKVTYPE.Text, comboBoxFolder.Text,
-                    checkboxVideoThumbnail.Checked, textBox27.Text, checkboxavisyntha.Checked, labelVideoLength.Text, textBoxVolume2.Text,
-                    checkboxAutoConvert.Checked, textboxAutoQueue2.Text, textboxAutoQueue.Text, checkboxAggressiveAutoQueue.Checked,
-                    comboBoxSteps.Text, headtitle.Text, checkboxBatchConvert.Checked);
+                SaveSettings();
                 engine.SetCropRect(this.Top, this.Left, this.Width, this.Height, panelSettings.Width);
             }
             catch (Exception ex)
             {
                 CustomExceptionHandler(1, "Exception", ex);
             }
+        }
+
+        // The window's fields to the settings
+        private void SaveSettings()
+        {
+            engine.ApplySettings(textBoxAVISYNTH.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxMKVTYPE.Text, comboBoxFolder.Text,
+                checkboxVideoThumbnail.Checked, textBox27.Text, checkboxavisyntha.Checked, labelVideoLength.Text, textBoxVolume2.Text,
+                checkboxAutoConvert.Checked, textboxAutoQueue2.Text, textboxAutoQueue.Text, checkboxAggressiveAutoQueue.Checked,
+                comboBoxSteps.Text, headtitle.Text, checkboxBatchConvert.Checked);
         }
 
         // Minimised with hide to tray on: only the tray icon stays

@@ -147,10 +147,6 @@ namespace Zalnetra.Conversion.Video
         {
             Pass = pass;
         }
-        public string getPass()
-        {
-            return Pass;
-        }
         public bool ClosingWindowsEnabled()
         {
             return Zalnetra.IsShutdownEnabled();

@@ -62,7 +62,9 @@ namespace Zalnetra.Conversion.Video
             ConversionJob job = _session.getQueueItem();
             _time = 0;
             _progress = -1;
-            _session.setStatusText((pass == 2 ? "Converting (Pass 2) " : pass == 1 ? "Converting (Pass 1) " : "Converting ") + job.GetTitle());
+            // The two-pass flows announce pass 2 themselves.
+            if (pass != 2)
+                _session.setStatusText((pass == 1 ? "Converting (Pass 1) " : "Converting ") + job.GetTitle());
 
             string args = "-y";
             if (profile.GetPosition() > 0)
@@ -74,10 +76,7 @@ namespace Zalnetra.Conversion.Video
                 args += " -threads " + profile.GetVideoThreads();
             args += VideoArguments(profile);
             if (pass == 1)
-            {
-                _session.setPass("1");
                 return args + " -pass 1 -passlogfile " + Quote(GetOutputFile()) + " " + profile.GetVideoCli1() + " -an -f " + Extension(profile) + " " + Quote(GetOutputFile() + "-pass1");
-            }
             if (pass == 2)
                 args += " -pass 2 -passlogfile " + Quote(GetOutputFile()) + " " + profile.GetVideoCli2();
             args += AudioArguments(profile);
@@ -287,12 +286,7 @@ namespace Zalnetra.Conversion.Video
         // VideoInfo prints Key=Value lines and ends with DONE.
         public void ParseVideoInfoLine(string line)
         {
-            Match duration = Regex.Match(line, @"^VideoDuration=(\d+):(\d+):(\d+(?:\.\d+)?)");
-            if (duration.Success)
-            {
-                _duration = Seconds(duration);
-                _session.setDurationText(FormatTime(_duration));
-            }
+            ReadDuration(line, @"^VideoDuration=(\d+):(\d+):(\d+(?:\.\d+)?)");
             if (line.StartsWith("DONE"))
             {
                 _hasVideoInfo = true;
@@ -304,20 +298,9 @@ namespace Zalnetra.Conversion.Video
             }
         }
 
-        // Hours, minutes and seconds (groups 1 to 3) of a matched time, in seconds.
-        private static double Seconds(Match time)
-        {
-            return int.Parse(time.Groups[1].Value) * 3600 + int.Parse(time.Groups[2].Value) * 60 + double.Parse(time.Groups[3].Value, Invariant);
-        }
-
         public void ParsePrepassLine(string line)
         {
-            Match duration = Regex.Match(line, @"Duration: (\d+):(\d+):(\d+(?:\.\d+)?)");
-            if (duration.Success)
-            {
-                _duration = Seconds(duration);
-                _session.setDurationText(FormatTime(_duration));
-            }
+            ReadDuration(line, @"Duration: (\d+):(\d+):(\d+(?:\.\d+)?)");
         }
 
         // ffmpeg's progress lines: frame= fps= size= time= bitrate= speed=
@@ -370,6 +353,23 @@ namespace Zalnetra.Conversion.Video
             _session.setSpeedText(_speed);
             _session.setSizeText(_size);
             _session.setBitrateText(_bitrate);
+        }
+
+        // A duration line, VideoInfo's or ffmpeg's, gives the source's duration.
+        private void ReadDuration(string line, string pattern)
+        {
+            Match duration = Regex.Match(line, pattern);
+            if (duration.Success)
+            {
+                _duration = Seconds(duration);
+                _session.setDurationText(FormatTime(_duration));
+            }
+        }
+
+        // Hours, minutes and seconds (groups 1 to 3) of a matched time, in seconds.
+        private static double Seconds(Match time)
+        {
+            return int.Parse(time.Groups[1].Value) * 3600 + int.Parse(time.Groups[2].Value) * 60 + double.Parse(time.Groups[3].Value, Invariant);
         }
 
         private static string Field(string line, string pattern, string suffix)
