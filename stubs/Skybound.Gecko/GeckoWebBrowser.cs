@@ -171,7 +171,7 @@ namespace Skybound.Gecko
             }
             y += Font.Height * 2;
             e.Graphics.DrawString(document.Text, Font, Brushes.Black, new RectangleF(4, y, Width - 8, Font.Height * 4));
-            y += Font.Height * 5;
+            y = LinksTop;
             foreach (GeckoElement link in Links())
             {
                 e.Graphics.DrawString(link.TextContent, Font, Brushes.Blue, 4, y);
@@ -182,12 +182,18 @@ namespace Skybound.Gecko
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            int line = (e.Y - 4 - Font.Height * 7) / (Font.Height + 2);
+            int line = (e.Y - LinksTop) / (Font.Height + 2);
             List<GeckoElement> links = Links();
-            if (e.Y >= 4 + Font.Height * 7 && line < links.Count)
+            if (e.Y >= LinksTop && line < links.Count)
             {
                 Navigate(new Uri(url, links[line].GetAttribute("href")).ToString());
             }
+        }
+
+        // Below the title (two lines) and the text (five lines).
+        private int LinksTop
+        {
+            get { return 4 + Font.Height * 7; }
         }
 
         private List<GeckoElement> Links()
