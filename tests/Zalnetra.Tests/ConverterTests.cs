@@ -74,7 +74,7 @@ namespace Zalnetra.Tests
                     return;
                 }
             }
-            Assert.True(false, "no link " + text);
+            Assert.Fail("no link " + text);
         }
 
         [Fact]

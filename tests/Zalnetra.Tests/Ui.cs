@@ -131,33 +131,12 @@ namespace Zalnetra.Tests
 
         private static T Find<T>(Control parent) where T : Control
         {
-            foreach (Control control in parent.Controls)
-            {
-                T found = control as T ?? Find<T>(control);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
+            return FindAll<T>(parent).FirstOrDefault();
         }
 
         private static Button Find(Control parent, string text)
         {
-            foreach (Control control in parent.Controls)
-            {
-                Button button = control as Button;
-                if (button != null && button.Text.Replace("&", "") == text)
-                {
-                    return button;
-                }
-                button = Find(control, text);
-                if (button != null)
-                {
-                    return button;
-                }
-            }
-            return null;
+            return FindAll<Button>(parent).FirstOrDefault(button => button.Text.Replace("&", "") == text);
         }
 
         // Runs the window's messages until the condition holds.
