@@ -74,23 +74,29 @@ namespace Zalnetra
         {
             try
             {
-                bool trayBool = false;
-                if (tsddbTray.Text.EndsWith("On"))
-                {
-                    trayBool = true;
-                }
-                this.configObj.ApplySettings(this.Top,
-                    this.Left,
-                    this.Width,
-                    this.Height,
-                    trayBool,
-                    txtHS2Folder.Text,
-                    chkHS4Itunes.Checked);
+                SaveSettings();
             }
             catch (Exception ex)
             {
                 OutputErrorMessage(1,"Exception",ex);
             }
+        }
+
+        // Hand the window's settings to the logic (on close, and for the download that follows)
+        private void SaveSettings()
+        {
+            bool trayBool = false;
+            if (tsddbTray.Text.EndsWith("On"))
+            {
+                trayBool = true;
+            }
+            this.configObj.ApplySettings(this.Top,
+                this.Left,
+                this.Width,
+                this.Height,
+                trayBool,
+                txtHS2Folder.Text,
+                chkHS4Itunes.Checked);
         }
 
 
@@ -467,6 +473,7 @@ namespace Zalnetra
 
                 if (checkerr == 0)
                 {
+                    SaveSettings();
                     if (radHS4Flv.Checked == true)
                     {
                         configObj.Configure(flvURL, txtHS3Title.Text + ".flv");

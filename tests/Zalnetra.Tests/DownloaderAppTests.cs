@@ -63,6 +63,9 @@ namespace Zalnetra.Tests
                 GeckoWebBrowser web = Ui.Get<GeckoWebBrowser>(form, "webHome");
                 Ui.WaitFor(() => web.Url.AbsolutePath.EndsWith("/firstrun/pickdevice.php"));
                 Assert.Equal("YouTube Downloader App", form.Text);
+                // At the shipped default size the steps' buttons are in view.
+                Button select = Ui.Get<Button>(form, "cmdHS1Url");
+                Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(select.RectangleToScreen(select.ClientRectangle))));
                 Assert.Equal("http://www.video-tools.example/software/downloader2/youtube/firstrun/pickdevice.php?version=3.00&device=ipod_5g", web.Url.ToString());
                 Assert.False(Ui.Get<ToolStripButton>(form, "tsbHHome").Enabled);
                 Assert.Equal(31, Ui.Get<downloader::Zalnetra.Core.FormBridge>(form, "configObj").GetCurrentIndex());
@@ -235,7 +238,11 @@ namespace Zalnetra.Tests
         {
             Ui.Install("001_Zalnetra", "DownloaderApp.exe");
             DownloaderForm form = StartAgain();
-            string folder = Ui.Get<TextBox>(form, "txtHS2Folder").Text;
+            // The folder chosen in step 2 is the one the next download is written to, without a restart.
+            string folder = Directory.CreateDirectory(Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), "Desktop")).FullName;
+            Ui.AnswerDialog("OK");
+            Ui.Call(form, "button2_Click", form, System.EventArgs.Empty);
+            Assert.Equal(folder, Ui.Get<TextBox>(form, "txtHS2Folder").Text);
             string id = NewId("slow");
             ListViewItem row = Download(form, "http://www.youtube.com/watch?v=" + id);
             WaitForPage(form, "/stream/download.php?sites=31&device=ipod_5g");
@@ -319,14 +326,15 @@ namespace Zalnetra.Tests
         {
             Ui.Install("001_Zalnetra", "DownloaderApp.exe");
             DownloaderForm form = StartAgain();
-            Ui.Get<CheckBox>(form, "chkHS4Itunes").Checked = true;
-            form.Close();
-            form = Start();
-            WaitForPage(form, "/start/index.php");
+            // The box's state when Download is pressed decides, without a restart.
             string folder = Ui.Get<TextBox>(form, "txtHS2Folder").Text;
+            ListViewItem left = Download(form, "http://www.dailymotion.com/video/" + NewId("i"));
+            Ui.WaitFor(() => left.SubItems[3].Text == "Download Complete");
+            Ui.Get<CheckBox>(form, "chkHS4Itunes").Checked = true;
             ListViewItem row = Download(form, "http://www.dailymotion.com/video/" + NewId("i"));
             string library = Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), "Music", "iTunes", "iTunes Library.txt");
             Ui.WaitFor(() => File.Exists(library) && File.ReadAllText(library).Contains(Path.Combine(folder, row.Text)));
+            Assert.DoesNotContain(Path.Combine(folder, left.Text), File.ReadAllText(library));
             form.Close();
         }
 
