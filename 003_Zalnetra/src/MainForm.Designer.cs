@@ -532,6 +532,19 @@ namespace Zalnetra
                 new Label() { Text = "Wizard", AutoSize = true }, this.headtitle, this.comboBoxSteps,
                 this.checkboxAggressiveAutoQueue, this.checkAutoQueueLast, this.checkboxBatchConvert, this.panelSettings, this.comboBoxIndexN);
             this.tabSettings.Controls.Add(settings);
+            // A setting the user changes (and the profile chosen on the Convert tab) applies at once
+            foreach (ComboBox choice in new ComboBox[] { this.comboBoxDestination, this.comboBoxTarget, this.comboBoxFolder, this.comboBoxSteps, this.headtitle })
+            {
+                choice.SelectionChangeCommitted += new System.EventHandler(this.SettingChanged);
+            }
+            foreach (CheckBox option in new CheckBox[] { this.checkboxVideoThumbnail, this.checkboxavisyntha, this.checkboxAutoConvert, this.checkboxAggressiveAutoQueue, this.checkboxBatchConvert })
+            {
+                option.Click += new System.EventHandler(this.SettingChanged);
+            }
+            foreach (TextBox field in new TextBox[] { this.textBoxAVISYNTH, this.textBoxMKVTYPE, this.textBox27, this.textBoxVolume2, this.textboxAutoQueue2, this.textboxAutoQueue })
+            {
+                field.Validated += new System.EventHandler(this.SettingChanged);
+            }
             //
             // tabConsole
             //

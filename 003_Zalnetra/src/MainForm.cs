@@ -942,6 +942,12 @@ namespace Zalnetra
                 comboBoxSteps.Text, headtitle.Text, checkboxBatchConvert.Checked);
         }
 
+        // A setting changed by the user
+        private void SettingChanged(object sender, EventArgs e)
+        {
+            SaveSettings();
+        }
+
         // Minimised with hide to tray on: only the tray icon stays
         private void MainForm_Resize(object sender, EventArgs e)
         {
@@ -1417,21 +1423,25 @@ namespace Zalnetra
         private void buttonBrowseOutput_Click(object sender, EventArgs e)
         {
             textBoxAVISYNTH.Text = GetFolder(textBoxAVISYNTH.Text);
+            SaveSettings();
         }
 
         private void buttonBrowseDevice_Click(object sender, EventArgs e)
         {
             textBoxMKVTYPE.Text = GetFolder(textBoxMKVTYPE.Text);
+            SaveSettings();
         }
 
         private void buttonBrowseDownload_Click(object sender, EventArgs e)
         {
             textBox27.Text = GetFolder(textBox27.Text);
+            SaveSettings();
         }
 
         private void buttonBrowseWatch_Click(object sender, EventArgs e)
         {
             textboxAutoQueue2.Text = GetFolder(textboxAutoQueue2.Text);
+            SaveSettings();
         }
 
         private void buttonClearLog_Click(object sender, EventArgs e)

@@ -66,7 +66,7 @@ namespace Zalnetra.Tests
             Ui.WaitFor(() => Log(form).Split(new[] { "Conversion Complete" }, StringSplitOptions.None).Length > count && Ui.Get<Label>(form, "labelStatusValue").Text == "No Active Conversion", 120);
         }
 
-        private static string Probe(string file)
+        internal static string Probe(string file)
         {
             ProcessStartInfo info = new ProcessStartInfo("ffprobe", "-v error -select_streams v -show_entries stream=codec_name,width,height -of csv=p=0 \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
             using (Process ffprobe = Process.Start(info))
@@ -75,7 +75,7 @@ namespace Zalnetra.Tests
             }
         }
 
-        private static string Output(string name)
+        internal static string Output(string name)
         {
             return Path.Combine(Environment.GetEnvironmentVariable("HOME"), "EvteNor", "Videos", name);
         }
@@ -176,15 +176,27 @@ namespace Zalnetra.Tests
 
             Ui.Get<Button>(form, "buttonStart").PerformClick();
             Assert.Equal(2, queue.Items.Count);
+            // Each running item shows its own source and name in the panel.
+            foreach (string name in new[] { "q1", "q4" })
+            {
+                Ui.WaitFor(() => Ui.Get<Label>(form, "labelSourceValue").Text == Video(name, 1) && Ui.Get<Label>(form, "labelOutputNameValue").Text == "zalnetra-" + name + ".mp4");
+            }
             WaitForConversions(form, 3);
             Assert.Empty(queue.Items);
             string log = Log(form);
             Assert.True(log.IndexOf("q2.avi") < log.IndexOf("q1.avi") && log.IndexOf("q1.avi") < log.IndexOf("q4.avi"));
             Assert.DoesNotContain("q3.avi", log);
 
-            engine.RemoveFiles(new[] { Video("q1", 1), Video("q2", 1) });
+            // A file that is not a video ends with its failure in the console's red line; the queue goes on.
+            string text = Path.Combine(Path.GetDirectoryName(Video("q1", 1)), "zalnetra-text.avi");
+            File.WriteAllText(text, "not a video");
+            engine.RemoveFiles(new[] { text, Video("q2", 1) });
             Assert.Equal(new[] { "zalnetra-q2" }, queue.Items.Cast<ListViewItem>().Select(row => row.Text));
             WaitForConversions(form, 5);
+            RichTextBox console = Ui.Get<RichTextBox>(form, "richtextboxLogger");
+            console.Select(console.Text.LastIndexOf("Error=File could not be read"), 8);
+            Assert.Equal(System.Drawing.Color.Red, console.SelectionColor);
+            Assert.Contains("zalnetra-q2.mp4", Log(form).Substring(Log(form).LastIndexOf("Error=File")));
             form.Close();
         }
 
@@ -196,6 +208,8 @@ namespace Zalnetra.Tests
             ConverterForm form = Open("Zune_1G", out engine);
             ProgressBar progress = Ui.Get<ProgressBar>(form, "progressBarConversion");
             Ui.Get<TabControl>(form, "tabControlMain").SelectedTab = Ui.Get<TabPage>(form, "tabConvert");
+            Ui.Get<Button>(form, "buttonStop").PerformClick(); // with nothing converting: nothing changes
+            Assert.Equal("No Active Conversion", Ui.Get<Label>(form, "labelStatusValue").Text);
             engine.DeleteFile(Video("long", 30));
             Ui.WaitFor(() => progress.Value > 0, 60);
             Ui.Get<Button>(form, "buttonStop").PerformClick();
@@ -217,12 +231,15 @@ namespace Zalnetra.Tests
             Ui.Install("003_Zalnetra", "Zalnetra.exe");
             ConversionController engine;
             ConverterForm form = Open("iPod_5G", out engine);
-            Ui.Get<CheckBox>(form, "checkboxVideoThumbnail").Checked = true;
-            form.Close();
-            form = Open("iPod_5G", out engine);
+            // The Settings tab's box and output folder apply to the next conversion, without a restart.
+            Ui.Call(Ui.Get<CheckBox>(form, "checkboxVideoThumbnail"), "OnClick", EventArgs.Empty);
+            string folder = AddToItunesTests.NewFolder();
+            TextBox output = Ui.Get<TextBox>(form, "textBoxAVISYNTH");
+            output.Text = folder;
+            Ui.Call(output, "OnValidated", EventArgs.Empty);
             engine.DeleteFile(Video("itunes", 1));
             WaitForConversions(form, 1);
-            Assert.Contains(Output("zalnetra-itunes.mp4"), AddToItunesTests.LibraryOf(Environment.GetEnvironmentVariable("HOME")));
+            Assert.Contains(Path.Combine(folder, "zalnetra-itunes.mp4"), AddToItunesTests.LibraryOf(Environment.GetEnvironmentVariable("HOME")));
 
             // A library that can't be written: the tool prints its failure line.
             string home = Environment.GetEnvironmentVariable("HOME");
@@ -252,7 +269,7 @@ namespace Zalnetra.Tests
             Ui.Get<CheckBox>(form, "checkboxShutdown").Checked = true;
             engine.RemoveFiles(new[] { Video("q1", 1), Video("q2", 1) });
             string report = Path.Combine(user, ".config", "SystemShutdown.log");
-            WaitForConversions(form, 1);
+            Ui.WaitFor(() => Log(form).Contains("Conversion Complete"), 120);
             Assert.False(File.Exists(report));
             WaitForConversions(form, 2);
             Assert.Contains("power-off requested", File.ReadAllText(report));

@@ -212,6 +212,20 @@ namespace Zalnetra.Tests
             Assert.Equal(ipod.getVWVideoCli("on", "mpeg4sp", "vga"), engine.GetJobOutputFolder(device, "VideoWizard"));
             Assert.Contains("-vcodec mpeg4 -b:v", ConvertTests.Log(form));
             Assert.Contains("<profile name=\"VideoWizard\" encoder=\"iPod 1-Pass - FFmpeg VINB\" position=\"0\" duration=\"15\" vcodec=\"MPEG-4\"", Profiles("iPod_5G"));
+
+            // H.264 with the flags on: the device class's flags reach ffmpeg in a form it takes.
+            Ui.Get<TabControl>(form, "tabControlMain").SelectedTab = Ui.Get<TabPage>(form, "tabWizard");
+            Ui.Get<Button>(form, "buttonStartWizard").PerformClick();
+            Ui.WaitFor(() => wizard.DocumentTitle == "Video Wizard - Step 1");
+            Ui.OnDialogs(Ui.ChooseFile(ConvertTests.Video("flows", 2)));
+            Follow(wizard, "Select the video to convert");
+            Ui.WaitFor(() => wizard.DocumentTitle == "Video Wizard - Step 2");
+            Follow(wizard, "H.264 QVGA");
+            Follow(wizard, "Basic quality");
+            Follow(wizard, "Convert");
+            ConvertTests.WaitForConversions(form, 2);
+            Assert.Contains("-flags2 +mixed_refs", ConvertTests.Log(form));
+            Assert.Equal("h264,320,240", ConvertTests.Probe(ConvertTests.Output("zalnetra-flows.mp4")));
             form.Close();
         }
 

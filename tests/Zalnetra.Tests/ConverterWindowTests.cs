@@ -215,7 +215,11 @@ namespace Zalnetra.Tests
             ConverterForm form = ConvertTests.Open("Zune_1G", out engine);
             RichTextBox log = Ui.Get<RichTextBox>(form, "richtextboxLogger");
             ConvertTests.ChangeProfile(engine, DeviceCatalog.DisplayNameFromCode("Zune_1G"), "VideoWizard", 26, "-bogus");
-            engine.UpdateItemFields(ConvertTests.Video("flows", 2), DeviceCatalog.DisplayNameFromCode("Zune_1G"), "VideoWizard", "flows", "");
+            // The profile chosen on the Convert tab is the one "Open and Convert" uses.
+            ComboBox profile = Ui.Get<ComboBox>(form, "comboBoxTarget");
+            profile.SelectedItem = "VideoWizard";
+            Ui.Call(profile, "OnSelectionChangeCommitted", EventArgs.Empty);
+            engine.DeleteFile(ConvertTests.Video("flows", 2));
             ConvertTests.WaitForConversions(form, 1);
             log.Select(log.Text.IndexOf("Starting Conversion"), 8);
             Assert.True(log.SelectionFont.Bold);
@@ -246,6 +250,9 @@ namespace Zalnetra.Tests
                 Ui.Get<Button>(form, pair[0]).PerformClick();
                 Assert.Equal(desktop, Ui.Get<TextBox>(form, pair[1]).Text);
             }
+            // Chosen folders apply at once: the settings hold them.
+            string settings = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "EvteNor", "VideoConverterApp5", "Settings", "Program.xml"));
+            Assert.Equal(4, settings.Split(new[] { ">" + desktop + "<" }, StringSplitOptions.None).Length - 1);
             form.Close();
         }
     }

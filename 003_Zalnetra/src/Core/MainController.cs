@@ -290,6 +290,7 @@ namespace Zalnetra.Core{
 
         public void ProcessActiveConversion()
         {
+            if (conversionSession == null) return;
             conversionSession.StopProcessing();
         }
 

@@ -128,9 +128,9 @@ namespace Zalnetra.ShellProcess
         {
             _state = 0;
             _session.CanceledEncoding();
-            _session.startNextConversion();
             _session.removeDownload("Conversion Canceled");
             _session.resetDisplay();
+            _session.startNextConversion();
             _session.showMessage("Converter Queue Empty");
         }
         /// <summary>
@@ -162,9 +162,9 @@ namespace Zalnetra.ShellProcess
             _state = 0;
             _session.FinishedEncoding();
             _session.clearProgress();
-            _session.startNextConversion();
             _session.removeDownload("Conversion Complete");
             _session.resetDisplay();
+            _session.startNextConversion();
             if (_session.hasPendingConversion()) _session.showMessage("Converter Queue Empty");
             if (_session.hasPendingConversion() && _session.ClosingWindowsEnabled())
                 SystemShutdown.ShutdownComputer();

@@ -239,10 +239,13 @@ namespace Zalnetra.Conversion.Video
             return _hasVideoInfo;
         }
 
-        // VideoInfo exited before its DONE line was read: go on when it is.
+        // VideoInfo exited before its DONE line was read: go on when it is, or end the
+        // conversion when VideoInfo could not read the file.
         public void SetFailed(bool failed)
         {
             _failed = failed;
+            if (_errorCode > 0)
+                _session.advanceQueue(0);
         }
 
         public int GetErrorCode()
@@ -283,10 +286,12 @@ namespace Zalnetra.Conversion.Video
 
         #region Parsers
 
-        // VideoInfo prints Key=Value lines and ends with DONE.
+        // VideoInfo prints Key=Value lines and ends with DONE, or an Error= line for a file it can't read.
         public void ParseVideoInfoLine(string line)
         {
             ReadDuration(line, @"^VideoDuration=(\d+):(\d+):(\d+(?:\.\d+)?)");
+            if (line.StartsWith("Error="))
+                Fail(line);
             if (line.StartsWith("DONE"))
             {
                 _hasVideoInfo = true;
@@ -315,11 +320,15 @@ namespace Zalnetra.Conversion.Video
                 _bitrate = Field(line, @"bitrate=\s*([\d.]+\s*kbits/s)", "");
             }
             if (line.StartsWith("Conversion failed") || line.StartsWith("Unrecognized option") || line.StartsWith("Error "))
-            {
-                _errorCode = 200000;
-                _session.setErrorText(line);
-                _session.clearDownload(line);
-            }
+                Fail(line);
+        }
+
+        // A tool's failure line: to the panel's error text and the console's error line.
+        private void Fail(string line)
+        {
+            _errorCode = 200000;
+            _session.setErrorText(line);
+            _session.clearDownload(line);
         }
 
         public void ParseThumbnailLine(string line)
