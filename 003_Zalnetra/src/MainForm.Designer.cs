@@ -357,7 +357,7 @@ namespace Zalnetra
             this.buttonStartWizard.Click += new System.EventHandler(this.buttonStartWizard_Click);
             this.groupBoxOrientation.Text = "Options";
             this.groupBoxOrientation.Dock = DockStyle.Bottom;
-            this.groupBoxOrientation.Height = 60;
+            this.groupBoxOrientation.Height = 90;
             this.groupBoxOrientation.Controls.Add(Flow(this.comboBoxDeviceCategory, this.comboBoxDevice, this.comboBoxWidth, this.comboBoxHeight, this.numericUpDownCrop, this.comboBoxAspect, this.buttonStartWizard));
             this._webBrowser.Dock = DockStyle.Fill;
             this._webBrowser.DocumentTitleChanged += new System.EventHandler(this.WizardPage_TitleChanged);
@@ -561,6 +561,7 @@ namespace Zalnetra
             // MainForm
             //
             this.ClientSize = new System.Drawing.Size(900, 640);
+            this.StartPosition = FormStartPosition.Manual;
             this.MinimumSize = new System.Drawing.Size(800, 570);
             this.Controls.Add(this.tabControlMain);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -975,7 +975,7 @@ namespace Zalnetra
         {
             FirstRunForm firstRun = new FirstRunForm(engine);
             engine.SetQueue(firstRun);
-            firstRun.FormClosed += delegate { engine.SetQueue(null); };
+            firstRun.FormClosed += delegate { engine.SetQueue(null); NavigateStart(); };
             firstRun.Show();
         }
 

@@ -1,5 +1,6 @@
 /* Stand-in for the Windows shell's file operations (shell32 SHFileOperation, SHChangeNotify) that
- * the converter's library uses: it copies, moves, deletes and renames the files it is given.
+ * the converter's library uses: it copies, moves, deletes and renames the files it is given, and, as
+ * the shell does, refuses a rename onto an existing name.
  * Lists are UTF-16, each name ended by a null and the list by a second null; with
  * FOF_MULTIDESTFILES each source has its own destination, else the destination is one folder. */
 #include <errno.h>
@@ -85,6 +86,15 @@ static void make_parents(const char *path)
     }
 }
 
+/* A rename, or a move within the file's own folder, which renames it. */
+static int is_rename(uint32_t operation, const char *from, const char *to)
+{
+    const char *from_slash = strrchr(from, '/'), *to_slash = strrchr(to, '/');
+    if (operation == FO_RENAME)
+        return 1;
+    return operation == FO_MOVE && from_slash && to_slash && from_slash - from == to_slash - to && strncmp(from, to, from_slash - from) == 0;
+}
+
 static int copy_file(const char *from, const char *to)
 {
     char buffer[65536];
@@ -145,7 +155,9 @@ int SHFileOperation(SHFILEOPSTRUCT *operation)
         }
         else
             snprintf(target, sizeof target, "%s", to);
-        if ((operation->wFunc == FO_COPY ? copy_file(from, target) : move_file(from, target)) != 0)
+        if (is_rename(operation->wFunc, from, target) && access(target, F_OK) == 0)
+            result = 2; /* as the shell, no rename onto an existing name */
+        else if ((operation->wFunc == FO_COPY ? copy_file(from, target) : move_file(from, target)) != 0)
             result = 2;
     }
     return result;

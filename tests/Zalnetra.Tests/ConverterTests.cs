@@ -48,11 +48,35 @@ namespace Zalnetra.Tests
             Assert.Equal("H.264 QVGA 768kbps Stereo/128kbps", profiles.Text);
             Assert.Contains("VideoWizard", profiles.Items.Cast<string>());
             Assert.EndsWith("/ipod_5g/start/index.php?version=5.00", Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart").Url.ToString());
+            // At the shipped default size every control of each tab is in view.
+            TabControl tabs = Ui.Get<TabControl>(form, "tabControlMain");
+            System.Drawing.Rectangle client = form.RectangleToScreen(form.ClientRectangle);
+            foreach (TabPage tab in tabs.TabPages)
+            {
+                tabs.SelectedTab = tab;
+                Application.DoEvents();
+                foreach (Control control in Descendants(tab).Where(control => control.Visible))
+                {
+                    Assert.True(client.Contains(control.RectangleToScreen(control.ClientRectangle)), tab.Text + ": " + control.Name + " " + control.Text);
+                }
+            }
             form.Close();
 
             form = new ConverterForm(new[] { "iPod_5G" });
             Assert.Empty(Application.OpenForms.OfType<FirstRunForm>());
             form.Close();
+
+            // The first run closed without a choice leaves the Home page shown.
+            form = new ConverterForm(new[] { "Zune_1G" });
+            form.Show();
+            Application.OpenForms.OfType<FirstRunForm>().Single().Close();
+            Ui.WaitFor(() => Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart").DocumentTitle == "Zalnetra Converter");
+            form.Close();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(control => new[] { control }.Concat(Descendants(control)));
         }
 
         private static string Profiles(string code)

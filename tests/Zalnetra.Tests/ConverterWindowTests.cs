@@ -81,6 +81,15 @@ namespace Zalnetra.Tests
             Ui.Get<Button>(form, "buttonDeviceMove").PerformClick();
             Assert.True(File.Exists(Path.Combine(computer, "summer.avi")));
             Assert.False(File.Exists(Path.Combine(root, "VIDEO", "summer.avi")));
+
+            // A rename onto the name of another video is refused, as the shell does: both stay.
+            File.WriteAllText(Path.Combine(computer, "winter.avi"), "winter");
+            Ui.Get<Button>(form, "buttonLibraryRefresh").PerformClick();
+            Select(form, "listviewOriginalQueue", "winter");
+            Ui.Get<TextBox>(form, "textBoxLibraryName").Text = "summer";
+            Ui.Get<Button>(form, "buttonComputerRename").PerformClick();
+            Assert.Equal("winter", File.ReadAllText(Path.Combine(computer, "winter.avi")));
+            Assert.NotEqual("winter", File.ReadAllText(Path.Combine(computer, "summer.avi")));
             form.Close();
         }
 
@@ -89,6 +98,7 @@ namespace Zalnetra.Tests
         {
             Ui.Install("003_Zalnetra", "Zalnetra.exe");
             ConverterForm form = ConverterTests.Start("Zune_1G");
+            Ui.Get<CheckBox>(form, "checkboxLogging").Checked = true;
             string folder = Ui.Get<TextBox>(form, "textBox27").Text;
             GeckoWebBrowser start = Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart");
             string page = "http://www.converter-wizard.example/software/videoconverter5/zune_1g/start/download.php?url=http://keepvid.com/save/";
@@ -112,6 +122,12 @@ namespace Zalnetra.Tests
             rows.Items[0].Selected = true;
             Ui.Get<Button>(form, "buttonDownloadRemove").PerformClick();
             Assert.Equal(new[] { slow }, rows.Items.Cast<ListViewItem>().Select(row => row.Text));
+            Assert.DoesNotContain("Starting Conversion", ConvertTests.Log(form));
+
+            // With "Convert downloads" on, a finished download is converted as a file opened on the Convert tab is.
+            Ui.Call(Ui.Get<CheckBox>(form, "checkboxavisyntha"), "OnClick", EventArgs.Empty);
+            start.Navigate(page + "c" + fast + "&file=c" + fast);
+            Ui.WaitFor(() => ConvertTests.Log(form).Contains("VideoInfo.exe \"" + Path.Combine(folder, "c" + fast) + "\""));
             form.Close();
         }
 
@@ -202,7 +218,7 @@ namespace Zalnetra.Tests
                 Assert.True(Ui.Get<CheckBox>(form, option).Checked, option);
             }
             Assert.Equal(321, Ui.Get<Panel>(form, "panelSettings").Width);
-            Assert.Equal(new Size(910, 660), form.Size);
+            Assert.Equal(new Rectangle(30, 20, 910, 660), form.Bounds);
             Assert.Contains("<Top>20</Top>\n      <Left>30</Left>", File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "EvteNor", "VideoConverterApp5", "Settings", "Program.xml")).Replace("\r", ""));
             form.Close();
         }

@@ -618,6 +618,13 @@ namespace Zalnetra.Core{
             new DownloadSession(this, newJob);
         }
 
+        // A finished download, with "Convert downloads" on: converted as a file opened on the Convert tab is
+        public void ConvertDownload(DownloadInfo downloadJob)
+        {
+            if (settings.GetDeviceSettings().GetDownload().GetAutoConvert())
+                view.GetMainForm().BeginInvoke(new MethodInvoker(delegate { OpenSingleFile(Path.Combine(downloadJob.GetDestinationDirectory(), downloadJob.GetFileName())); }));
+        }
+
         public void ShowDownloadProgress(DownloadInfo downloadJob)
         {
             //Get the Job ID

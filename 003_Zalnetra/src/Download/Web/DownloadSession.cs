@@ -54,6 +54,7 @@ namespace Zalnetra.Download.Web
                 item.SetElapsedTime("");
                 item.SetLogText("");
                 controller.ShowDownloadProgress(item);
+                controller.ConvertDownload(item);
             }
             else
             {
