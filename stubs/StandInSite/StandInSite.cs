@@ -1,9 +1,11 @@
 // Stand-in site for the servers the programs talk to (www.video-tools.example, keepvid.com,
 // the five video sites, www.app-home.example). It is an HTTP server that also answers as a
 // proxy, so that the programs reach the hosts they name through http_proxy. It serves plain
-// pages with the titles the programs react to, and small video files for the downloads.
+// pages with the titles the programs react to, and for the downloads real short videos that
+// the system's ffmpeg makes (MP4 or FLV, as the file's name says).
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -338,7 +340,9 @@ namespace StandInSite
             body += Link("http://keepvid.com/page_out?to=help", "Download help");
         }
 
-        // A small video file: a fixed header and generated frames, sent in pieces.
+        private static readonly Dictionary<string, byte[]> videos = new Dictionary<string, byte[]>();
+
+        // A real short video in the container its name gives (MP4 or FLV), sent in pieces.
         private static void SendVideo(Uri url, Stream stream)
         {
             string name = url.Segments[url.Segments.Length - 1];
@@ -348,15 +352,31 @@ namespace StandInSite
                 return;
             }
             bool slow = name.StartsWith("slow");
-            byte[] header = name.EndsWith(".mp4") ? new byte[] { 0, 0, 0, 24, (byte)'f', (byte)'t', (byte)'y', (byte)'p', (byte)'m', (byte)'p', (byte)'4', (byte)'2' } : new byte[] { (byte)'F', (byte)'L', (byte)'V', 1, 5, 0, 0, 0, 9 };
-            byte[] data = new byte[slow ? 1 << 20 : 384 << 10];
-            new Random(name.GetHashCode()).NextBytes(data);
-            Array.Copy(header, data, header.Length);
+            byte[] data = Video(name, slow ? 10 : 4);
             WriteHead(stream, "200 OK", name.EndsWith(".mp4") ? "video/mp4" : "video/x-flv", data.Length);
             for (int offset = 0; offset < data.Length; offset += 16 << 10)
             {
                 stream.Write(data, offset, Math.Min(16 << 10, data.Length - offset));
                 Thread.Sleep(slow ? 100 : 50);
+            }
+        }
+
+        // Made once per name with the system's ffmpeg: a test picture and a tone.
+        private static byte[] Video(string name, int seconds)
+        {
+            lock (videos)
+            {
+                byte[] data;
+                if (!videos.TryGetValue(name, out data))
+                {
+                    string file = Path.Combine(Path.GetTempPath(), "standinsite-" + Guid.NewGuid().ToString("N") + Path.GetExtension(name));
+                    Process ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-nostdin -v error -f lavfi -i testsrc2=duration=" + seconds + ":size=640x480:rate=25 -f lavfi -i sine=duration=" + seconds + " \"" + file + "\"") { UseShellExecute = false });
+                    ffmpeg.WaitForExit();
+                    data = File.ReadAllBytes(file);
+                    File.Delete(file);
+                    videos[name] = data;
+                }
+                return data;
             }
         }
 

@@ -107,8 +107,7 @@ namespace Zalnetra.Tests
             ListView rows = Ui.Get<ListView>(form, "listviewQueue");
             Ui.WaitFor(() => rows.Items.Count == 1 && rows.Items[0].SubItems[3].Text == "Download Complete");
             Assert.Equal(fast, rows.Items[0].Text);
-            Assert.Equal("393.2 KB", rows.Items[0].SubItems[1].Text);
-            Assert.Equal(393216, new FileInfo(Path.Combine(folder, fast)).Length);
+            Assert.Equal((new FileInfo(Path.Combine(folder, fast)).Length / 1000.0).ToString("#,###,##0.0") + " KB", rows.Items[0].SubItems[1].Text);
 
             string slow = "slow" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".mp4";
             start.Navigate(page + slow + "&file=" + slow);
@@ -127,7 +126,8 @@ namespace Zalnetra.Tests
             // With "Convert downloads" on, a finished download is converted as a file opened on the Convert tab is.
             Ui.Call(Ui.Get<CheckBox>(form, "checkboxavisyntha"), "OnClick", EventArgs.Empty);
             start.Navigate(page + "c" + fast + "&file=c" + fast);
-            Ui.WaitFor(() => ConvertTests.Log(form).Contains("VideoInfo.exe \"" + Path.Combine(folder, "c" + fast) + "\""));
+            ConvertTests.WaitForConversions(form, 1);
+            Assert.Equal("h264,320,240", ConvertTests.Probe(ConvertTests.Output("c" + fast)));
             form.Close();
         }
 

@@ -248,14 +248,14 @@ namespace Zalnetra.Tests
             WaitForPage(form, "/stream/download.php?sites=31&device=ipod_5g");
             Assert.Equal("Clip " + id + ".mp4", row.Text);
             Ui.WaitFor(() => row.SubItems[3].Text == "Downloading...");
-            Assert.Equal("1,048.6 KB", row.SubItems[1].Text);
+            string size = row.SubItems[1].Text;
             Assert.Matches(@"^[\d,]+\.\d KB$", row.SubItems[2].Text);
             Assert.Matches(@"^\d+%$", row.SubItems[4].Text);
             Assert.Matches(@"^[\d,]+\.\d\d KB/s$", row.SubItems[5].Text);
             Assert.Matches(@"^\d\d:\d\d:\d\d$", row.SubItems[6].Text);
             Ui.WaitFor(() => row.SubItems[3].Text == "Download Complete", 30);
             Assert.Equal("100%", row.SubItems[4].Text);
-            Assert.Equal(1 << 20, new FileInfo(Path.Combine(folder, row.Text)).Length);
+            Assert.Equal(size, (new FileInfo(Path.Combine(folder, row.Text)).Length / 1000.0).ToString("#,###,##0.0") + " KB");
 
             id = NewId("f");
             row = Download(form, "http://www.metacafe.com/watch/" + id + "/");
