@@ -364,7 +364,7 @@ namespace Zalnetra
 
         private void chkPSPDir_CheckedChanged(object sender, EventArgs e)
         {
-            cmbPSPDir.Enabled = true;
+            cmbPSPDir.Enabled = chkPSPDir.Checked;
         }
 
         private void cmdApple_Click(object sender, EventArgs e)

@@ -614,7 +614,7 @@ namespace Zalnetra
                 return;
             }
 
-            _webBrowserBlank.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/interstitial/index.php?source=" + file);
+            _webBrowserBlank.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/interstitial/index.php?source=" + Uri.EscapeDataString(file));
             ClearImportState();
         }
 
@@ -814,7 +814,10 @@ namespace Zalnetra
                 string[] files;
                 int fnumber;
                 if (System.IO.Directory.Exists(fpath) == false)
+                {
+                    timer1.Start();
                     return;
+                }
                 else
                 {
                     fnumber = 0;
@@ -1134,7 +1137,7 @@ namespace Zalnetra
             }
             if (title == "Download")
             {
-                engine.RenameItem(QueryValue(_webBrowserStart.Url, "url"), QueryValue(_webBrowserStart.Url, "file"));
+                engine.RenameItem(QueryValue(_webBrowserStart.Url, "url"), Path.GetFileName(QueryValue(_webBrowserStart.Url, "file")));
                 tabControlMain.SelectedTab = tabDownloads;
                 NavigateStart();
             }

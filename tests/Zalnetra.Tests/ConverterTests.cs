@@ -259,11 +259,11 @@ namespace Zalnetra.Tests
             Ui.Install("003_Zalnetra", "Zalnetra.exe");
             ConverterForm form = Start("Zune_1G");
             Ui.Get<CheckBox>(form, "checkboxLogging").Checked = true;
-            Ui.OnDialogs(Ui.ChooseFile(ConvertTests.Video("flows", 2)));
+            Ui.OnDialogs(Ui.ChooseFile(ConvertTests.Video("flows&more", 2)));
             Follow(Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart"), "Convert a video");
             ConvertTests.WaitForConversions(form, 1);
             Assert.Same(Ui.Get<TabPage>(form, "tabConvert"), Ui.Get<TabControl>(form, "tabControlMain").SelectedTab);
-            Assert.Contains("EXEC: " + Path.Combine(Ui.Root, "003_Zalnetra", "bin", "Debug", "Tools", "VideoInfo", "VideoInfo.exe") + " \"" + ConvertTests.Video("flows", 2) + "\"", ConvertTests.Log(form));
+            Assert.Contains("EXEC: " + Path.Combine(Ui.Root, "003_Zalnetra", "bin", "Debug", "Tools", "VideoInfo", "VideoInfo.exe") + " \"" + ConvertTests.Video("flows&more", 2) + "\"", ConvertTests.Log(form));
             form.Close();
         }
 
@@ -280,6 +280,27 @@ namespace Zalnetra.Tests
                 Assert.NotNull(DeviceCatalog.CreateDevice(code));
             }
             Assert.False(DeviceCatalog.IsKnownDeviceCode("Walkman"));
+        }
+
+        [Fact]
+        public void WizardSettingsStayWithinTheLevelTheDeviceDeclares()
+        {
+            // Device, wizard codec and size: the size and the bitrates of each quality are ones the level offers,
+            // and the audio bitrate grows with the quality.
+            string[][] cases = { new[] { "AppleTV", "mpeg4sp", "720p" }, new[] { "MOTO-RazrV3i", "mpeg4sp", "qvga" }, new[] { "NOK-N95", "h264", "vga" },
+                new[] { "RIM-Storm9500", "h264", "qvga" }, new[] { "RIM-Curve8900", "h264", "qvga" }, new[] { "RIM-Bold9000", "h264", "qvga" }, new[] { "HTC-Dream", "h264", "qvga" } };
+            foreach (string[] c in cases)
+            {
+                converter::Zalnetra.Conversion.Video.DeviceProfile device = DeviceCatalog.CreateDevice(c[0]);
+                string codec = device.getVWVideoCodec(c[1], 3.3), level = device.getVWVideoLevel(c[1], c[2]);
+                Assert.Contains(device.getVWVideoMaxRes(c[1], c[2]), device.getDeviceAutoResize(codec, level));
+                foreach (string quality in new[] { "basic", "medium", "high", "best" })
+                {
+                    Assert.Contains(device.getVWVideoBitrate(quality, c[1], c[2], 3.3), device.getDeviceVideoBitrates(codec, level));
+                    Assert.Contains(device.getVWAudioBitrate(quality, 3.3), device.getDeviceAudioBitrates(codec));
+                }
+                Assert.True(int.Parse(device.getVWAudioBitrate("basic", 3.3)) <= int.Parse(device.getVWAudioBitrate("best", 3.3)), c[0]);
+            }
         }
     }
 }

@@ -132,6 +132,38 @@ namespace Zalnetra.Tests
         }
 
         [Fact]
+        public void DownloadsKeepToTheDownloadFolderAndACutOrUnreachableOneFails()
+        {
+            Ui.Install("003_Zalnetra", "Zalnetra.exe");
+            ConverterForm form = ConverterTests.Start("Zune_1G");
+            string folder = Ui.Get<TextBox>(form, "textBox27").Text;
+            GeckoWebBrowser start = Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart");
+            string page = "http://www.converter-wizard.example/software/videoconverter5/zune_1g/start/download.php?url=";
+            ListView rows = Ui.Get<ListView>(form, "listviewQueue");
+            string name = "video" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".mp4";
+
+            // The page's file name stays in the download folder; a disposition without a file name keeps it.
+            start.Navigate(page + "http://keepvid.com/save/" + name + "&file=../" + name);
+            Ui.WaitFor(() => rows.Items.Count == 1 && rows.Items[0].SubItems[3].Text == "Download Complete");
+            Assert.True(File.Exists(Path.Combine(folder, name)));
+            start.Navigate(page + Ui.Serve("Content-Disposition: attachment\r\nContent-Length: 3000", 3000) + "&file=a" + name);
+            Ui.WaitFor(() => rows.Items.Count == 2 && rows.Items[1].SubItems[3].Text == "Download Complete");
+            Assert.Equal(3000, new FileInfo(Path.Combine(folder, "a" + name)).Length);
+
+            // A file over 2 GB shows its size; cut off before its end, it fails and its part is deleted.
+            start.Navigate(page + Ui.Serve("Content-Length: 3000000000", 30000) + "&file=b" + name);
+            Ui.WaitFor(() => rows.Items.Count == 3 && rows.Items[2].SubItems[3].Text == "Downloading...");
+            Assert.Equal("3,000,000.0 KB", rows.Items[2].SubItems[1].Text);
+            Ui.WaitFor(() => rows.Items[2].SubItems[3].Text == "Unknown Download Error");
+            Assert.False(File.Exists(Path.Combine(folder, "b" + name)));
+
+            // An address that isn't a web address fails in its row.
+            start.Navigate(page + "nowhere&file=c" + name);
+            Ui.WaitFor(() => rows.Items.Count == 4 && rows.Items[3].SubItems[3].Text == "Unknown Download Error");
+            form.Close();
+        }
+
+        [Fact]
         public void AutoQueueConvertsTheNewVideosOfTheWatchFolderAndKeepsTicking()
         {
             Ui.Install("003_Zalnetra", "Zalnetra.exe");
@@ -160,6 +192,10 @@ namespace Zalnetra.Tests
             Assert.Contains("* Automated Queue Tick *", log);
             Assert.Contains("top.avi", log);
             Assert.Contains("nested.avi", log);
+            // A watch folder that is gone for a while: the timer keeps ticking.
+            Ui.Get<TextBox>(form, "textboxAutoQueue2").Text = Path.Combine(watch, "gone");
+            Ui.Call(form, "aqt_control", timer, EventArgs.Empty);
+            Assert.True(timer.Enabled);
             form.Close();
         }
 

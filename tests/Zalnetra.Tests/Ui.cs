@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -41,6 +42,43 @@ namespace Zalnetra.Tests
             string user = AddToItunesTests.NewFolder();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(user, ".config"));
             return user;
+        }
+
+        // A server on this machine that answers each request with the given headers and then
+        // the given number of bytes, a thousand each tenth of a second, and closes.
+        public static string Serve(string headers, int bytes)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(delegate ()
+            {
+                while (true)
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        try
+                        {
+                            NetworkStream stream = client.GetStream();
+                            StreamReader reader = new StreamReader(stream);
+                            while (!string.IsNullOrEmpty(reader.ReadLine()))
+                            {
+                            }
+                            byte[] head = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\n" + headers + "\r\nConnection: close\r\n\r\n");
+                            stream.Write(head, 0, head.Length);
+                            for (int sent = 0; sent < bytes; sent += 1000)
+                            {
+                                stream.Write(new byte[Math.Min(1000, bytes - sent)], 0, Math.Min(1000, bytes - sent));
+                                Thread.Sleep(100);
+                            }
+                        }
+                        catch (IOException)
+                        {
+                            // The client went away.
+                        }
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
         }
 
         public static T Get<T>(object owner, string name)

@@ -70,6 +70,7 @@ namespace Zalnetra.Core{
 		private void LoadEncoders(){
 			
 			string[] iconList = DeviceCatalog.GetDeviceCodes();
+			encoders.Clear();
 			
 			foreach( string icon in iconList ){
 				if( FileSystemHelper.FileExists( view.GetSelectedFolder() + "/Icons/" + icon + ".ico" )){
@@ -116,6 +117,7 @@ namespace Zalnetra.Core{
 
 		private void LoadProfiles(){
 			string[] iconList = DeviceCatalog.GetDeviceCodes();
+			profiles.Clear();
 			
 			foreach( string icon in iconList ){
 				

@@ -17,7 +17,7 @@ namespace Zalnetra.Download.Web
             dt.Start();
         }
 
-        private void OnProgress(int bytesReceived, int totalBytes, DownloadInfo item, double bytesPerSecond, bool refresh)
+        private void OnProgress(long bytesReceived, long totalBytes, DownloadInfo item, double bytesPerSecond, bool refresh)
         {
             double dataDownloaded = (double)bytesReceived/1000;
             item.SetErrorMessage(dataDownloaded.ToString("#,###,##0.0") + " KB");

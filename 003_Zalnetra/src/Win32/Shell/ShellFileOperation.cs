@@ -30,6 +30,8 @@ namespace Zalnetra.Win32.Shell
 
             // Do the file ops.
             int retval = NativeMethods.SHFileOperation(ref FileOp);
+            Marshal.FreeHGlobal(FileOp.pFrom);
+            Marshal.FreeHGlobal(FileOp.pTo);
 
             NativeMethods.SHChangeNotify(0x7fffffff, 3, IntPtr.Zero, IntPtr.Zero);
 

@@ -74,8 +74,14 @@ namespace Zalnetra.XML.RootTypes
 
             System.IO.TextReader w = new System.IO.StreamReader(System.IO.Path.Combine(applicationPath, file));
 
-            devList = (DeviceList)settingsLoader.Deserialize(w);
-            w.Close();
+            try
+            {
+                devList = (DeviceList)settingsLoader.Deserialize(w);
+            }
+            finally
+            {
+                w.Close();
+            }
 
             return devList.getHashtable();
         }

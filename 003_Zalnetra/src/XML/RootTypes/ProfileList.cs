@@ -79,8 +79,14 @@ namespace Zalnetra.XML.RootTypes
 
             System.Xml.Serialization.XmlSerializer s = new System.Xml.Serialization.XmlSerializer(typeof(Zalnetra.XML.RootTypes.ProfileList));
             System.IO.TextReader r = new System.IO.StreamReader(System.IO.Path.Combine(applicationPath, file));
-            ok = (Zalnetra.XML.RootTypes.ProfileList)s.Deserialize(r);
-            r.Close();
+            try
+            {
+                ok = (Zalnetra.XML.RootTypes.ProfileList)s.Deserialize(r);
+            }
+            finally
+            {
+                r.Close();
+            }
 
             return ok.getHashtable();
         }

@@ -104,7 +104,10 @@ namespace Zalnetra.Conversion.Video.Devices.Apple
 
 		public override string getVWVideoMaxRes(string codec, string resolution)
 		{
-			if(resolution == RESOLUTION_VGA)
+			if(codec == FORMAT_MPEG4)
+				return Mpeg4MaxRes[0];
+
+			else if(resolution == RESOLUTION_VGA)
 				return AvcBasicMaxRes[0];
 
 			else if(resolution == RESOLUTION_720P)

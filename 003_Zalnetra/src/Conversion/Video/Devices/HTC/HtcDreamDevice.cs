@@ -107,7 +107,7 @@ namespace Zalnetra.Conversion.Video.Devices.HTC
 			if (quality == VIDEO_QUALITY_MEDIUM)
 				return "512";
 			if (quality == VIDEO_QUALITY_BEST)
-				return "1024";
+				return codec == FORMAT_H264 && resolution == RESOLUTION_QVGA ? "768" : "1024";
 			return "768";
 		}
 

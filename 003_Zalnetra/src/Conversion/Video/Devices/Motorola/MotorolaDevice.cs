@@ -154,13 +154,13 @@ namespace Zalnetra.Conversion.Video.Devices.Motorola
         public override string getVWAudioBitrate(string quality, double firmware)
 		{
 			if ( quality == "basic" )
-				return "80";
-			else if ( quality == "medium" )
-				return "64";
-			else if ( quality == VIDEO_QUALITY_HIGH )
-				return "48";
-			else if ( quality == "best" )
 				return "32";
+			else if ( quality == "medium" )
+				return "48";
+			else if ( quality == VIDEO_QUALITY_HIGH )
+				return "64";
+			else if ( quality == "best" )
+				return "64";
 			else
 				return "128";
 		}

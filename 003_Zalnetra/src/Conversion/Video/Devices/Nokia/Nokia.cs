@@ -251,7 +251,7 @@ namespace Zalnetra.Conversion.Video.Devices.Nokia
                 }
                 else if (codec == FORMAT_H264)
                 {
-                    return "1024";
+                    return "768";
                 }
             }
             return "768";

@@ -193,11 +193,11 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
                                 }
                                 if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == "qvga")
                                 {
-                                        return "1024";
+                                        return "768";
                                 }
                                 if(quality == "best" && codec == FORMAT_H264 && resolution == "qvga")
                                 {
-                                        return "1536";
+                                        return "768";
                                 }
                                 if(quality == "basic" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
                                 {

@@ -173,10 +173,10 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
 				return AvcAdvZalneTrate[1];
 			
 			else if(quality == VIDEO_QUALITY_HIGH && codec == FORMAT_H264 && resolution == "qvga")
-				return AvcAdvZalneTrate[2];
+				return AvcBasicZalneTrate[5];
 
 			else if(quality == "best" && codec == FORMAT_H264 && resolution == "qvga")
-				return AvcAdvZalneTrate[3];
+				return AvcBasicZalneTrate[5];
 
 			else if(quality == "basic" && codec == FORMAT_H264 && resolution == RESOLUTION_VGA)
 				return AvcAdvZalneTrate[1];

@@ -160,9 +160,9 @@ namespace Zalnetra.Conversion.Video.Devices.Rim
             else if (quality == DeviceProfile.VIDEO_QUALITY_MEDIUM && codec == DeviceProfile.FORMAT_H264 && resolution == DeviceProfile.RESOLUTION_QVGA)
                 return "768";
             else if (quality == DeviceProfile.VIDEO_QUALITY_HIGH && codec == DeviceProfile.FORMAT_H264 && resolution == DeviceProfile.RESOLUTION_QVGA)
-                return "1024";
+                return "768";
             else if (quality == DeviceProfile.VIDEO_QUALITY_BEST && codec == DeviceProfile.FORMAT_H264 && resolution == DeviceProfile.RESOLUTION_QVGA)
-                return "1536";
+                return "768";
             else if (quality == DeviceProfile.VIDEO_QUALITY_BASIC && codec == DeviceProfile.FORMAT_H264 && resolution == DeviceProfile.RESOLUTION_VGA)
                 return "768";
             else if (quality == DeviceProfile.VIDEO_QUALITY_MEDIUM && codec == DeviceProfile.FORMAT_H264 && resolution == DeviceProfile.RESOLUTION_VGA)

@@ -16,7 +16,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
         private string[] _ABitRateModes = { "ABR" };
         private string[] _ABitRates = { "32", "48", "64", "128", "160", "192", "224", "256", "320", "384", "576" };
         private string[] _AChannels = { "Original", "Mono", "Stereo" };
-        private string[] _ASampleRates = { "Original", "16000", "22500", "24000", "32000", "44100", "48000" };
+        private string[] _ASampleRates = { "Original", "16000", "22050", "24000", "32000", "44100", "48000" };
 
         // Simple Profile MPEG-4 Data
         private string _levels = "Unrestricted";
@@ -277,7 +277,7 @@ namespace Zalnetra.Conversion.Video.Devices.Sony
         {
             if (_quality == "basic")
             {
-                return "96";
+                return "64";
             }
             else if (_quality == "medium")
             {
