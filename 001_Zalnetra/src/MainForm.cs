@@ -400,7 +400,7 @@ namespace Zalnetra
                 string flvURL = "";
                 string mp4URL = "";
 
-                string[] strLinks = new string[5];
+                System.Collections.Generic.List<string> strLinks = new System.Collections.Generic.List<string>();
                 int z = 0;
 
                 try
@@ -420,7 +420,7 @@ namespace Zalnetra
                                     {
                                         if (!element.GetAttribute("href").StartsWith("http://keepvid.com/page_out"))
                                         {
-                                            strLinks[z] = element.GetAttribute("href");
+                                            strLinks.Add(element.GetAttribute("href"));
                                             z = z + 1;
                                         }
                                     }
@@ -526,8 +526,9 @@ namespace Zalnetra
                     }
                     catch (Exception ex)
                     {
-
+                        MessageBox.Show("The file could not be opened: " + ex.Message, "Cannot Open File", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
+                    oProc.Dispose();
                 }
                 else
                 {
@@ -598,7 +599,7 @@ namespace Zalnetra
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("The folder could not be opened: " + ex.Message, "Cannot Open Folder", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -678,7 +679,7 @@ namespace Zalnetra
         //Strip non-characters from the Save as Title. 
         private void RemoverInvalidFileNameChars()
         {
-            char[] charsToTrim = { '=', '\\', ';', '.', ':', ',', '+', '*' };
+            char[] charsToTrim = { '=', '\\', ';', '.', ':', ',', '+', '*', '/', '?', '"', '<', '>', '|' };
             int pos;
             string name = txtHS3Title.Text;
             while ((pos = name.IndexOfAny(charsToTrim)) >= 0) name = name.Remove(pos, 1);
@@ -890,6 +891,7 @@ namespace Zalnetra
             {
 
             }
+            oProc.Dispose();
         }
 
         // METHOD PRIVATE: ADD TO ITUNES HELPER

@@ -315,7 +315,8 @@ namespace StandInSite
 
         // The stream lookup: "Download" links to the video in FLV and MP4. A video address
         // containing "noflv" or "nomp4" has no such link; one containing "gone" links to files
-        // that are not there; one containing "slow" is served slowly.
+        // that are not there; one containing "slow" is served slowly; one containing "formats"
+        // first links to four other formats.
         private static void KeepVidPage(Uri url, out string title, out string body)
         {
             string video = WebUtility.UrlDecode(url.Query.StartsWith("?url=") ? url.Query.Substring(5) : "");
@@ -329,6 +330,13 @@ namespace StandInSite
             }
             title = "KeepVid: Download " + video;
             body = "Links for " + video + ":";
+            if (video.Contains("formats"))
+            {
+                foreach (string format in new string[] { "3gp", "webm", "ogv", "mkv" })
+                {
+                    body += Link("http://keepvid.com/save/" + name + "." + format, "Download " + format.ToUpper());
+                }
+            }
             if (!video.Contains("noflv"))
             {
                 body += Link("http://keepvid.com/save/" + name + ".flv", "Download FLV");

@@ -262,6 +262,12 @@ namespace Zalnetra.Tests
             Ui.WaitFor(() => row.SubItems[3].Text == "Download Complete");
             Assert.Equal("Clip " + id + ".flv", row.Text);
             Assert.StartsWith("FLV", File.ReadAllText(Path.Combine(folder, row.Text)));
+
+            // A lookup page with more than five links, and a title with characters a file name can't hold.
+            id = NewId("formats");
+            row = Download(form, "http://www.youtube.com/watch?v=" + id + "/?x");
+            Ui.WaitFor(() => row.SubItems[3].Text == "Download Complete");
+            Assert.Equal("Clip " + id + "x.mp4", row.Text);
             form.Close();
         }
 
@@ -291,6 +297,20 @@ namespace Zalnetra.Tests
             Ui.WaitFor(() => row.SubItems[3].Text == "Download Complete");
             row = Download(form, twice);
             Ui.WaitFor(() => row.SubItems[3].Text == "File Already Exists");
+
+            // An address that isn't a web address fails in its row; a file over 2 GB shows its size, and
+            // cut off before its end it fails and its part is deleted.
+            downloader::Zalnetra.Core.FormBridge config = Ui.Get<downloader::Zalnetra.Core.FormBridge>(form, "configObj");
+            ListView rows = Ui.Get<ListView>(form, "lvDownloads");
+            config.Configure("nowhere", NewId("n") + ".flv");
+            Ui.WaitFor(() => rows.Items[rows.Items.Count - 1].SubItems[3].Text == "Unknown Download Error");
+            string big = NewId("b") + ".flv";
+            config.Configure(Ui.Serve("Content-Length: 3000000000", 30000), big);
+            row = rows.Items[rows.Items.Count - 1];
+            Ui.WaitFor(() => row.SubItems[3].Text == "Downloading...");
+            Assert.Equal("3,000,000.0 KB", row.SubItems[1].Text);
+            Ui.WaitFor(() => row.SubItems[3].Text == "Unknown Download Error");
+            Assert.False(File.Exists(Path.Combine(Ui.Get<TextBox>(form, "txtHS2Folder").Text, big)));
             form.Close();
         }
 

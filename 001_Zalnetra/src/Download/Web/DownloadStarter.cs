@@ -20,7 +20,7 @@ namespace Zalnetra.Download.Web
 			thread.Start();
 		}
 
-		private void OnProgress(int bytesReceived, int totalLength, Zalnetra.Download.DownloadItem item, double speed, bool notify)
+		private void OnProgress(long bytesReceived, long totalLength, Zalnetra.Download.DownloadItem item, double speed, bool notify)
 		{
 			double downloadedKb = bytesReceived / 1000.0;
 			item.SetDownloaded(downloadedKb.ToString("#,###,##0.0") + " KB");
@@ -35,7 +35,7 @@ namespace Zalnetra.Download.Web
 				item.SetPercent(percent + "%");
 				int secondsLeft = (int)((totalKb - downloadedKb) / speed);
 				TimeSpan timeSpan = new TimeSpan(0, 0, secondsLeft);
-				item.SetTimeRemaining(timeSpan.Hours.ToString("00") + ":" + timeSpan.Minutes.ToString("00") + ":" + timeSpan.Seconds.ToString("00"));
+				item.SetTimeRemaining(((int)timeSpan.TotalHours).ToString("00") + ":" + timeSpan.Minutes.ToString("00") + ":" + timeSpan.Seconds.ToString("00"));
 			}
 			else
 			{

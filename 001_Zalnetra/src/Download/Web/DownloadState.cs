@@ -13,8 +13,8 @@ namespace Zalnetra.Download.Web
 		public bool IsActive;
 		public byte[] ExtraData;
 		public ArrayList PendingChunks;
-		public int TotalLength;
-		public int BytesReceived;
+		public long TotalLength;
+		public long BytesReceived;
 		public WebRequest Request;
 		public Stream ResponseStream;
 		public DownloadProgressHandler ProgressHandler;

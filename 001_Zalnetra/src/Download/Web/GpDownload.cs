@@ -7,5 +7,5 @@ namespace Zalnetra.Download.Web
     /// <summary>
     /// This delegate handles the progress of a download item.
     /// </summary>
-    public delegate void DownloadProgressHandler(int bytesRead, int totalBytes, DownloadItem dli, double bitrate, bool updateGUI);
+    public delegate void DownloadProgressHandler(long bytesRead, long totalBytes, DownloadItem dli, double bitrate, bool updateGUI);
 }

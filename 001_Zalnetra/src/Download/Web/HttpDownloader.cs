@@ -28,7 +28,13 @@ namespace Zalnetra.Download.Web
 		public void StartDownload(string url, DownloadProgressHandler progressHandler)
 		{
 			CompletionSignal.Reset();
-			Uri requestUri = new Uri(url);
+			Uri requestUri;
+			if (!Uri.TryCreate(url, UriKind.Absolute, out requestUri) || (requestUri.Scheme != Uri.UriSchemeHttp && requestUri.Scheme != Uri.UriSchemeHttps))
+			{
+				item.SetStatus("Unknown Download Error");
+				failed = true;
+				return;
+			}
 			WebRequest webRequest = WebRequest.Create(requestUri);
 			DownloadState state = new DownloadState();
 			state.Request = webRequest;
@@ -54,11 +60,12 @@ namespace Zalnetra.Download.Web
 
 		private void OnResponse(IAsyncResult result)
 		{
+			WebResponse webResponse = null;
 			try
 			{
 				DownloadState state = (DownloadState)result.AsyncState;
 				WebRequest request = state.Request;
-				WebResponse webResponse = request.EndGetResponse(result);
+				webResponse = request.EndGetResponse(result);
 				startTime = DateTime.Now;
 				lastTick = Environment.TickCount;
 				if (File.Exists(Path.Combine(item.GetDestinationFolder(), fileName)))
@@ -77,7 +84,7 @@ namespace Zalnetra.Download.Web
 							';'
 						});
 					}
-					state.TotalLength = Convert.ToInt32(contentLength);
+					state.TotalLength = Convert.ToInt64(contentLength);
 				}
 				Stream responseStream = webResponse.GetResponseStream();
 				state.ResponseStream = responseStream;
@@ -105,6 +112,10 @@ namespace Zalnetra.Download.Web
 				{
 					item.SetStatus("File Already Exists");
 				}
+				if (webResponse != null)
+				{
+					webResponse.Close();
+				}
 				failed = true;
 				CompletionSignal.Set();
 			}
@@ -114,37 +125,53 @@ namespace Zalnetra.Download.Web
 		{
 			DownloadState state = (DownloadState)result.AsyncState;
 			Stream responseStream = state.ResponseStream;
-			int bytesRead = responseStream.EndRead(result);
-			if (bytesRead > 0)
+			try
 			{
-				writer.Write(state.ReadBuffer, 0, bytesRead);
-				state.BytesReceived += bytesRead;
-				TimeSpan timeSpan = DateTime.Now.Subtract(startTime);
-				double speed = state.BytesReceived / timeSpan.TotalSeconds;
-				bool notify = false;
-				if (Environment.TickCount - lastTick > 1000)
+				int bytesRead = responseStream.EndRead(result);
+				if (bytesRead > 0)
 				{
-					notify = true;
-					lastTick += 1000;
-				}
-				if (item.GetStatus() == "Cancelled")
-				{
-					failed = true;
-					responseStream.Close();
-					CompletionSignal.Set();
+					writer.Write(state.ReadBuffer, 0, bytesRead);
+					state.BytesReceived += bytesRead;
+					TimeSpan timeSpan = DateTime.Now.Subtract(startTime);
+					double speed = state.BytesReceived / timeSpan.TotalSeconds;
+					bool notify = false;
+					if (Environment.TickCount - lastTick > 1000)
+					{
+						notify = true;
+						lastTick += 1000;
+					}
+					if (item.GetStatus() == "Cancelled")
+					{
+						failed = true;
+						responseStream.Close();
+						CompletionSignal.Set();
+					}
+					else
+					{
+						if (state.ProgressHandler != null)
+						{
+							state.ProgressHandler(state.BytesReceived, state.TotalLength, item, speed, notify);
+						}
+						responseStream.BeginRead(state.ReadBuffer, 0, 1024, OnRead, state);
+					}
 				}
 				else
 				{
-					if (state.ProgressHandler != null)
+					responseStream.Close();
+					// A connection that closed early ends the body short of its length
+					if (state.TotalLength != -1 && state.BytesReceived < state.TotalLength)
 					{
-						state.ProgressHandler(state.BytesReceived, state.TotalLength, item, speed, notify);
+						item.SetStatus("Unknown Download Error");
+						failed = true;
 					}
-					responseStream.BeginRead(state.ReadBuffer, 0, 1024, OnRead, state);
+					CompletionSignal.Set();
 				}
 			}
-			else
+			catch (Exception)
 			{
+				item.SetStatus("Unknown Download Error");
 				responseStream.Close();
+				failed = true;
 				CompletionSignal.Set();
 			}
 		}

@@ -39,8 +39,14 @@ namespace Zalnetra.XML.RootTypes
 			Zalnetra.XML.RootTypes.Settings result = null;
 			XmlSerializer xmlSerializer = new XmlSerializer(typeof(Zalnetra.XML.RootTypes.Settings));
 			TextReader textReader = new StreamReader(Path.Combine(appPath, file));
-			result = (Zalnetra.XML.RootTypes.Settings)xmlSerializer.Deserialize(textReader);
-			textReader.Close();
+			try
+			{
+				result = (Zalnetra.XML.RootTypes.Settings)xmlSerializer.Deserialize(textReader);
+			}
+			finally
+			{
+				textReader.Close();
+			}
 			return result;
 		}
 

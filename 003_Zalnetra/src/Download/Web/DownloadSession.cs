@@ -32,7 +32,7 @@ namespace Zalnetra.Download.Web
                 item.SetOutputPath(percent.ToString()+ "%");
                 int secLeft = (int)((intFileSize - dataDownloaded) / bytesPerSecond);
                 System.TimeSpan t = new System.TimeSpan(0,0,secLeft);
-                item.SetLogText(t.Hours.ToString("00") + ":" + t.Minutes.ToString("00") + ":" + t.Seconds.ToString("00"));
+                item.SetLogText(((int)t.TotalHours).ToString("00") + ":" + t.Minutes.ToString("00") + ":" + t.Seconds.ToString("00"));
             }
             else
             {
