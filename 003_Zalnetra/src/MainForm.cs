@@ -1325,6 +1325,7 @@ namespace Zalnetra
             engine.SetPlaylist(editor);
             isBusy = true;
             editor.ShowDialog(this);
+            editor.Dispose();
         }
 
         private void buttonProfileDelete_Click(object sender, EventArgs e)

@@ -1011,14 +1011,14 @@ namespace Zalnetra.Core{
                     try {
                         videoTags.SetTagTitle( newMediaName );
                     } catch (Exception) {
-                        
+                        view.SetDetails("Cannot Rename Video", "The video's title could not be changed.", "OK", "Exclamation");
                     } finally {
                         videoTags.Dispose();
                     }
                 }
                 catch (Exception)
                 {
-                    
+                    view.SetDetails("Cannot Rename Video", "The video's title could not be changed.", "OK", "Exclamation");
                 }
 
                 //Reload list

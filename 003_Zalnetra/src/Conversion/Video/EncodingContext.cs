@@ -348,17 +348,22 @@ namespace Zalnetra.Conversion.Video
             }
         }
 
-        // After every line: the progress panel follows the pass's time against the duration.
+        // After every line: the progress panel follows the pass's time against the length of the
+        // output, the duration from the profile's start position, or the profile's duration if shorter.
         public void UpdateProgress()
         {
-            if (_duration <= 0 || _time <= 0)
+            ConversionSettings profile = _session.getProfile();
+            double length = _duration - profile.GetPosition();
+            if (profile.GetDuration() > 0 && profile.GetDuration() < length)
+                length = profile.GetDuration();
+            if (length <= 0 || _time <= 0)
                 return;
-            int progress = (int)Math.Min(100, _time * 100 / _duration);
+            int progress = (int)Math.Min(100, _time * 100 / length);
             if (progress == _progress)
                 return;
             _progress = progress;
             _session.setProgress(progress);
-            _session.setTimeText(FormatTime(_time) + " / " + FormatTime(_duration));
+            _session.setTimeText(FormatTime(_time) + " / " + FormatTime(length));
             _session.setSpeedText(_speed);
             _session.setSizeText(_size);
             _session.setBitrateText(_bitrate);

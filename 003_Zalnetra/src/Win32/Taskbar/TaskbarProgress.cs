@@ -15,8 +15,9 @@ namespace Zalnetra.Win32.Taskbar {
                 if (instance == null) {
                     lock (typeof(TaskbarProgress)) {
                         if (instance == null) {
-                            instance = (ITaskbarList)new TaskbarListCoClass();
-                            instance.HrInit();
+                            ITaskbarList list = (ITaskbarList)new TaskbarListCoClass();
+                            list.HrInit();
+                            instance = list;
                         }
                     }
                 }

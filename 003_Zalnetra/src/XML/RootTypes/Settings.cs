@@ -62,8 +62,14 @@ namespace Zalnetra.XML.RootTypes
 
             System.IO.TextReader w = new System.IO.StreamReader(System.IO.Path.Combine(appPath, file));
 
-            settings = (Settings)settingsLoader.Deserialize(w);
-            w.Close();
+            try
+            {
+                settings = (Settings)settingsLoader.Deserialize(w);
+            }
+            finally
+            {
+                w.Close();
+            }
 
             return settings;
         }

@@ -273,7 +273,7 @@ namespace Zalnetra.Conversion.Video.Devices.Microsoft
         {
             if (_quality == "basic")
             {
-                return "96";
+                return "64";
             }
             else if (_quality == "medium")
             {
