@@ -401,7 +401,6 @@ namespace Zalnetra
                 string mp4URL = "";
 
                 System.Collections.Generic.List<string> strLinks = new System.Collections.Generic.List<string>();
-                int z = 0;
 
                 try
                 {
@@ -421,7 +420,6 @@ namespace Zalnetra
                                         if (!element.GetAttribute("href").StartsWith("http://keepvid.com/page_out"))
                                         {
                                             strLinks.Add(element.GetAttribute("href"));
-                                            z = z + 1;
                                         }
                                     }
                                 }

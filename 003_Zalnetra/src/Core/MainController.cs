@@ -1010,8 +1010,6 @@ namespace Zalnetra.Core{
                     MsvTagger.MsvTags videoTags = new MsvTagger.MsvTags( tempFilePath );
                     try {
                         videoTags.SetTagTitle( newMediaName );
-                    } catch (Exception) {
-                        view.SetDetails("Cannot Rename Video", "The video's title could not be changed.", "OK", "Exclamation");
                     } finally {
                         videoTags.Dispose();
                     }
