@@ -32,7 +32,7 @@ namespace Zalnetra
 
                 // Required for Settings
                 this.configObj = new Zalnetra.Core.FormBridge(this);
-                this.configObj.Stop();
+                this.configObj.Initialize();
 
                 // Initialize our Variables
                 this.args = "";
@@ -194,7 +194,7 @@ namespace Zalnetra
                 string[] deviceParts = devPart.Split(new Char[] { '=' });
                 if (deviceParts[0] == "device")
                 {
-                    configObj.Navigate(deviceParts[1]);
+                    configObj.SelectDevice(deviceParts[1]);
 
                 }
                 tsbHHome.Enabled = true;
@@ -247,7 +247,7 @@ namespace Zalnetra
         // ToolBar : Back to Start Page
         private void tsbHHome_Click(object sender, EventArgs e)
         {
-            webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/start/index.php" + GetVersionQuery() + GetDevice());
+            webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/start/index.php" + GetVersionQuery() + GetDeviceQuery());
         }
 
         //TILL : Select Site
@@ -256,7 +256,7 @@ namespace Zalnetra
             string sitetype = "";
 
             ////// YouTube ////
-            if (configObj.CheckUrl("youtube") == true &&
+            if (configObj.IsSiteEnabled("youtube") == true &&
                 webHome.Url.ToString().StartsWith(@"http://www.youtube.com/watch?v="))
             {
                 sitetype = "youtube";
@@ -269,7 +269,7 @@ namespace Zalnetra
             }
 
             /////// MySpaceTV //////////
-            if (configObj.CheckUrl("myspace") == true &&
+            if (configObj.IsSiteEnabled("myspace") == true &&
                 webHome.Url.ToString().StartsWith(@"http://vids.myspace.com/index.cfm?fuseaction=vids.individual"))
             {
                 sitetype = "myspace";
@@ -285,7 +285,7 @@ namespace Zalnetra
 
 
             /////// Veoh //////////
-            if (configObj.CheckUrl("veoh") == true &&
+            if (configObj.IsSiteEnabled("veoh") == true &&
                 webHome.Url.ToString().StartsWith(@"http://www.veoh.com"))
             {
                 string tagvname = webHome.Url.ToString();
@@ -320,7 +320,7 @@ namespace Zalnetra
             }
 
             /////// Dailymotion //////////
-            if (configObj.CheckUrl("dailymotion") == true &&
+            if (configObj.IsSiteEnabled("dailymotion") == true &&
                 webHome.Url.ToString().StartsWith(@"http://www.dailymotion.com"))
             {
 
@@ -354,7 +354,7 @@ namespace Zalnetra
             }
 
             /////// Metacafe //////////
-            if (configObj.CheckUrl("metacafe") == true &&
+            if (configObj.IsSiteEnabled("metacafe") == true &&
                 webHome.Url.ToString().StartsWith(@"http://www.metacafe.com/watch/"))
             {
                 sitetype = "metacafe";
@@ -373,14 +373,14 @@ namespace Zalnetra
             {
                 RemoverInvalidFileNameChars();
                 CreateStreamUrl();
-                webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/check.php?site=" + sitetype + GetDevice());
+                webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/check.php?site=" + sitetype + GetDeviceQuery());
                 pnlHS2.Visible = true;
                 pnlHS3.Visible = true;
                 pnlHS4.Visible = true;
             }
             else
             {
-                webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/urlerror.php?device=" + configObj.GetFolder());
+                webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/urlerror.php?device=" + configObj.GetDevice());
             }
         }
 
@@ -474,19 +474,19 @@ namespace Zalnetra
                     SaveSettings();
                     if (radHS4Flv.Checked == true)
                     {
-                        configObj.Configure(flvURL, txtHS3Title.Text + ".flv");
+                        configObj.StartDownload(flvURL, txtHS3Title.Text + ".flv");
                     }
                     else if (radHS4Mp4.Checked == true)
                     {
-                        configObj.Configure(mp4URL, txtHS3Title.Text + ".mp4");
+                        configObj.StartDownload(mp4URL, txtHS3Title.Text + ".mp4");
                     }
 
                     webHidden.Navigate("about:blank");
-                    webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/download.php?sites=" + configObj.GetCurrentIndex() + GetDevice());
+                    webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/download.php?sites=" + configObj.GetSiteFlags() + GetDeviceQuery());
                 }
                 else
                 {
-                    webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/downloaderror.php?errornum=" + checkerr + GetDevice());
+                    webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/downloaderror.php?errornum=" + checkerr + GetDeviceQuery());
                 }
                 txtHS1Url.BackColor = System.Drawing.Color.White;
                 txtHS1Url.Text = "";
@@ -497,7 +497,7 @@ namespace Zalnetra
             }
             else
             {
-                webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/linksiteerror.php?device=" + configObj.GetFolder());
+                webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/linksiteerror.php?device=" + configObj.GetDevice());
             }
         }
 
@@ -552,7 +552,7 @@ namespace Zalnetra
                     {
                         int index = lvDownloads.SelectedItems[0].Index;
                         lvDownloads.Items.Remove(lvDownloads.SelectedItems[0]);
-                        configObj.SetPriority(index);
+                        configObj.RemoveDownload(index);
                     }
                     catch (Exception ex)
                     {
@@ -584,7 +584,7 @@ namespace Zalnetra
 
                 int index = lvDownloads.SelectedItems[0].Index;
                 lvDownloads.SelectedItems[0].SubItems[3].Text = "Cancelled";
-                configObj.SetLimit(index);
+                configObj.CancelDownload(index);
             }
         }
 
@@ -616,7 +616,7 @@ namespace Zalnetra
                 {
                     int index = lvDownloads.Items[i].Index;
                     lvDownloads.Items.Remove(lvDownloads.Items[i]);
-                    configObj.SetPriority(index);
+                    configObj.RemoveDownload(index);
                 }
             }
             lvDownloads.Invalidate();
@@ -752,22 +752,22 @@ namespace Zalnetra
         {
             string boxtag = txtHS1Url.Text;
             txtHS1Url.BackColor = System.Drawing.Color.White;
-            if (configObj.CheckUrl("youtube") == true &&
+            if (configObj.IsSiteEnabled("youtube") == true &&
                 boxtag.StartsWith(@"http://www.youtube.com/watch?v="))
             {
                 txtHS1Url.BackColor = System.Drawing.Color.LightGreen;
             }
-            if (configObj.CheckUrl("myspace") == true &&
+            if (configObj.IsSiteEnabled("myspace") == true &&
                 boxtag.StartsWith(@"http://vids.myspace.com/index.cfm?fuseaction=vids.individual"))
             {
                 txtHS1Url.BackColor = System.Drawing.Color.LightGreen;
             }
-            if (configObj.CheckUrl("veoh") == true &&
+            if (configObj.IsSiteEnabled("veoh") == true &&
                 boxtag.StartsWith(@"http://www.veoh.com/videos/"))
             {
                 txtHS1Url.BackColor = System.Drawing.Color.LightGreen;
             }
-            if (configObj.CheckUrl("dailymotion") == true &&
+            if (configObj.IsSiteEnabled("dailymotion") == true &&
                 boxtag.StartsWith(@"http://www.dailymotion.com"))
             {
                 string tagname = boxtag;
@@ -788,7 +788,7 @@ namespace Zalnetra
                     txtHS1Url.BackColor = System.Drawing.Color.LightGreen;
                 }
             }
-            if (configObj.CheckUrl("metacafe") == true &&
+            if (configObj.IsSiteEnabled("metacafe") == true &&
                 boxtag.StartsWith(@"http://www.metacafe.com/watch/"))
             {
                 txtHS1Url.BackColor = System.Drawing.Color.LightGreen;
@@ -1056,18 +1056,18 @@ namespace Zalnetra
             txtHVersion.Text = Application.ProductVersion.Substring(0, 4);
 
             // First time run? Append FIRSTRUN .. Else go to Start Page + Version + Device Name
-            if (configObj.IsEnabled() == true)
+            if (configObj.GetFirstRun() == true)
             {
-                if (configObj.GetFolder() == "ipod_5g")
+                if (configObj.GetDevice() == "ipod_5g")
                 {
-                    webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/firstrun/pickdevice.php" + GetVersionQuery() + GetDevice());
+                    webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/firstrun/pickdevice.php" + GetVersionQuery() + GetDeviceQuery());
                     tsbHHome.Enabled = false;
                 }
                 else
                 {
-                    webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/firstrun/index.php" + GetVersionQuery() + GetDevice());
+                    webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/firstrun/index.php" + GetVersionQuery() + GetDeviceQuery());
                 }
-                configObj.SetEnabled(false);
+                configObj.SetFirstRun(false);
             }
             else
             {
@@ -1078,7 +1078,7 @@ namespace Zalnetra
         // Sends to Startpage
         public void NavigateToStart()
         {
-            webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/start/index.php" + GetVersionQuery() + GetDevice());
+            webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/start/index.php" + GetVersionQuery() + GetDeviceQuery());
         }
 
         private string GetLinkSite()
@@ -1111,9 +1111,9 @@ namespace Zalnetra
         {
             return "?version=" + txtHVersion.Text;
         }
-        private string GetDevice()
+        private string GetDeviceQuery()
         {
-            return "&device=" + configObj.GetFolder();
+            return "&device=" + configObj.GetDevice();
         }
         public string GetVersion()
         {

@@ -68,7 +68,7 @@ namespace Zalnetra.Tests
                 Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(select.RectangleToScreen(select.ClientRectangle))));
                 Assert.Equal("http://www.video-tools.example/software/downloader2/youtube/firstrun/pickdevice.php?version=3.00&device=ipod_5g", web.Url.ToString());
                 Assert.False(Ui.Get<ToolStripButton>(form, "tsbHHome").Enabled);
-                Assert.Equal(31, Ui.Get<downloader::Zalnetra.Core.FormBridge>(form, "configObj").GetCurrentIndex());
+                Assert.Equal(31, Ui.Get<downloader::Zalnetra.Core.FormBridge>(form, "configObj").GetSiteFlags());
                 Ui.WaitFor(() => web.Visible);
                 Assert.Contains("<FirstRun>false</FirstRun>", File.ReadAllText(SettingsCopy));
             }
@@ -91,7 +91,7 @@ namespace Zalnetra.Tests
             File.Delete(Path.Combine(copy, "Icons", "Veoh.ico"));
             Ui.Install(copy, "DownloaderApp.exe");
             DownloaderForm form = StartAgain();
-            Assert.Equal(27, Ui.Get<downloader::Zalnetra.Core.FormBridge>(form, "configObj").GetCurrentIndex());
+            Assert.Equal(27, Ui.Get<downloader::Zalnetra.Core.FormBridge>(form, "configObj").GetSiteFlags());
             Open(form, "http://www.veoh.com/videos/n1");
             Assert.Equal(System.Drawing.Color.White, Ui.Get<TextBox>(form, "txtHS1Url").BackColor);
             Ui.Get<Button>(form, "cmdHS1Url").PerformClick();
@@ -302,10 +302,10 @@ namespace Zalnetra.Tests
             // cut off before its end it fails and its part is deleted.
             downloader::Zalnetra.Core.FormBridge config = Ui.Get<downloader::Zalnetra.Core.FormBridge>(form, "configObj");
             ListView rows = Ui.Get<ListView>(form, "lvDownloads");
-            config.Configure("nowhere", NewId("n") + ".flv");
+            config.StartDownload("nowhere", NewId("n") + ".flv");
             Ui.WaitFor(() => rows.Items[rows.Items.Count - 1].SubItems[3].Text == "Unknown Download Error");
             string big = NewId("b") + ".flv";
-            config.Configure(Ui.Serve("Content-Length: 3000000000", 30000), big);
+            config.StartDownload(Ui.Serve("Content-Length: 3000000000", 30000), big);
             row = rows.Items[rows.Items.Count - 1];
             Ui.WaitFor(() => row.SubItems[3].Text == "Downloading...");
             Assert.Equal("3,000,000.0 KB", row.SubItems[1].Text);

@@ -35,7 +35,7 @@ namespace Zalnetra.Core
 
 		private void DetectSites()
 		{
-			string path = System.IO.Path.Combine(gui.GetTitle(), "Icons");
+			string path = System.IO.Path.Combine(gui.GetStartupPath(), "Icons");
 			string[] files = Zalnetra.ShellProcess.FileHelper.GetFiles(path);
 			for (int index = 0; index < files.Length; index++)
 			{
@@ -115,7 +115,7 @@ namespace Zalnetra.Core
 			string subFolder = System.IO.Path.Combine("Torneto", "DownloaderApp2");
 			string documents = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			string appPath = gui.GetTitle();
+			string appPath = gui.GetStartupPath();
 			string[] folders = new string[]
 			{
 				System.IO.Path.Combine(documents, "Torneto"),
@@ -145,7 +145,7 @@ namespace Zalnetra.Core
 			{
 				return folder;
 			}
-			return gui.GetTitle();
+			return gui.GetStartupPath();
 		}
 
 		public void StartDownload(string url, string fileName)
@@ -165,7 +165,7 @@ namespace Zalnetra.Core
 		{
 			if (item.GetFileName().EndsWith(".mp4") && appSettings.GetDownloaderOptions().GetAutoConvert())
 			{
-				gui.ShowMessage(System.IO.Path.Combine(item.GetDestinationFolder(), item.GetFileName()));
+				gui.QueueItunesAdd(System.IO.Path.Combine(item.GetDestinationFolder(), item.GetFileName()));
 			}
 		}
 

@@ -32,7 +32,7 @@ namespace Zalnetra.Core
         /**
          * This method invokes the initialization in the logic.
          */
-        public void Stop()
+        public void Initialize()
         {
             logic.Initialize();
         }
@@ -40,23 +40,23 @@ namespace Zalnetra.Core
         /**
          * This method selects a device in the logic.
          */
-        public void Navigate(string url)
+        public void SelectDevice(string device)
         {
-            logic.SelectDevice(url);
+            logic.SelectDevice(device);
         }
 
         /**
          * This method starts a download in the logic.
          */
-        public void Configure(string option, string value)
+        public void StartDownload(string url, string fileName)
         {
-            logic.StartDownload(option, value);
+            logic.StartDownload(url, fileName);
         }
 
         /**
 		 * This method cancels a download.
 		 */
-        public void SetLimit(int index)
+        public void CancelDownload(int index)
         {
             logic.CancelDownload(index);
         }
@@ -64,34 +64,34 @@ namespace Zalnetra.Core
         /**
          * This method removes a download.
          */
-        public void SetPriority(int index)
+        public void RemoveDownload(int index)
         {
             logic.RemoveDownload(index);
         }
 
         /**
-         * This method returns the enabled setting.
+         * This method returns the first run setting.
          */
-        public bool IsEnabled()
+        public bool GetFirstRun()
         {
             AppSettings mySettings = logic.GetSettings();
             return mySettings.GetUiSettings().GetFirstRun();
         }
 
         /**
-         * This method allows us to enable/disable the setting and saves it.
+         * This method allows us to set the first run setting and saves it.
          */
-        public void SetEnabled(bool enable)
+        public void SetFirstRun(bool firstRun)
         {
             AppSettings mySettings = logic.GetSettings();
-            mySettings.GetUiSettings().SetFirstRun(enable);
+            mySettings.GetUiSettings().SetFirstRun(firstRun);
             logic.SaveSettings();
         }
 
         /**
-         * This method returns the folder of the user settings.
+         * This method returns the device of the user settings.
          */
-        public string GetFolder()
+        public string GetDevice()
         {
             AppSettings mySettings = logic.GetSettings();
             return mySettings.GetUiSettings().GetDevice();
@@ -124,17 +124,17 @@ namespace Zalnetra.Core
         /**
          * This method returns the site flags.
          */
-        public int GetCurrentIndex()
+        public int GetSiteFlags()
         {
             return logic.GetSiteFlags();
         }
 
         /**
-         * This method checks whether the site of the url is enabled.
+         * This method checks whether the site is enabled.
          */
-        public bool CheckUrl(string url)
+        public bool IsSiteEnabled(string site)
         {
-            return logic.IsSiteEnabled(url);
+            return logic.IsSiteEnabled(site);
         }
 
         /**
@@ -160,7 +160,7 @@ namespace Zalnetra.Core
         /**
 		 * This method queues a file for adding to iTunes.
 		 */
-        public void ShowMessage(string filename)
+        public void QueueItunesAdd(string filename)
         {
             gui.QueueItunesAdd(filename);
         }
@@ -168,7 +168,7 @@ namespace Zalnetra.Core
         /**
 		 * This method appends text to the console.
 		 */
-        public void ShowError(string text)
+        public void AppendConsole(string text)
         {
             gui.AppendConsole(text);
         }
@@ -176,7 +176,7 @@ namespace Zalnetra.Core
         /**
          * This method appends a line to the console.
          */
-        public void SetStatusText(string text)
+        public void AppendConsoleLine(string text)
         {
             gui.AppendConsoleLine(text);
         }
@@ -184,7 +184,7 @@ namespace Zalnetra.Core
         /**
          * This method appends a bold line to the console.
          */
-        public void SetTitle(string text)
+        public void AppendBoldLine(string text)
         {
             gui.AppendBoldLine(text);
         }
@@ -192,7 +192,7 @@ namespace Zalnetra.Core
         /**
          * This method appends an error line to the console.
          */
-        public void SetAddress(string text)
+        public void AppendErrorLine(string text)
         {
             gui.AppendErrorLine(text);
         }
@@ -200,7 +200,7 @@ namespace Zalnetra.Core
         /**
 		 * This method updates the tray tooltip.
 		 */
-        public void ShowUrl(string text)
+        public void SetTrayTooltip(string text)
         {
             gui.SetTrayTooltip(text);
         }
@@ -208,15 +208,15 @@ namespace Zalnetra.Core
         /**
 		 * This method shows a message in the GUI.
 		 */
-        public void ShowDownloadDialog(string thumbnailUrl, string link, string title, string runtime)
+        public void ShowMessage(string msgTitle, string msgText, string msgButton, string msgIcon)
         {
-            gui.ShowMessage(thumbnailUrl, link, title, runtime);
+            gui.ShowMessage(msgTitle, msgText, msgButton, msgIcon);
         }
 
         /**
 		 * This method returns the version of the application.
 		 */
-        public string GetAddress()
+        public string GetVersion()
         {
             return gui.GetVersion();
         }
@@ -224,7 +224,7 @@ namespace Zalnetra.Core
         /**
 		 * This method returns the startup path of the application.
 		 */
-        public string GetTitle()
+        public string GetStartupPath()
         {
             return gui.GetStartupPath();
         }
