@@ -1,5 +1,4 @@
 using System;
-using comm = Zalnetra.ShellProcess.FileHelper;
 using Zalnetra;
 using Zalnetra.Download;
 
@@ -163,7 +162,7 @@ namespace Zalnetra.Core
 
 		public void AddToItunes(Zalnetra.Download.DownloadItem item)
 		{
-			if (item.GetFileName().EndsWith(".mp4") && appSettings.GetDownloaderOptions().GetAutoConvert())
+			if (item.GetFileName().EndsWith(".mp4") && appSettings.GetDownloaderOptions().GetAutoItunesAdd())
 			{
 				gui.QueueItunesAdd(System.IO.Path.Combine(item.GetDestinationFolder(), item.GetFileName()));
 			}

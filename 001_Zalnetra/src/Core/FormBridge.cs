@@ -1,4 +1,3 @@
-using System.Linq;
 using Zalnetra;
 using Zalnetra.Download;
 using Zalnetra.Settings;
@@ -116,7 +115,7 @@ namespace Zalnetra.Core
             // Set the download folder
             mySettings.GetDownloaderOptions().SetFolder(downloadFolder);
             // Set the iTunes adding
-            mySettings.GetDownloaderOptions().SetAutoConvert(addToItunes);
+            mySettings.GetDownloaderOptions().SetAutoItunesAdd(addToItunes);
             // Rewrite settings
             logic.SaveSettings();
         }
@@ -249,7 +248,7 @@ namespace Zalnetra.Core
             gui.SetFormHeight(mySettings.GetUiSettings().GetWindowBounds().GetHeight());
             gui.SetHideToTray(mySettings.GetUiSettings().GetGeneralOptions().GetHideToSystemTray());
             gui.SetFolderText(mySettings.GetDownloaderOptions().GetFolder());
-            gui.SetAddToItunes(mySettings.GetDownloaderOptions().GetAutoConvert());
+            gui.SetAddToItunes(mySettings.GetDownloaderOptions().GetAutoItunesAdd());
         }
     }
 }

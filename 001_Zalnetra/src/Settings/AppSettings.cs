@@ -18,7 +18,7 @@ namespace Zalnetra.Settings
 			ui.GetGeneralOptions().SetHideToSystemTray(hideToSystemTray);
 			downloader = new DownloaderOptions();
 			downloader.SetFolder(downloadFolder);
-			downloader.SetAutoConvert(autoItunesAdd);
+			downloader.SetAutoItunesAdd(autoItunesAdd);
 		}
 
 		public UiSettings GetUiSettings()

@@ -3,16 +3,16 @@ namespace Zalnetra.Settings
 	public class DownloaderOptions
 	{
 		private string folder;
-		private bool autoConvert;
+		private bool autoItunesAdd;
 
 		public string GetFolder()
 		{
 			return folder;
 		}
 
-		public bool GetAutoConvert()
+		public bool GetAutoItunesAdd()
 		{
-			return autoConvert;
+			return autoItunesAdd;
 		}
 
 		public void SetFolder(string value)
@@ -20,9 +20,9 @@ namespace Zalnetra.Settings
 			folder = value;
 		}
 
-		public void SetAutoConvert(bool value)
+		public void SetAutoItunesAdd(bool value)
 		{
-			autoConvert = value;
+			autoItunesAdd = value;
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace Zalnetra.XML.ElementTypes
 		public string Folder;
 
 		[System.Xml.Serialization.XmlElement("AutoItunesAdd")]
-		public bool AutoConvert;
+		public bool AutoItunesAdd;
 
 		public Downloader()
 		{
@@ -19,7 +19,7 @@ namespace Zalnetra.XML.ElementTypes
 		public Downloader(AppSettings store)
 		{
 			Folder = store.GetDownloaderOptions().GetFolder();
-			AutoConvert = store.GetDownloaderOptions().GetAutoConvert();
+			AutoItunesAdd = store.GetDownloaderOptions().GetAutoItunesAdd();
 		}
 	}
 }

@@ -52,8 +52,7 @@ namespace Zalnetra.XML.RootTypes
 
 		public Zalnetra.Settings.AppSettings getSettings()
 		{
-			AppSettings appSettings = new AppSettings(userInterface.firstRun, userInterface.title, userInterface.device, userInterface.windowState.Top, userInterface.windowState.Left, userInterface.windowState.Width, userInterface.windowState.Height, userInterface.general.HideToSystemTray, downloader.Folder, downloader.AutoConvert);
-			return appSettings;
+			return new AppSettings(userInterface.firstRun, userInterface.title, userInterface.device, userInterface.windowState.Top, userInterface.windowState.Left, userInterface.windowState.Width, userInterface.windowState.Height, userInterface.general.HideToSystemTray, downloader.Folder, downloader.AutoItunesAdd);
 		}
 	}
 }
