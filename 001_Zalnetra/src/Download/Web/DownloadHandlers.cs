@@ -1,11 +1,11 @@
 namespace Zalnetra.Download.Web
 {
     /// <summary>
-    /// This delegate handles a download item, telling whether it was aborted.
+    /// This delegate handles a download item, telling whether it failed.
     /// </summary>
-    public delegate void DownloadItemHandler(DownloadItem downloadItem, bool abort);
+    public delegate void DownloadItemHandler(DownloadItem item, bool failed);
     /// <summary>
     /// This delegate handles the progress of a download item.
     /// </summary>
-    public delegate void DownloadProgressHandler(long bytesRead, long totalBytes, DownloadItem dli, double bitrate, bool updateGUI);
+    public delegate void DownloadProgressHandler(long bytesReceived, long totalLength, DownloadItem item, double speed, bool notify);
 }

@@ -9,9 +9,9 @@ namespace Zalnetra.Download.Web
 	{
 		private Zalnetra.Core.AppController controller;
 
-		public DownloadStarter(Zalnetra.Core.AppController zalnetra, Zalnetra.Download.DownloadItem downloadItem)
+		public DownloadStarter(Zalnetra.Core.AppController appController, Zalnetra.Download.DownloadItem downloadItem)
 		{
-			controller = zalnetra;
+			controller = appController;
 			DownloadJob job = new DownloadJob(downloadItem);
 			job.Completed += OnCompleted;
 			job.Progress += OnProgress;

@@ -21,7 +21,7 @@ namespace Zalnetra.Download.Web
 
 		public DownloadState()
 		{
-			ReadBuffer = new byte[1024];
+			ReadBuffer = new byte[BufferSize];
 			Request = null;
 			TotalLength = -1;
 			BytesReceived = 0;

@@ -88,7 +88,7 @@ namespace Zalnetra.Download.Web
 				}
 				Stream responseStream = webResponse.GetResponseStream();
 				state.ResponseStream = responseStream;
-				responseStream.BeginRead(state.ReadBuffer, 0, 1024, OnRead, state);
+				responseStream.BeginRead(state.ReadBuffer, 0, BufferSize, OnRead, state);
 			}
 			catch (WebException ex)
 			{
@@ -152,7 +152,7 @@ namespace Zalnetra.Download.Web
 						{
 							state.ProgressHandler(state.BytesReceived, state.TotalLength, item, speed, notify);
 						}
-						responseStream.BeginRead(state.ReadBuffer, 0, 1024, OnRead, state);
+						responseStream.BeginRead(state.ReadBuffer, 0, BufferSize, OnRead, state);
 					}
 				}
 				else
