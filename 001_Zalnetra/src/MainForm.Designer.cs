@@ -183,7 +183,7 @@ namespace Zalnetra
             this.cmdHS4Format.TabIndex = 3;
             this.cmdHS4Format.Text = "Download";
             this.cmdHS4Format.UseVisualStyleBackColor = true;
-            this.cmdHS4Format.Click += new System.EventHandler(this.button3_Click);
+            this.cmdHS4Format.Click += new System.EventHandler(this.cmdHS4Format_Click);
             // 
             // tlpHS4
             // 
@@ -330,7 +330,7 @@ namespace Zalnetra
             this.cmdHS2Folder.TabIndex = 2;
             this.cmdHS2Folder.Text = "Browse";
             this.cmdHS2Folder.UseVisualStyleBackColor = true;
-            this.cmdHS2Folder.Click += new System.EventHandler(this.button2_Click);
+            this.cmdHS2Folder.Click += new System.EventHandler(this.cmdHS2Folder_Click);
             // 
             // tlbHS2
             // 
@@ -393,7 +393,7 @@ namespace Zalnetra
             this.cmdHS1Url.TabIndex = 2;
             this.cmdHS1Url.Text = "Select Stream";
             this.cmdHS1Url.UseVisualStyleBackColor = true;
-            this.cmdHS1Url.Click += new System.EventHandler(this.button1_Click);
+            this.cmdHS1Url.Click += new System.EventHandler(this.cmdHS1Url_Click);
             // 
             // tlpHS1
             // 

@@ -251,7 +251,7 @@ namespace Zalnetra
         }
 
         //TILL : Select Site
-        private void button1_Click(object sender, EventArgs e)
+        private void cmdHS1Url_Click(object sender, EventArgs e)
         {
             string sitetype = "";
 
@@ -371,7 +371,7 @@ namespace Zalnetra
 
             if (sitetype != "")
             {
-                RemoverInvalidFileNameChars();
+                RemoveInvalidFileNameChars();
                 CreateStreamUrl();
                 webHome.Navigate(@"http://www.video-tools.example/software/downloader2/" + GetLinkSite() + @"/stream/check.php?site=" + sitetype + GetDeviceQuery());
                 pnlHS2.Visible = true;
@@ -385,13 +385,13 @@ namespace Zalnetra
         }
 
         //TILL : Select Download Browse
-        private void button2_Click(object sender, EventArgs e)
+        private void cmdHS2Folder_Click(object sender, EventArgs e)
         {
             txtHS2Folder.Text = FolderDialog(txtHS2Folder.Text);
         }
 
         //TILL : Start Download for Movie
-        private void button3_Click(object sender, EventArgs e)
+        private void cmdHS4Format_Click(object sender, EventArgs e)
         {
             if (webHidden.DocumentTitle.StartsWith("KeepVid"))
             {
@@ -675,7 +675,7 @@ namespace Zalnetra
 
 
         //Strip non-characters from the Save as Title. 
-        private void RemoverInvalidFileNameChars()
+        private void RemoveInvalidFileNameChars()
         {
             char[] charsToTrim = { '=', '\\', ';', '.', ':', ',', '+', '*', '/', '?', '"', '<', '>', '|' };
             int pos;
@@ -839,16 +839,16 @@ namespace Zalnetra
                                 Done,
                                 Speed,
                                 ETA};
-            UpdateProgressBar(strrow);
+            UpdateDownloadRow(strrow);
         }
 
         // METHOD PRIVATE: UPDATE LIST BOX
-        private void UpdateProgressBarHelper(object state)
+        private void UpdateDownloadRowHelper(object state)
         {
             string[] row = (string[])state;
 
             int index = int.Parse(row[0]);
-            ListViewItem item = (ListViewItem)lvDownloads.Items[index];
+            ListViewItem item = lvDownloads.Items[index];
 
             for (int i = 0; i < 7; i++)
             {
@@ -859,16 +859,16 @@ namespace Zalnetra
         }
 
         // METHOD PRIVATE: UPDATE LIST BOX HELPER
-        private void UpdateProgressBar(string[] row)
+        private void UpdateDownloadRow(string[] row)
         {
-            dlg = new UiCallback(UpdateProgressBarHelper);
+            dlg = new UiCallback(UpdateDownloadRowHelper);
             lvDownloads.Invoke(dlg, new object[] { row });
         }
 
         // METHOD PUBLIC: QUEUE FILE FOR ITUNES
         public void QueueItunesAdd(string filename)
         {
-            UpdateCompletedDownloads(filename);
+            AddItunesProcess(filename);
         }
 
         // METHOD PRIVATE: ADD FILE TO ITUNES
@@ -893,7 +893,7 @@ namespace Zalnetra
         }
 
         // METHOD PRIVATE: ADD TO ITUNES HELPER
-        private void UpdateCompletedDownloads(string filename)
+        private void AddItunesProcess(string filename)
         {
             dlg = new UiCallback(AddItunesProcessHelper);
             lvDownloads.Invoke(dlg, new object[] { filename });

@@ -241,7 +241,7 @@ namespace Zalnetra.Tests
             // The folder chosen in step 2 is the one the next download is written to, without a restart.
             string folder = Directory.CreateDirectory(Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), "Desktop")).FullName;
             Ui.AnswerDialog("OK");
-            Ui.Call(form, "button2_Click", form, System.EventArgs.Empty);
+            Ui.Call(form, "cmdHS2Folder_Click", form, System.EventArgs.Empty);
             Assert.Equal(folder, Ui.Get<TextBox>(form, "txtHS2Folder").Text);
             string id = NewId("slow");
             ListViewItem row = Download(form, "http://www.youtube.com/watch?v=" + id);
@@ -276,7 +276,7 @@ namespace Zalnetra.Tests
         {
             Ui.Install("001_Zalnetra", "DownloaderApp.exe");
             DownloaderForm form = StartAgain();
-            Ui.Call(form, "button3_Click", form, System.EventArgs.Empty);
+            Ui.Call(form, "cmdHS4Format_Click", form, System.EventArgs.Empty);
             WaitForPage(form, "/stream/linksiteerror.php?device=ipod_5g");
 
             SelectStream(form, "http://www.youtube.com/watch?v=" + NewId("nomp4"));
@@ -420,10 +420,10 @@ namespace Zalnetra.Tests
             TextBox folder = Ui.Get<TextBox>(form, "txtHS2Folder");
             string before = folder.Text;
             Ui.AnswerDialog("Cancel");
-            Ui.Call(form, "button2_Click", form, System.EventArgs.Empty);
+            Ui.Call(form, "cmdHS2Folder_Click", form, System.EventArgs.Empty);
             Assert.Equal(before, folder.Text);
             Ui.AnswerDialog("OK"); // with the tree's first folder, the desktop, chosen
-            Ui.Call(form, "button2_Click", form, System.EventArgs.Empty);
+            Ui.Call(form, "cmdHS2Folder_Click", form, System.EventArgs.Empty);
             Assert.Equal(Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), "Desktop"), folder.Text);
             form.Close();
         }
