@@ -585,11 +585,11 @@ namespace Zalnetra
             string strOutputMedia = DeviceCatalog.EncodingPresetFromDisplayName(strActiveOutput);
             if (strActiveOutput == "PSP (PlayStation Portable)" || strActiveOutput == "PSPgo (PlayStation Portable Go)")
             {
-                ZalnetraGui.AddConversionWithSettings(strCurrentDevice, strOutputManufacturer, strOutputMedia, cmbPSPDir.Text, cmbPSPFw.Text);
+                ZalnetraGui.UpdateDeviceSettings(strCurrentDevice, strOutputManufacturer, strOutputMedia, cmbPSPDir.Text, cmbPSPFw.Text);
             }
             else
             {
-                ZalnetraGui.AddConversion(strCurrentDevice, strOutputManufacturer, strOutputMedia);
+                ZalnetraGui.UpdateDeviceSettings(strCurrentDevice, strOutputManufacturer, strOutputMedia);
             }
             CloseForm();
         }
@@ -602,7 +602,7 @@ namespace Zalnetra
 
         private string strPlayerManufacturerMedia()
         {
-            return ZalnetraGui.ToDisplayForm(strCurrentDevice);
+            return ZalnetraGui.LowerCodeFromCode(strCurrentDevice);
         }
 
         private void FindPSP()

@@ -109,119 +109,119 @@ namespace Zalnetra
         }
 
 
-        private void StartConvert(string files, string sourcefile, string con, string localDestination, string localFileName)
+        private void StartConvert(string format, string resolution, string quality, string flags, string audioQuality)
         {
-            string destination = comboBoxDestination.Text;
-            string package = "VideoWizard";
-            string setting01 = engine.GetJobPath(destination, package);
-            string setting02 = engine.GetJobWidth(destination, package);
-            string setting03 = engine.GetJobHeight(destination, package);
-            string setting04 = engine.GetJobCodec(destination, package);
-            string setting05 = engine.GetJobAudioCodec(destination, package);
-            string setting06 = engine.GetJobFormat(destination, package);
-            string setting07 = engine.GetJobBitrate(destination, package);
-            string setting08 = engine.GetJobFrameRate(destination, package);
-            string setting09 = engine.GetJobStartTime(destination, package);
-            string setting10 = engine.GetJobEndTime(destination, package);
-            string setting11 = engine.GetJobVideoScale(destination, package);
-            string setting12 = engine.GetJobAudioScale(destination, package);
-            string setting13 = engine.GetJobName(destination, package);
-            string setting14 = engine.GetJobSpeed(destination, package);
-            string setting15 = engine.GetJobTitle(destination, package);
-            bool setting16 = engine.IsJobDeinterlaced(destination, package);
-            bool setting17 = engine.IsJobCropped(destination, package);
-            string setting18 = engine.GetJobChannels(destination, package);
-            string setting19 = engine.GetJobSampleRate(destination, package);
-            string setting20 = engine.GetJobBufferSize(destination, package);
-            string setting21 = engine.GetJobQuality(destination, package);
-            string setting22 = engine.GetJobPasses(destination, package);
-            string setting23 = engine.GetJobThreads(destination, package);
-            string setting24 = engine.GetJobPriority(destination, package);
-            string setting25 = engine.GetJobCrf(destination, package);
-            string setting26 = engine.GetJobOutputFolder(destination, package);
-            string setting27 = engine.GetJobPreset(destination, package);
-            string setting28 = engine.GetJobLabel(destination, package);
-            bool setting29 = engine.IsJobTwoPass(destination, package);
-            bool setting30 = engine.IsJobFastStart(destination, package);
-            string setting31 = engine.GetJobMaxRate(destination, package);
-            bool setting32 = engine.IsJobRemuxed(destination, package);
-            string setting33 = engine.GetJobMinRate(destination, package);
-            bool setting34 = engine.IsJobLooped(destination, package);
-            string setting35 = engine.GetJobSubtitleIndex(destination, package);
-            string setting36 = engine.GetJobRotation(destination, package);
-            string setting37 = engine.GetJobFlip(destination, package);
-            string setting38 = engine.GetJobCropMode(destination, package);
-            bool setting39 = engine.IsJobStereoMix(destination, package);
-            string setting40 = engine.GetJobAspect(destination, package);
-            bool setting41 = engine.IsJobNormalized(destination, package);
-            bool setting42 = engine.IsJobHalfSize(destination, package);
-            string setting43 = engine.GetJobComment(destination, package);
-            string setting44 = engine.GetJobLanguage(destination, package);
-            string setting45 = engine.GetJobDelay(destination, package);
-            string setting46 = engine.GetJobChannelLayout(destination, package);
-            string setting47 = engine.GetJobAudioBitrate(destination, package);
-            string setting48 = engine.GetJobVolumeGain(destination, package);
-            string setting49 = engine.GetJobTag(destination, package);
-            double localVideoLength = double.Parse(labelVideoLength.Text);
+            string device = comboBoxDestination.Text;
+            string profileName = "VideoWizard";
+            string encoderFlow = engine.GetProfileEncoderFlow(device, profileName);
+            string position = engine.GetProfilePosition(device, profileName);
+            string duration = engine.GetProfileDuration(device, profileName);
+            string videoCodec = engine.GetProfileVideoCodec(device, profileName);
+            string videoProfile = engine.GetProfileVideoProfile(device, profileName);
+            string videoLevel = engine.GetProfileVideoLevel(device, profileName);
+            string videoEncodeMode = engine.GetProfileVideoEncodeMode(device, profileName);
+            string videoBitrate = engine.GetProfileVideoBitrate(device, profileName);
+            string videoCrf = engine.GetProfileVideoCrf(device, profileName);
+            string videoCqp = engine.GetProfileVideoCqp(device, profileName);
+            string videoWidth = engine.GetProfileVideoWidth(device, profileName);
+            string videoHeight = engine.GetProfileVideoHeight(device, profileName);
+            string aspectRatio = engine.GetProfileVideoAspectRatio(device, profileName);
+            string framerate = engine.GetProfileVideoFramerate(device, profileName);
+            string autoResizeMaxRes = engine.GetProfileVideoAutoResizeMaxRes(device, profileName);
+            bool autoResizeMod16 = engine.IsProfileVideoAutoResizeMod16(device, profileName);
+            bool autoResizeTotalPixels = engine.IsProfileVideoAutoResizeTotalPixels(device, profileName);
+            string cropTop = engine.GetProfileVideoCropTop(device, profileName);
+            string cropBottom = engine.GetProfileVideoCropBottom(device, profileName);
+            string cropLeft = engine.GetProfileVideoCropLeft(device, profileName);
+            string cropRight = engine.GetProfileVideoCropRight(device, profileName);
+            string padTop = engine.GetProfileVideoPadTop(device, profileName);
+            string padBottom = engine.GetProfileVideoPadBottom(device, profileName);
+            string padLeft = engine.GetProfileVideoPadLeft(device, profileName);
+            string padRight = engine.GetProfileVideoPadRight(device, profileName);
+            string videoCli = engine.GetProfileVideoCli(device, profileName);
+            string videoCli1 = engine.GetProfileVideoCli1(device, profileName);
+            string videoCli2 = engine.GetProfileVideoCli2(device, profileName);
+            bool aviSynthEnabled = engine.IsProfileVideoAviSynthEnabled(device, profileName);
+            bool aviSynthAutoFps = engine.IsProfileVideoAviSynthAutoFps(device, profileName);
+            string aviSynthManualFps = engine.GetProfileVideoAviSynthManualFps(device, profileName);
+            bool aviSynthConvertFps = engine.IsProfileVideoAviSynthConvertFps(device, profileName);
+            string aviSynthAudioDelay = engine.GetProfileVideoAviSynthAudioDelay(device, profileName);
+            bool aviSynthSubtitles = engine.IsProfileVideoAviSynthSubtitles(device, profileName);
+            string bufferSize = engine.GetProfileVideoBufferSize(device, profileName);
+            string minimumBitrate = engine.GetProfileVideoMinimumBitrate(device, profileName);
+            string maximumBitrate = engine.GetProfileVideoMaximumBitrate(device, profileName);
+            string keyframeInterval = engine.GetProfileVideoKeyframeInterval(device, profileName);
+            bool deinterlace = engine.IsProfileVideoDeinterlace(device, profileName);
+            string threads = engine.GetProfileVideoThreads(device, profileName);
+            bool vgaUuid = engine.IsProfileVideoVgaUuid(device, profileName);
+            bool cabac = engine.IsProfileVideoCabac(device, profileName);
+            string audioCodec = engine.GetProfileAudioCodec(device, profileName);
+            string audioEncodeMode = engine.GetProfileAudioEncodeMode(device, profileName);
+            string audioBitrate = engine.GetProfileAudioBitrate(device, profileName);
+            string audioChannels = engine.GetProfileAudioChannels(device, profileName);
+            string audioSampleRate = engine.GetProfileAudioSampleRate(device, profileName);
+            string audioVolume = engine.GetProfileAudioVolume(device, profileName);
+            string audioCli = engine.GetProfileAudioCli(device, profileName);
+            double firmware = double.Parse(labelVideoLength.Text);
 
-            setting04 = engine.ComputeScaledValue(destination, files, localVideoLength);
+            videoCodec = engine.GetVideoCodec(device, format, firmware);
 
-            setting43 = engine.GetStreamInfo(destination, files);
+            audioCodec = engine.GetAudioCodec(device, format);
 
-            setting05 = engine.GetTrackInfo(destination, files, sourcefile);
+            videoProfile = engine.GetVideoProfile(device, format, resolution);
 
-            setting42 = engine.HasStream(destination, files);
+            cabac = engine.HasVideoCabac(device, format);
 
-            setting06 = engine.GetChapterInfo(destination, files, sourcefile);
+            videoLevel = engine.GetVideoLevel(device, format, resolution);
 
-            setting11 = engine.GetTimedValue(destination, files, sourcefile, localVideoLength);
+            videoWidth = engine.GetVideoWidth(device, format, resolution, firmware);
 
-            setting12 = engine.GetTimedText(destination, files, sourcefile, localVideoLength);
+            videoHeight = engine.GetVideoHeight(device, format, resolution, firmware);
 
-            setting15 = engine.GetSubtitleInfo(destination, files, sourcefile);
+            autoResizeMaxRes = engine.GetVideoMaxResolution(device, format, resolution);
 
-            setting41 = engine.IsSubtitleEnabled(destination, sourcefile);
+            vgaUuid = engine.HasVideoVgaUuid(device, resolution);
 
-            setting26 = engine.GetAudioDetail(destination, localDestination, files, sourcefile);
+            videoCli = engine.GetVideoCommandLine(device, flags, format, resolution);
 
-            setting08 = engine.GetFilterValue(destination, con, files, sourcefile, localVideoLength);
+            videoBitrate = engine.GetVideoBitrate(device, quality, format, resolution, firmware);
 
-            setting45 = engine.GetScaledInfo(destination, localFileName, localVideoLength);
+            audioBitrate = engine.GetAudioBitrate(device, audioQuality, firmware);
 
-            setting29 = engine.IsReady(comboBoxWidth.Text);
+            aviSynthEnabled = engine.IsAlternateDecoder(comboBoxWidth.Text);
 
-            setting30 = engine.HasErrors(comboBoxWidth.Text);
+            aviSynthAutoFps = engine.IsAlternateDecoderOne(comboBoxWidth.Text);
 
-            setting32 = engine.IsFinished(comboBoxWidth.Text);
+            aviSynthConvertFps = engine.IsDecoderOneOnly(comboBoxWidth.Text);
 
-            setting33 = engine.GetStatusText(comboBoxWidth.Text, numericUpDownCrop.Text);
+            aviSynthAudioDelay = engine.ResolveDecoderOption(comboBoxWidth.Text, numericUpDownCrop.Text);
 
-            setting26 = engine.GetProgressText(comboBoxHeight.Text, setting26);
+            videoCli = engine.ApplySyncFix(comboBoxHeight.Text, videoCli);
 
-            setting14 = engine.GetOutputName(comboBoxHeight.Text);
+            framerate = engine.GetSyncValue(comboBoxHeight.Text);
 
-            setting03 = engine.GetSourceName(comboBoxAspect.Text);
+            duration = engine.GetClipLengthSeconds(comboBoxAspect.Text);
 
-            engine.UpdateConversionJob(destination, package, package, setting01, setting02, setting03, setting04, setting05, setting06, setting07, setting08, setting09, setting10,
-            setting11, setting12, setting13, setting14, setting15, setting16, setting17, setting18, setting19, setting20, setting21, setting22, setting23, setting24, setting25,
-            setting26, setting27, setting28, setting29, setting30, setting31, setting32, setting33, setting34, setting35, setting36, setting37, setting38, setting39, setting40,
-            setting42, setting41, setting43, setting44, setting45, setting46, setting47, setting48, setting49);
+            engine.UpdateProfile(device, profileName, profileName, encoderFlow, position, duration, videoCodec, videoProfile, videoLevel, videoEncodeMode, videoBitrate, videoCrf, videoCqp,
+            videoWidth, videoHeight, aspectRatio, framerate, autoResizeMaxRes, autoResizeMod16, autoResizeTotalPixels, cropTop, cropBottom, cropLeft, cropRight, padTop, padBottom, padLeft, padRight,
+            videoCli, videoCli1, videoCli2, aviSynthEnabled, aviSynthAutoFps, aviSynthManualFps, aviSynthConvertFps, aviSynthAudioDelay, aviSynthSubtitles, bufferSize, minimumBitrate, maximumBitrate, keyframeInterval, deinterlace, threads,
+            cabac, vgaUuid, audioCodec, audioEncodeMode, audioBitrate, audioChannels, audioSampleRate, audioVolume, audioCli);
 
-            engine.UpdateItemFields(wizardSource, destination, package, Path.GetFileNameWithoutExtension(wizardSource), "");
+            engine.OpenFileWithOptions(wizardSource, device, profileName, Path.GetFileNameWithoutExtension(wizardSource), "");
         }
 
-        public void AddListItem(string destination)
+        public void AddDeviceItem(string destination)
         {
             comboBoxDevice.Items.Add(destination);
             comboBoxDevice.SelectedIndex = 0;
         }
 
-        public void SelectDeviceEntry(string destination)
+        public void SelectDeviceCategoryItem(string destination)
         {
             comboBoxDeviceCategory.SelectedIndex = comboBoxDeviceCategory.Items.IndexOf(destination);
         }
 
-        public void SelectListEntry(string destination)
+        public void SelectDeviceItem(string destination)
         {
             comboBoxDevice.SelectedIndex = comboBoxDevice.Items.IndexOf(destination);
         }
@@ -378,12 +378,12 @@ namespace Zalnetra
             base.Height = t;
         }
 
-        public void SetProgressWidth(int t)
+        public void SetTitleColumnWidth(int t)
         {
             this.panelSettings.Width = t;
         }
 
-        public void SelectSourceItem(string t)
+        public void SelectDestinationItem(string t)
         {
             comboBoxDestination.SelectedIndex = comboBoxDestination.Items.IndexOf(t);
         }
@@ -394,58 +394,58 @@ namespace Zalnetra
             comboBoxTarget.SelectedIndex = comboBoxTarget.Items.IndexOf(t);
         }
 
-        public void SelectFormatItem(string t)
+        public void SelectPriorityItem(string t)
         {
             comboBoxFolder.SelectedIndex = comboBoxFolder.Items.IndexOf(t);
         }
 
-        public void SetInputPath(string t)
+        public void SetOutputFolder(string t)
         {
             textBoxAVISYNTH.Text = t;
         }
 
-        public void SetOutputPath(string t)
+        public void SetDeviceFolder(string t)
         {
             textBoxMKVTYPE.Text = t;
         }
 
-        public void SetOptionChecked(bool t)
+        public void SetAutoItunesAdd(bool t)
         {
             checkboxVideoThumbnail.Checked = t;
         }
 
-        public void SetDurationText(string t)
+        public void SetDownloadFolder(string t)
         {
             textBox27.Text = t;
         }
 
-        public void SetJobEnabled(bool t)
+        public void SetAutoConvert(bool t)
         {
             checkboxavisyntha.Checked = t;
         }
 
-        public void SetLengthText(string t)
+        public void SetFirmware(string t)
         {
             labelVideoLength.Text = t;
         }
 
-        public void SetTitleText(string t)
+        public void SetVideoNumber(string t)
         {
             textBoxVolume2.Text = t;
         }
 
-        public void AddPresetEntry(string t)
+        public void AddPresetItem(string t)
         {
             comboBoxPreset.Items.Add(t);
             comboBoxPreset.SelectedIndex = 0;
         }
 
-        public void SelectPresetIndex(string t)
+        public void SelectPresetCategoryItem(string t)
         {
             comboBoxPresetCategory.SelectedIndex = comboBoxPresetCategory.Items.IndexOf(t);
         }
 
-        public void SelectPresetEntry(string t)
+        public void SelectPresetItem(string t)
         {
             comboBoxPreset.SelectedIndex = comboBoxPreset.Items.IndexOf(t);
         }
@@ -525,49 +525,49 @@ namespace Zalnetra
             }
         }
 
-        public void SetAutoEnabled(bool t)
+        public void SetAutoQueueActive(bool t)
         {
             checkboxAutoConvert.Checked = t;
         }
 
-        public void SetWatchFolder(string t)
+        public void SetAutoQueueFolder(string t)
         {
             textboxAutoQueue2.Text = t;
         }
 
-        public void SetIntervalMinutes(string t)
+        public void SetAutoQueueDelay(string t)
         {
             textboxAutoQueue.Text = t;
         }
 
-        public void SetAutoOptions(bool t)
+        public void SetShowDetails(bool t)
         {
             checkboxAggressiveAutoQueue.Checked = t;
             checkAutoQueueLast.Checked = t;
         }
 
-        public void SelectStepOption(string t)
+        public void SelectSteps(string t)
         {
             comboBoxSteps.SelectedIndex = comboBoxSteps.Items.IndexOf(t);
         }
 
-        public void SelectPowerMode(string t)
+        public void SelectWizardMode(string t)
         {
             headtitle.SelectedIndex = headtitle.Items.IndexOf(t);
         }
 
-        public void SetSkipOption(bool t)
+        public void SetHideToTray(bool t)
         {
             checkboxBatchConvert.Checked = t;
         }
 
-        public void ClearNormalList()
+        public void ClearLocalLibrary()
         {
             listviewOriginalQueue.Items.Clear();
             listviewOriginalQueue.Items.Clear();
         }
 
-        public void AddNormalRow(string source, string filename, string formatfilename)
+        public void AddLocalLibraryRow(string source, string filename, string formatfilename)
         {
             ListViewItem lvi = new ListViewItem(source);
             ListViewItem.ListViewSubItem lvi2 = new ListViewItem.ListViewSubItem(lvi, filename);
@@ -579,13 +579,13 @@ namespace Zalnetra
             listviewOriginalQueue.Items.Add(lvi);
         }
 
-        public void ClearSecondList()
+        public void ClearDeviceLibrary()
         {
             listviewTempFiles.Items.Clear();
             listviewTempFiles.Items.Clear();
         }
 
-        public void AddSecondRow(string source, string filename, string formatfilename)
+        public void AddDeviceLibraryRow(string source, string filename, string formatfilename)
         {
             ListViewItem lvi = new ListViewItem(source);
             ListViewItem.ListViewSubItem lvi2 = new ListViewItem.ListViewSubItem(lvi, filename);
@@ -628,9 +628,9 @@ namespace Zalnetra
         public void OpenInputSource(string file)
         {
 
-            if (!engine.IsValidToken(file))
+            if (!engine.IsKnownDeviceCode(file))
             {
-                string t = engine.GetCurrentOutput();
+                string t = engine.SelectSingleDevice();
 
                 if (t != "")
                 {
@@ -644,9 +644,9 @@ namespace Zalnetra
             }
 
 
-            write_settings(engine.ResolvePath(file));
+            write_settings(engine.ConverterTitleFromCode(file));
 
-            if (!engine.SendToQueue(file))
+            if (!engine.LoadFirstRunDevice(file))
             {
                 NavigateStart();
             }
@@ -659,7 +659,7 @@ namespace Zalnetra
 
         string get_product()
         {
-            return engine.NormalizeValue(comboBoxDestination.Text);
+            return engine.LowerCodeFromDisplayName(comboBoxDestination.Text);
         }
 
         string get_url()
@@ -679,7 +679,7 @@ namespace Zalnetra
             return labelVersion.Text;
         }
 
-        public string GetSelectedProfile()
+        public string GetSelectedDevice()
         {
             return comboBoxDestination.Text;
         }
@@ -689,7 +689,7 @@ namespace Zalnetra
             return System.Windows.Forms.Application.StartupPath;
         }
 
-        public bool ShellOpenFiles(string[] s)
+        public bool ShellDeleteFiles(string[] s)
         {
             ShellFileOperation si = new ShellFileOperation();
             si.Operation = ShellFileOperation.FileOperationType.Action3;
@@ -699,7 +699,7 @@ namespace Zalnetra
             return si.Execute();
         }
 
-        public bool ShellCopyFiles(string[] s, string[] ss)
+        public bool ShellMoveFiles(string[] s, string[] ss)
         {
             ShellFileOperation si = new ShellFileOperation();
             si.Operation = ShellFileOperation.FileOperationType.Action1;
@@ -710,7 +710,7 @@ namespace Zalnetra
             return si.Execute();
         }
 
-        public bool ShellMoveFiles(string[] s, string[] ss)
+        public bool ShellCopyFiles(string[] s, string[] ss)
         {
             ShellFileOperation si = new ShellFileOperation();
             si.Operation = ShellFileOperation.FileOperationType.Action2;
@@ -749,7 +749,7 @@ namespace Zalnetra
                     else
                     {
                         string[] tfolders;
-                        tfolders = engine.GetPresetNames();
+                        tfolders = engine.GetDeviceCodes();
 
                         int ti = 200;
                         for (int i = 0; i < tfolders.Length; i++)
@@ -853,7 +853,7 @@ namespace Zalnetra
                                 earliest2 = ctime;
                             earliest = DateTime.Now.AddMinutes(-int.Parse(textboxAutoQueue.Text));
                             if (DateTime.Compare(earliest2, earliest) > 0)
-                                engine.DeleteFile(srcFilePath);
+                                engine.OpenSingleFile(srcFilePath);
                         }
                     }
                 }
@@ -909,9 +909,9 @@ namespace Zalnetra
                 InitializeComponent();
                 engine = new Zalnetra.Core.ConversionController(this);
                 init_main();
-                engine.RunCommand(device);
+                engine.SelectDevice(device);
                 OpenInputSource(device);
-                comboBoxDeviceN.Items.AddRange(engine.GetActiveIds());
+                comboBoxDeviceN.Items.AddRange(engine.GetDeviceNames());
             }
             catch (FileNotFoundException e)
             {
@@ -928,7 +928,7 @@ namespace Zalnetra
             try
             {
                 SaveSettings();
-                engine.SetCropRect(this.Top, this.Left, this.Width, this.Height, panelSettings.Width);
+                engine.SetWindowBounds(this.Top, this.Left, this.Width, this.Height, panelSettings.Width);
             }
             catch (Exception ex)
             {
@@ -966,7 +966,7 @@ namespace Zalnetra
         ///////////////////////
 
         // A device with an icon: offered in the device lists
-        public void LogMessage(string destination)
+        public void AddDeviceName(string destination)
         {
             comboBoxDestination.Items.Add(destination);
             comboBoxDeviceCategory.Items.Add(destination);
@@ -974,11 +974,11 @@ namespace Zalnetra
         }
 
         // First run: the device choice
-        public void RefreshView()
+        public void ShowFirstRun()
         {
             FirstRunForm firstRun = new FirstRunForm(engine);
-            engine.SetQueue(firstRun);
-            firstRun.FormClosed += delegate { engine.SetQueue(null); NavigateStart(); };
+            engine.SetFirstRunForm(firstRun);
+            firstRun.FormClosed += delegate { engine.SetFirstRunForm(null); NavigateStart(); };
             firstRun.Show();
         }
 
@@ -1077,7 +1077,7 @@ namespace Zalnetra
         }
 
         // Custom Message Box, as the Downloader App's ShowMessage
-        public void SetDetails(string msgTitle, string msgText, string msgButton, string msgIcon)
+        public void ShowMessage(string msgTitle, string msgText, string msgButton, string msgIcon)
         {
             MessageBoxIcon icon = MessageBoxIcon.Information;
             if (msgIcon == "Exclamation")
@@ -1137,7 +1137,7 @@ namespace Zalnetra
             }
             if (title == "Download")
             {
-                engine.RenameItem(QueryValue(_webBrowserStart.Url, "url"), Path.GetFileName(QueryValue(_webBrowserStart.Url, "file")));
+                engine.StartDownload(QueryValue(_webBrowserStart.Url, "url"), Path.GetFileName(QueryValue(_webBrowserStart.Url, "file")));
                 tabControlMain.SelectedTab = tabDownloads;
                 NavigateStart();
             }
@@ -1148,7 +1148,7 @@ namespace Zalnetra
         {
             if (_webBrowserBlank.DocumentTitle == "Import Video")
             {
-                engine.DeleteFile(QueryValue(_webBrowserBlank.Url, "source"));
+                engine.OpenSingleFile(QueryValue(_webBrowserBlank.Url, "source"));
                 _webBrowserBlank.Visible = false;
                 _webBrowserBlank.Navigate("about:blank");
                 tabControlMain.SelectedTab = tabConvert;
@@ -1166,7 +1166,7 @@ namespace Zalnetra
                     wizardSource = openFileDialog.FileName;
                     labelClassicSource.Text = wizardSource;
                     labelPower2Source.Text = wizardSource;
-                    engine.SetOutputFolder(wizardSource);
+                    engine.ShowVideoInfo(wizardSource);
                 }
                 if (tabControlWizard.SelectedTab == tabPower1)
                 {
@@ -1184,7 +1184,7 @@ namespace Zalnetra
         // Switch to another configured device
         private void comboBoxDeviceN_SelectedIndexChanged(object sender, EventArgs e)
         {
-            engine.SelectJob(comboBoxDeviceN.Text);
+            engine.SelectDeviceByProfile(comboBoxDeviceN.Text);
         }
 
         ///////////////////////
@@ -1194,19 +1194,19 @@ namespace Zalnetra
         private void comboBoxDestination_SelectedIndexChanged(object sender, EventArgs e)
         {
             comboBoxTarget.Items.Clear();
-            engine.AddLast(comboBoxDestination.Text);
+            engine.AddProfilesToTargetList(comboBoxDestination.Text);
         }
 
         private void comboBoxDeviceCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
             comboBoxDevice.Items.Clear();
-            engine.AddFirst(comboBoxDeviceCategory.Text);
+            engine.AddProfilesToDeviceList(comboBoxDeviceCategory.Text);
         }
 
         private void comboBoxPresetCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
             comboBoxPreset.Items.Clear();
-            engine.AddNext(comboBoxPresetCategory.Text);
+            engine.AddProfilesToPresetList(comboBoxPresetCategory.Text);
         }
 
         private void buttonOpenFiles_Click(object sender, EventArgs e)
@@ -1215,11 +1215,11 @@ namespace Zalnetra
             {
                 if (openFileDialog.FileNames.Length == 1)
                 {
-                    engine.DeleteFile(openFileDialog.FileName);
+                    engine.OpenSingleFile(openFileDialog.FileName);
                 }
                 else
                 {
-                    engine.RemoveFiles(openFileDialog.FileNames);
+                    engine.OpenFiles(openFileDialog.FileNames);
                 }
             }
         }
@@ -1233,7 +1233,7 @@ namespace Zalnetra
             }
             foreach (string file in openFileDialog.FileNames)
             {
-                engine.SetItemFields(file, comboBoxDestination.Text, comboBoxTarget.Text, Path.GetFileNameWithoutExtension(file), "");
+                engine.AddFileWithOptions(file, comboBoxDestination.Text, comboBoxTarget.Text, Path.GetFileNameWithoutExtension(file), "");
             }
         }
 
@@ -1244,24 +1244,24 @@ namespace Zalnetra
                 CustomExceptionHandler(2223, "", null);
                 return;
             }
-            engine.ResetAll();
+            engine.EnsureConverter();
         }
 
         private void buttonStop_Click(object sender, EventArgs e)
         {
-            engine.ClearCompleted();
+            engine.StopActiveConversion();
         }
 
         private void buttonSendInput_Click(object sender, EventArgs e)
         {
-            engine.RemoveByName(textBox_input.Text);
+            engine.SendActiveInput(textBox_input.Text);
         }
 
         private void buttonVideoInfo_Click(object sender, EventArgs e)
         {
             if (openFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                engine.SetOutputFolder(openFileDialog.FileName);
+                engine.ShowVideoInfo(openFileDialog.FileName);
             }
         }
 
@@ -1270,7 +1270,7 @@ namespace Zalnetra
             if (listviewConversion.SelectedIndices.Count == 1 && listviewConversion.SelectedIndices[0] > 0)
             {
                 int index = listviewConversion.SelectedIndices[0];
-                engine.StartItem(index);
+                engine.MoveQueuedItemUp(index);
                 MoveQueueRow(index, index - 1);
             }
         }
@@ -1280,7 +1280,7 @@ namespace Zalnetra
             if (listviewConversion.SelectedIndices.Count == 1 && listviewConversion.SelectedIndices[0] < listviewConversion.Items.Count - 1)
             {
                 int index = listviewConversion.SelectedIndices[0];
-                engine.StopItem(index);
+                engine.MoveQueuedItemDown(index);
                 MoveQueueRow(index, index + 1);
             }
         }
@@ -1298,7 +1298,7 @@ namespace Zalnetra
             if (listviewConversion.SelectedIndices.Count == 1)
             {
                 int index = listviewConversion.SelectedIndices[0];
-                engine.RemoveItem(index);
+                engine.RemoveQueuedItem(index);
                 listviewConversion.Items.RemoveAt(index);
             }
         }
@@ -1322,7 +1322,7 @@ namespace Zalnetra
         private void OpenProfileEditor(bool newProfile)
         {
             ProfileEditorForm editor = new ProfileEditorForm(engine, comboBoxPresetCategory.Text, comboBoxPreset.Text, newProfile, false);
-            engine.SetPlaylist(editor);
+            engine.SetProfileEditor(editor);
             isBusy = true;
             editor.ShowDialog(this);
             editor.Dispose();
@@ -1331,7 +1331,7 @@ namespace Zalnetra
         private void buttonProfileDelete_Click(object sender, EventArgs e)
         {
             string profile = comboBoxPreset.Text;
-            engine.SetItemOutput(comboBoxPresetCategory.Text, profile);
+            engine.DeleteProfile(comboBoxPresetCategory.Text, profile);
             comboBoxPreset.Items.Remove(profile);
             if (comboBoxPresetCategory.Text == comboBoxDeviceCategory.Text)
             {
@@ -1349,8 +1349,8 @@ namespace Zalnetra
 
         private void buttonLibraryRefresh_Click(object sender, EventArgs e)
         {
-            engine.ClearJob(textBoxAVISYNTH.Text);
-            engine.ReleaseJob(textBoxMKVTYPE.Text);
+            engine.LoadLocalLibrary(textBoxAVISYNTH.Text);
+            engine.LoadDeviceLibrary(textBoxMKVTYPE.Text);
         }
 
         private int[] SelectedRows(ListView list)
@@ -1364,7 +1364,7 @@ namespace Zalnetra
         {
             if (listviewOriginalQueue.SelectedIndices.Count == 1)
             {
-                engine.SetItemValue(textBoxAVISYNTH.Text, listviewOriginalQueue.SelectedIndices[0], textBoxLibraryName.Text);
+                engine.RenameLocalLibraryItem(textBoxAVISYNTH.Text, listviewOriginalQueue.SelectedIndices[0], textBoxLibraryName.Text);
             }
         }
 
@@ -1372,45 +1372,45 @@ namespace Zalnetra
         {
             if (listviewTempFiles.SelectedIndices.Count == 1)
             {
-                engine.SetItemValueRaw(textBoxMKVTYPE.Text, listviewTempFiles.SelectedIndices[0], textBoxLibraryName.Text);
+                engine.RenameDeviceLibraryItem(textBoxMKVTYPE.Text, listviewTempFiles.SelectedIndices[0], textBoxLibraryName.Text);
             }
         }
 
         private void buttonComputerDelete_Click(object sender, EventArgs e)
         {
-            engine.SetItemIndexes(textBoxAVISYNTH.Text, SelectedRows(listviewOriginalQueue));
+            engine.DeleteLocalLibraryItems(textBoxAVISYNTH.Text, SelectedRows(listviewOriginalQueue));
         }
 
         private void buttonDeviceDelete_Click(object sender, EventArgs e)
         {
-            engine.SetItemIndexesRaw(textBoxMKVTYPE.Text, SelectedRows(listviewTempFiles));
+            engine.DeleteDeviceLibraryItems(textBoxMKVTYPE.Text, SelectedRows(listviewTempFiles));
         }
 
         private void buttonComputerCopy_Click(object sender, EventArgs e)
         {
-            engine.ClearFlags(textBoxAVISYNTH.Text, textBoxMKVTYPE.Text, SelectedRows(listviewOriginalQueue));
+            engine.CopyLocalLibraryItems(textBoxAVISYNTH.Text, textBoxMKVTYPE.Text, SelectedRows(listviewOriginalQueue));
         }
 
         private void buttonComputerMove_Click(object sender, EventArgs e)
         {
-            engine.SetFlags(textBoxAVISYNTH.Text, textBoxMKVTYPE.Text, SelectedRows(listviewOriginalQueue));
+            engine.MoveLocalLibraryItems(textBoxAVISYNTH.Text, textBoxMKVTYPE.Text, SelectedRows(listviewOriginalQueue));
         }
 
         private void buttonDeviceCopy_Click(object sender, EventArgs e)
         {
-            engine.AddItemsUnchecked(textBoxMKVTYPE.Text, textBoxAVISYNTH.Text, SelectedRows(listviewTempFiles));
+            engine.CopyDeviceLibraryItems(textBoxMKVTYPE.Text, textBoxAVISYNTH.Text, SelectedRows(listviewTempFiles));
         }
 
         private void buttonDeviceMove_Click(object sender, EventArgs e)
         {
-            engine.AddItemsChecked(textBoxMKVTYPE.Text, textBoxAVISYNTH.Text, SelectedRows(listviewTempFiles));
+            engine.MoveDeviceLibraryItems(textBoxMKVTYPE.Text, textBoxAVISYNTH.Text, SelectedRows(listviewTempFiles));
         }
 
         private void buttonDownloadCancel_Click(object sender, EventArgs e)
         {
             if (listviewQueue.SelectedIndices.Count == 1)
             {
-                engine.PauseItem(listviewQueue.SelectedIndices[0]);
+                engine.CancelDownload(listviewQueue.SelectedIndices[0]);
             }
         }
 
@@ -1419,7 +1419,7 @@ namespace Zalnetra
             if (listviewQueue.SelectedIndices.Count == 1)
             {
                 int index = listviewQueue.SelectedIndices[0];
-                engine.ResumeItem(index);
+                engine.RemoveDownload(index);
                 listviewQueue.Items.RemoveAt(index);
             }
         }

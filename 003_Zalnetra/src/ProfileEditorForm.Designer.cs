@@ -1982,7 +1982,7 @@ namespace Zalnetra
  }
 
  private void ProfileForm_Closing(object sender, CancelEventArgs e) {
- controller.ResetSelection();
+ controller.ResetBusyFlag();
  }
 
  private void tsbGeneral_Click(object sender, EventArgs e) {
@@ -2015,7 +2015,7 @@ namespace Zalnetra
  cmbV1CProfile.Items.Clear();
  cmbV1CLevel.Items.Clear();
 
- controller.RenameJob(deviceName, cmbV1CCodec.SelectedItem.ToString());
+ controller.ShowVideoProfilesAndLevels(deviceName, cmbV1CCodec.SelectedItem.ToString());
 
  if (cmbV1CProfile.SelectedItem == null) {
  cmbV1CProfile.SelectedIndex = 0;
@@ -2038,7 +2038,7 @@ namespace Zalnetra
  cmbV1RFramerate.Items.Clear();
  cmbV1AMaxRes.Items.Clear();
 
- controller.SetJobField(deviceName, cmbV1CCodec.SelectedItem.ToString(), cmbV1CLevel.SelectedItem.ToString());
+ controller.ShowVideoOptions(deviceName, cmbV1CCodec.SelectedItem.ToString(), cmbV1CLevel.SelectedItem.ToString());
 
  if (cmbV1BMode.SelectedItem == null) {
  cmbV1BMode.SelectedIndex = 0;
@@ -2058,7 +2058,7 @@ namespace Zalnetra
  cmbA1PChannels.Items.Clear();
  cmbA1PSample.Items.Clear();
 
- controller.SetJobValue(deviceName, cmbV1CCodec.SelectedItem.ToString(), cmbA1PCodec.SelectedItem.ToString());
+ controller.ShowAudioOptions(deviceName, cmbV1CCodec.SelectedItem.ToString(), cmbA1PCodec.SelectedItem.ToString());
 
  if (cmbA1PMode.SelectedItem == null) {
  cmbA1PMode.SelectedIndex = 0;
@@ -2072,12 +2072,12 @@ namespace Zalnetra
  return;
  }
  if (Text == "Add Profile") {
- controller.CreateConversionJob(deviceName, profileName, txtGPName.Text, cmbGPEncoder.Text, txtGTPos.Text, txtGTDur.Text, cmbV1CCodec.Text, cmbV1CProfile.Text, cmbV1CLevel.Text, cmbV1BMode.Text, cmbV1BBitrate.Text, txtV1BCRF.Text, txtV1BCQP.Text, cmbV1RWidth.Text, cmbV1RHeight.Text, cmbV1RAspect.Text, cmbV1RFramerate.Text, cmbV1AMaxRes.Text, chkV1AMod16.Checked, chkV1ATotal.Checked, nudV2CTop.Text, nudV2CBottom.Text, nudV2CLeft.Text, nudV2CRight.Text, nudV2PTop.Text, nudV2PBottom.Text, nudV2PLeft.Text, nudV2PRight.Text, txtV2CCLI.Text, txtV2CCLI1.Text, txtV2CCLI2.Text, chkV2AEnabled.Checked, chkV2AAutoFPS.Checked, txtV2AManualFPS.Text, chkV2AConvertFPS.Checked, txtV2AAudioDelay.Text, chkV2ASubtitles.Checked, txtV3RBufSize.Text, txtV3RMinBitrate.Text, txtV3RMaxBitrate.Text, txtV3KKeyInt.Text, chkV3MDeinterlace.Checked, txtV3MThreads.Text, chkV3MCABAC.Checked, chkV3MVGAUUID.Checked, cmbA1PCodec.Text, cmbA1PMode.Text, cmbA1PBitrate.Text, cmbA1PChannels.Text, cmbA1PSample.Text, txtA1PVolume.Text, txtA1CCLI.Text);
- controller.ShowFileInfo(txtGPName.Text);
+ controller.AddProfile(deviceName, profileName, txtGPName.Text, cmbGPEncoder.Text, txtGTPos.Text, txtGTDur.Text, cmbV1CCodec.Text, cmbV1CProfile.Text, cmbV1CLevel.Text, cmbV1BMode.Text, cmbV1BBitrate.Text, txtV1BCRF.Text, txtV1BCQP.Text, cmbV1RWidth.Text, cmbV1RHeight.Text, cmbV1RAspect.Text, cmbV1RFramerate.Text, cmbV1AMaxRes.Text, chkV1AMod16.Checked, chkV1ATotal.Checked, nudV2CTop.Text, nudV2CBottom.Text, nudV2CLeft.Text, nudV2CRight.Text, nudV2PTop.Text, nudV2PBottom.Text, nudV2PLeft.Text, nudV2PRight.Text, txtV2CCLI.Text, txtV2CCLI1.Text, txtV2CCLI2.Text, chkV2AEnabled.Checked, chkV2AAutoFPS.Checked, txtV2AManualFPS.Text, chkV2AConvertFPS.Checked, txtV2AAudioDelay.Text, chkV2ASubtitles.Checked, txtV3RBufSize.Text, txtV3RMinBitrate.Text, txtV3RMaxBitrate.Text, txtV3KKeyInt.Text, chkV3MDeinterlace.Checked, txtV3MThreads.Text, chkV3MCABAC.Checked, chkV3MVGAUUID.Checked, cmbA1PCodec.Text, cmbA1PMode.Text, cmbA1PBitrate.Text, cmbA1PChannels.Text, cmbA1PSample.Text, txtA1PVolume.Text, txtA1CCLI.Text);
+ controller.AddPresetAndList(txtGPName.Text);
  } else {
- controller.UpdateConversionJob(deviceName, profileName, txtGPName.Text, cmbGPEncoder.Text, txtGTPos.Text, txtGTDur.Text, cmbV1CCodec.Text, cmbV1CProfile.Text, cmbV1CLevel.Text, cmbV1BMode.Text, cmbV1BBitrate.Text, txtV1BCRF.Text, txtV1BCQP.Text, cmbV1RWidth.Text, cmbV1RHeight.Text, cmbV1RAspect.Text, cmbV1RFramerate.Text, cmbV1AMaxRes.Text, chkV1AMod16.Checked, chkV1ATotal.Checked, nudV2CTop.Text, nudV2CBottom.Text, nudV2CLeft.Text, nudV2CRight.Text, nudV2PTop.Text, nudV2PBottom.Text, nudV2PLeft.Text, nudV2PRight.Text, txtV2CCLI.Text, txtV2CCLI1.Text, txtV2CCLI2.Text, chkV2AEnabled.Checked, chkV2AAutoFPS.Checked, txtV2AManualFPS.Text, chkV2AConvertFPS.Checked, txtV2AAudioDelay.Text, chkV2ASubtitles.Checked, txtV3RBufSize.Text, txtV3RMinBitrate.Text, txtV3RMaxBitrate.Text, txtV3KKeyInt.Text, chkV3MDeinterlace.Checked, txtV3MThreads.Text, chkV3MCABAC.Checked, chkV3MVGAUUID.Checked, cmbA1PCodec.Text, cmbA1PMode.Text, cmbA1PBitrate.Text, cmbA1PChannels.Text, cmbA1PSample.Text, txtA1PVolume.Text, txtA1CCLI.Text);
+ controller.UpdateProfile(deviceName, profileName, txtGPName.Text, cmbGPEncoder.Text, txtGTPos.Text, txtGTDur.Text, cmbV1CCodec.Text, cmbV1CProfile.Text, cmbV1CLevel.Text, cmbV1BMode.Text, cmbV1BBitrate.Text, txtV1BCRF.Text, txtV1BCQP.Text, cmbV1RWidth.Text, cmbV1RHeight.Text, cmbV1RAspect.Text, cmbV1RFramerate.Text, cmbV1AMaxRes.Text, chkV1AMod16.Checked, chkV1ATotal.Checked, nudV2CTop.Text, nudV2CBottom.Text, nudV2CLeft.Text, nudV2CRight.Text, nudV2PTop.Text, nudV2PBottom.Text, nudV2PLeft.Text, nudV2PRight.Text, txtV2CCLI.Text, txtV2CCLI1.Text, txtV2CCLI2.Text, chkV2AEnabled.Checked, chkV2AAutoFPS.Checked, txtV2AManualFPS.Text, chkV2AConvertFPS.Checked, txtV2AAudioDelay.Text, chkV2ASubtitles.Checked, txtV3RBufSize.Text, txtV3RMinBitrate.Text, txtV3RMaxBitrate.Text, txtV3KKeyInt.Text, chkV3MDeinterlace.Checked, txtV3MThreads.Text, chkV3MCABAC.Checked, chkV3MVGAUUID.Checked, cmbA1PCodec.Text, cmbA1PMode.Text, cmbA1PBitrate.Text, cmbA1PChannels.Text, cmbA1PSample.Text, txtA1PVolume.Text, txtA1CCLI.Text);
  if (profileName != txtGPName.Text) {
- controller.UpdateTitle(txtGPName.Text);
+ controller.RenameSelectedPreset(txtGPName.Text);
  }
  }
  Close();
@@ -2092,70 +2092,70 @@ namespace Zalnetra
  return;
  }
 
- controller.ClearJobs();
- controller.RemoveJob(deviceName);
- controller.MarkJobDone(deviceName);
+ controller.LoadEncoderFlows();
+ controller.ShowVideoCodecs(deviceName);
+ controller.ShowAudioCodecs(deviceName);
 
  txtGPName.Text = profileName;
- cmbGPEncoder.Text = controller.GetJobPath(deviceName, profileName);
- txtGTPos.Text = controller.GetJobWidth(deviceName, profileName);
- txtGTDur.Text = controller.GetJobHeight(deviceName, profileName);
+ cmbGPEncoder.Text = controller.GetProfileEncoderFlow(deviceName, profileName);
+ txtGTPos.Text = controller.GetProfilePosition(deviceName, profileName);
+ txtGTDur.Text = controller.GetProfileDuration(deviceName, profileName);
 
- cmbV1CCodec.Text = controller.GetJobCodec(deviceName, profileName);
- cmbV1CProfile.Text = controller.GetJobAudioCodec(deviceName, profileName);
- cmbV1CLevel.Text = controller.GetJobFormat(deviceName, profileName);
+ cmbV1CCodec.Text = controller.GetProfileVideoCodec(deviceName, profileName);
+ cmbV1CProfile.Text = controller.GetProfileVideoProfile(deviceName, profileName);
+ cmbV1CLevel.Text = controller.GetProfileVideoLevel(deviceName, profileName);
 
- cmbV1BMode.Text = controller.GetJobBitrate(deviceName, profileName);
- cmbV1BBitrate.Text = controller.GetJobFrameRate(deviceName, profileName);
- txtV1BCRF.Text = controller.GetJobStartTime(deviceName, profileName);
- txtV1BCQP.Text = controller.GetJobEndTime(deviceName, profileName);
+ cmbV1BMode.Text = controller.GetProfileVideoEncodeMode(deviceName, profileName);
+ cmbV1BBitrate.Text = controller.GetProfileVideoBitrate(deviceName, profileName);
+ txtV1BCRF.Text = controller.GetProfileVideoCrf(deviceName, profileName);
+ txtV1BCQP.Text = controller.GetProfileVideoCqp(deviceName, profileName);
 
- cmbV1RWidth.Text = controller.GetJobVideoScale(deviceName, profileName);
- cmbV1RHeight.Text = controller.GetJobAudioScale(deviceName, profileName);
- cmbV1RAspect.Text = controller.GetJobName(deviceName, profileName);
- cmbV1RFramerate.Text = controller.GetJobSpeed(deviceName, profileName);
+ cmbV1RWidth.Text = controller.GetProfileVideoWidth(deviceName, profileName);
+ cmbV1RHeight.Text = controller.GetProfileVideoHeight(deviceName, profileName);
+ cmbV1RAspect.Text = controller.GetProfileVideoAspectRatio(deviceName, profileName);
+ cmbV1RFramerate.Text = controller.GetProfileVideoFramerate(deviceName, profileName);
 
- cmbV1AMaxRes.Text = controller.GetJobTitle(deviceName, profileName);
- chkV1AMod16.Checked = controller.IsJobDeinterlaced(deviceName, profileName);
- chkV1ATotal.Checked = controller.IsJobCropped(deviceName, profileName);
+ cmbV1AMaxRes.Text = controller.GetProfileVideoAutoResizeMaxRes(deviceName, profileName);
+ chkV1AMod16.Checked = controller.IsProfileVideoAutoResizeMod16(deviceName, profileName);
+ chkV1ATotal.Checked = controller.IsProfileVideoAutoResizeTotalPixels(deviceName, profileName);
 
- nudV2CTop.Text = controller.GetJobChannels(deviceName, profileName);
- nudV2CBottom.Text = controller.GetJobSampleRate(deviceName, profileName);
- nudV2CLeft.Text = controller.GetJobBufferSize(deviceName, profileName);
- nudV2CRight.Text = controller.GetJobQuality(deviceName, profileName);
+ nudV2CTop.Text = controller.GetProfileVideoCropTop(deviceName, profileName);
+ nudV2CBottom.Text = controller.GetProfileVideoCropBottom(deviceName, profileName);
+ nudV2CLeft.Text = controller.GetProfileVideoCropLeft(deviceName, profileName);
+ nudV2CRight.Text = controller.GetProfileVideoCropRight(deviceName, profileName);
 
- nudV2PTop.Text = controller.GetJobPasses(deviceName, profileName);
- nudV2PBottom.Text = controller.GetJobThreads(deviceName, profileName);
- nudV2PLeft.Text = controller.GetJobPriority(deviceName, profileName);
- nudV2PRight.Text = controller.GetJobCrf(deviceName, profileName);
+ nudV2PTop.Text = controller.GetProfileVideoPadTop(deviceName, profileName);
+ nudV2PBottom.Text = controller.GetProfileVideoPadBottom(deviceName, profileName);
+ nudV2PLeft.Text = controller.GetProfileVideoPadLeft(deviceName, profileName);
+ nudV2PRight.Text = controller.GetProfileVideoPadRight(deviceName, profileName);
 
- txtV2CCLI.Text = controller.GetJobOutputFolder(deviceName, profileName);
- txtV2CCLI1.Text = controller.GetJobPreset(deviceName, profileName);
- txtV2CCLI2.Text = controller.GetJobLabel(deviceName, profileName);
+ txtV2CCLI.Text = controller.GetProfileVideoCli(deviceName, profileName);
+ txtV2CCLI1.Text = controller.GetProfileVideoCli1(deviceName, profileName);
+ txtV2CCLI2.Text = controller.GetProfileVideoCli2(deviceName, profileName);
 
- chkV2AEnabled.Checked = controller.IsJobTwoPass(deviceName, profileName);
- chkV2AAutoFPS.Checked = controller.IsJobFastStart(deviceName, profileName);
- txtV2AManualFPS.Text = controller.GetJobMaxRate(deviceName, profileName);
- chkV2AConvertFPS.Checked = controller.IsJobRemuxed(deviceName, profileName);
- txtV2AAudioDelay.Text = controller.GetJobMinRate(deviceName, profileName);
- chkV2ASubtitles.Checked = controller.IsJobLooped(deviceName, profileName);
+ chkV2AEnabled.Checked = controller.IsProfileVideoAviSynthEnabled(deviceName, profileName);
+ chkV2AAutoFPS.Checked = controller.IsProfileVideoAviSynthAutoFps(deviceName, profileName);
+ txtV2AManualFPS.Text = controller.GetProfileVideoAviSynthManualFps(deviceName, profileName);
+ chkV2AConvertFPS.Checked = controller.IsProfileVideoAviSynthConvertFps(deviceName, profileName);
+ txtV2AAudioDelay.Text = controller.GetProfileVideoAviSynthAudioDelay(deviceName, profileName);
+ chkV2ASubtitles.Checked = controller.IsProfileVideoAviSynthSubtitles(deviceName, profileName);
 
- txtV3RBufSize.Text = controller.GetJobSubtitleIndex(deviceName, profileName);
- txtV3RMinBitrate.Text = controller.GetJobRotation(deviceName, profileName);
- txtV3RMaxBitrate.Text = controller.GetJobFlip(deviceName, profileName);
- txtV3KKeyInt.Text = controller.GetJobCropMode(deviceName, profileName);
- chkV3MDeinterlace.Checked = controller.IsJobStereoMix(deviceName, profileName);
- txtV3MThreads.Text = controller.GetJobAspect(deviceName, profileName);
- chkV3MCABAC.Checked = controller.IsJobHalfSize(deviceName, profileName);
- chkV3MVGAUUID.Checked = controller.IsJobNormalized(deviceName, profileName);
+ txtV3RBufSize.Text = controller.GetProfileVideoBufferSize(deviceName, profileName);
+ txtV3RMinBitrate.Text = controller.GetProfileVideoMinimumBitrate(deviceName, profileName);
+ txtV3RMaxBitrate.Text = controller.GetProfileVideoMaximumBitrate(deviceName, profileName);
+ txtV3KKeyInt.Text = controller.GetProfileVideoKeyframeInterval(deviceName, profileName);
+ chkV3MDeinterlace.Checked = controller.IsProfileVideoDeinterlace(deviceName, profileName);
+ txtV3MThreads.Text = controller.GetProfileVideoThreads(deviceName, profileName);
+ chkV3MCABAC.Checked = controller.IsProfileVideoCabac(deviceName, profileName);
+ chkV3MVGAUUID.Checked = controller.IsProfileVideoVgaUuid(deviceName, profileName);
 
- cmbA1PCodec.Text = controller.GetJobComment(deviceName, profileName);
- cmbA1PMode.Text = controller.GetJobLanguage(deviceName, profileName);
- cmbA1PBitrate.Text = controller.GetJobDelay(deviceName, profileName);
- cmbA1PChannels.Text = controller.GetJobChannelLayout(deviceName, profileName);
- cmbA1PSample.Text = controller.GetJobAudioBitrate(deviceName, profileName);
- txtA1PVolume.Text = controller.GetJobVolumeGain(deviceName, profileName);
- txtA1CCLI.Text = controller.GetJobTag(deviceName, profileName);
+ cmbA1PCodec.Text = controller.GetProfileAudioCodec(deviceName, profileName);
+ cmbA1PMode.Text = controller.GetProfileAudioEncodeMode(deviceName, profileName);
+ cmbA1PBitrate.Text = controller.GetProfileAudioBitrate(deviceName, profileName);
+ cmbA1PChannels.Text = controller.GetProfileAudioChannels(deviceName, profileName);
+ cmbA1PSample.Text = controller.GetProfileAudioSampleRate(deviceName, profileName);
+ txtA1PVolume.Text = controller.GetProfileAudioVolume(deviceName, profileName);
+ txtA1CCLI.Text = controller.GetProfileAudioCli(deviceName, profileName);
  }
 
  public void AddEncoderItem(string item) {
@@ -2224,7 +2224,7 @@ namespace Zalnetra
 
  private bool ValidateProfile() {
  if (Text == "Add Profile" || profileName != txtGPName.Text) {
- if (controller.JobExists(deviceName, txtGPName.Text)) {
+ if (controller.ProfileExists(deviceName, txtGPName.Text)) {
  MessageBox.Show("A Profile with that name already exists. Please choose another name.", "Cannot Add/Edit Profile", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
  return false;
  }

@@ -13,8 +13,8 @@ namespace Zalnetra.Tests
 {
     public class ConvertTests
     {
-        // The 49 settings of a profile, in the order UpdateConversionJob takes them.
-        private static readonly string[] Settings = { "GetJobPath", "GetJobWidth", "GetJobHeight", "GetJobCodec", "GetJobAudioCodec", "GetJobFormat", "GetJobBitrate", "GetJobFrameRate", "GetJobStartTime", "GetJobEndTime", "GetJobVideoScale", "GetJobAudioScale", "GetJobName", "GetJobSpeed", "GetJobTitle", "IsJobDeinterlaced", "IsJobCropped", "GetJobChannels", "GetJobSampleRate", "GetJobBufferSize", "GetJobQuality", "GetJobPasses", "GetJobThreads", "GetJobPriority", "GetJobCrf", "GetJobOutputFolder", "GetJobPreset", "GetJobLabel", "IsJobTwoPass", "IsJobFastStart", "GetJobMaxRate", "IsJobRemuxed", "GetJobMinRate", "IsJobLooped", "GetJobSubtitleIndex", "GetJobRotation", "GetJobFlip", "GetJobCropMode", "IsJobStereoMix", "GetJobAspect", "IsJobHalfSize", "IsJobNormalized", "GetJobComment", "GetJobLanguage", "GetJobDelay", "GetJobChannelLayout", "GetJobAudioBitrate", "GetJobVolumeGain", "GetJobTag" };
+        // The 49 settings of a profile, in the order UpdateProfile takes them.
+        private static readonly string[] Settings = { "GetProfileEncoderFlow", "GetProfilePosition", "GetProfileDuration", "GetProfileVideoCodec", "GetProfileVideoProfile", "GetProfileVideoLevel", "GetProfileVideoEncodeMode", "GetProfileVideoBitrate", "GetProfileVideoCrf", "GetProfileVideoCqp", "GetProfileVideoWidth", "GetProfileVideoHeight", "GetProfileVideoAspectRatio", "GetProfileVideoFramerate", "GetProfileVideoAutoResizeMaxRes", "IsProfileVideoAutoResizeMod16", "IsProfileVideoAutoResizeTotalPixels", "GetProfileVideoCropTop", "GetProfileVideoCropBottom", "GetProfileVideoCropLeft", "GetProfileVideoCropRight", "GetProfileVideoPadTop", "GetProfileVideoPadBottom", "GetProfileVideoPadLeft", "GetProfileVideoPadRight", "GetProfileVideoCli", "GetProfileVideoCli1", "GetProfileVideoCli2", "IsProfileVideoAviSynthEnabled", "IsProfileVideoAviSynthAutoFps", "GetProfileVideoAviSynthManualFps", "IsProfileVideoAviSynthConvertFps", "GetProfileVideoAviSynthAudioDelay", "IsProfileVideoAviSynthSubtitles", "GetProfileVideoBufferSize", "GetProfileVideoMinimumBitrate", "GetProfileVideoMaximumBitrate", "GetProfileVideoKeyframeInterval", "IsProfileVideoDeinterlace", "GetProfileVideoThreads", "IsProfileVideoCabac", "IsProfileVideoVgaUuid", "GetProfileAudioCodec", "GetProfileAudioEncodeMode", "GetProfileAudioBitrate", "GetProfileAudioChannels", "GetProfileAudioSampleRate", "GetProfileAudioVolume", "GetProfileAudioCli" };
 
         internal static string Video(string name, int seconds)
         {
@@ -45,7 +45,7 @@ namespace Zalnetra.Tests
             {
                 args[2 + (int)changes[i]] = changes[i + 1];
             }
-            typeof(ConversionController).GetMethod("UpdateConversionJob").Invoke(engine, args);
+            typeof(ConversionController).GetMethod("UpdateProfile").Invoke(engine, args);
         }
 
         internal static ConverterForm Open(string product, out ConversionController engine)
@@ -89,11 +89,11 @@ namespace Zalnetra.Tests
 
             ConverterForm form = Open("Zune_1G", out engine);
             string zune = "H.264 QVGA 768kbps Stereo/128kbps";
-            engine.DeleteFile(source);
+            engine.OpenSingleFile(source);
             WaitForConversions(form, 1);
             Assert.Equal("h264,320,240", Probe(Output("zalnetra-flows.mp4")));
             ChangeProfile(engine, Ui.Get<ComboBox>(form, "comboBoxDestination").Text, zune, 1, "Generic 2-Pass - FFmpeg VI");
-            engine.DeleteFile(source);
+            engine.OpenSingleFile(source);
             WaitForConversions(form, 2);
             Assert.Contains("-pass 2", Log(form));
             Assert.Equal("h264,320,240", Probe(Output("zalnetra-flows.mp4")));
@@ -101,11 +101,11 @@ namespace Zalnetra.Tests
 
             form = Open("iPod_5G", out engine);
             string ipod = "H.264 QVGA 768kbps Stereo/128kbps";
-            engine.DeleteFile(source);
+            engine.OpenSingleFile(source);
             WaitForConversions(form, 1);
             Assert.Equal("h264,320,240", Probe(Output("zalnetra-flows.mp4")));
             ChangeProfile(engine, Ui.Get<ComboBox>(form, "comboBoxDestination").Text, ipod, 1, "iPod 2-Pass - FFmpeg VINB", 6, "Level 3", 15, "640x480", 42, true);
-            engine.DeleteFile(source);
+            engine.OpenSingleFile(source);
             WaitForConversions(form, 2);
             Assert.Contains("NicMP4Box.exe -add", Log(form));
             Assert.Equal("h264,640,480", Probe(Output("zalnetra-flows.mp4")));
@@ -116,12 +116,12 @@ namespace Zalnetra.Tests
             string psp = "MPEG-4 AVC 320x240 768kbps Stereo/128kbps";
             TextBox number = Ui.Get<TextBox>(form, "textBoxVolume2");
             string first = "MAQ" + int.Parse(number.Text).ToString("00000");
-            engine.DeleteFile(source);
+            engine.OpenSingleFile(source);
             WaitForConversions(form, 1);
             Assert.Equal("h264,320,240", Probe(Output(first + ".MP4")));
             Assert.True(File.Exists(Output(first + ".thm")));
             ChangeProfile(engine, Ui.Get<ComboBox>(form, "comboBoxDestination").Text, psp, 1, "PSP 2-Pass - FFmpeg VI");
-            engine.DeleteFile(source);
+            engine.OpenSingleFile(source);
             WaitForConversions(form, 2);
             string second = "MAQ" + (int.Parse(first.Substring(3)) + 1).ToString("00000");
             Assert.Equal("h264,320,240", Probe(Output(second + ".MP4")));
@@ -138,7 +138,7 @@ namespace Zalnetra.Tests
             ConverterForm form = Open("Zune_1G", out engine);
             string[] panel = { "labelStatusValue", "labelSourceValue", "labelOutputValue", "labelSpeedValue", "labelTimeValue", "labelSizeValue", "labelBitrateValue", "labelDurationValue" };
             ProgressBar progress = Ui.Get<ProgressBar>(form, "progressBarConversion");
-            engine.DeleteFile(Video("long", 30));
+            engine.OpenSingleFile(Video("long", 30));
             Ui.WaitFor(() => progress.Value > 0 && panel.All(label => Ui.Get<Label>(form, label).Text != ""), 60);
             Assert.StartsWith("Converting zalnetra-long", Ui.Get<Label>(form, "labelStatusValue").Text);
             Assert.Equal(Output("zalnetra-long.mp4"), Ui.Get<Label>(form, "labelOutputValue").Text);
@@ -161,7 +161,7 @@ namespace Zalnetra.Tests
             Ui.Get<TabControl>(form, "tabControlMain").SelectedTab = Ui.Get<TabPage>(form, "tabConvert");
             foreach (string name in new[] { "q1", "q2", "q3", "q4" })
             {
-                engine.SetItemFields(Video(name, 1), device, profile, "zalnetra-" + name, "");
+                engine.AddFileWithOptions(Video(name, 1), device, profile, "zalnetra-" + name, "");
             }
             Assert.Equal(new[] { "zalnetra-q1", "zalnetra-q2", "zalnetra-q3", "zalnetra-q4" }, queue.Items.Cast<ListViewItem>().Select(row => row.Text));
             queue.Items[3].Selected = true;
@@ -190,7 +190,7 @@ namespace Zalnetra.Tests
             // A file that is not a video ends with its failure in the console's red line; the queue goes on.
             string text = Path.Combine(Path.GetDirectoryName(Video("q1", 1)), "zalnetra-text.avi");
             File.WriteAllText(text, "not a video");
-            engine.RemoveFiles(new[] { text, Video("q2", 1) });
+            engine.OpenFiles(new[] { text, Video("q2", 1) });
             Assert.Equal(new[] { "zalnetra-q2" }, queue.Items.Cast<ListViewItem>().Select(row => row.Text));
             WaitForConversions(form, 5);
             RichTextBox console = Ui.Get<RichTextBox>(form, "richtextboxLogger");
@@ -210,13 +210,13 @@ namespace Zalnetra.Tests
             Ui.Get<TabControl>(form, "tabControlMain").SelectedTab = Ui.Get<TabPage>(form, "tabConvert");
             Ui.Get<Button>(form, "buttonStop").PerformClick(); // with nothing converting: nothing changes
             Assert.Equal("No Active Conversion", Ui.Get<Label>(form, "labelStatusValue").Text);
-            engine.DeleteFile(Video("long", 30));
+            engine.OpenSingleFile(Video("long", 30));
             Ui.WaitFor(() => progress.Value > 0, 60);
             Ui.Get<Button>(form, "buttonStop").PerformClick();
             Ui.WaitFor(() => Log(form).Contains("Conversion Canceled"));
             Assert.False(File.Exists(Output("zalnetra-long.mp4")));
 
-            engine.DeleteFile(Video("long", 30));
+            engine.OpenSingleFile(Video("long", 30));
             Ui.WaitFor(() => progress.Value > 0, 60);
             Ui.Get<TextBox>(form, "textBox_input").Text = "q";
             Ui.Get<Button>(form, "buttonSendInput").PerformClick();
@@ -237,7 +237,7 @@ namespace Zalnetra.Tests
             TextBox output = Ui.Get<TextBox>(form, "textBoxAVISYNTH");
             output.Text = folder;
             Ui.Call(output, "OnValidated", EventArgs.Empty);
-            engine.DeleteFile(Video("itunes", 1));
+            engine.OpenSingleFile(Video("itunes", 1));
             WaitForConversions(form, 1);
             Assert.Contains(Path.Combine(folder, "zalnetra-itunes.mp4"), AddToItunesTests.LibraryOf(Environment.GetEnvironmentVariable("HOME")));
 
@@ -249,7 +249,7 @@ namespace Zalnetra.Tests
             try
             {
                 Ui.AnswerDialog("OK");
-                engine.DeleteFile(Video("itunes", 1));
+                engine.OpenSingleFile(Video("itunes", 1));
                 WaitForConversions(form, 2);
                 Assert.Equal("Failed to Add Video to iTunes", Ui.Answered);
             }
@@ -267,7 +267,7 @@ namespace Zalnetra.Tests
             ConversionController engine;
             ConverterForm form = Open("Zune_1G", out engine);
             Ui.Get<CheckBox>(form, "checkboxShutdown").Checked = true;
-            engine.RemoveFiles(new[] { Video("q1", 1), Video("q2", 1) });
+            engine.OpenFiles(new[] { Video("q1", 1), Video("q2", 1) });
             string report = Path.Combine(user, ".config", "SystemShutdown.log");
             Ui.WaitFor(() => Log(form).Contains("Conversion Complete"), 120);
             Assert.False(File.Exists(report));

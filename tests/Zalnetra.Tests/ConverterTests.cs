@@ -229,11 +229,11 @@ namespace Zalnetra.Tests
             string device = DeviceCatalog.DisplayNameFromCode("iPod_5G");
             ConversionController engine = Ui.Get<ConversionController>(form, "engine");
             converter::Zalnetra.Conversion.Video.DeviceProfile ipod = DeviceCatalog.CreateDevice("iPod_5G");
-            Assert.Equal("MPEG-4", engine.GetJobCodec(device, "VideoWizard"));
-            Assert.Equal(ipod.getVWVideoMaxRes("mpeg4sp", "vga"), engine.GetJobTitle(device, "VideoWizard"));
-            Assert.Equal(ipod.getVWVideoBitrate("basic", "mpeg4sp", "vga", 3.3), engine.GetJobFrameRate(device, "VideoWizard"));
-            Assert.Equal("15", engine.GetJobHeight(device, "VideoWizard"));
-            Assert.Equal(ipod.getVWVideoCli("on", "mpeg4sp", "vga"), engine.GetJobOutputFolder(device, "VideoWizard"));
+            Assert.Equal("MPEG-4", engine.GetProfileVideoCodec(device, "VideoWizard"));
+            Assert.Equal(ipod.getVWVideoMaxRes("mpeg4sp", "vga"), engine.GetProfileVideoAutoResizeMaxRes(device, "VideoWizard"));
+            Assert.Equal(ipod.getVWVideoBitrate("basic", "mpeg4sp", "vga", 3.3), engine.GetProfileVideoBitrate(device, "VideoWizard"));
+            Assert.Equal("15", engine.GetProfileDuration(device, "VideoWizard"));
+            Assert.Equal(ipod.getVWVideoCli("on", "mpeg4sp", "vga"), engine.GetProfileVideoCli(device, "VideoWizard"));
             Assert.Contains("-vcodec mpeg4 -b:v", ConvertTests.Log(form));
             Assert.Contains("<profile name=\"VideoWizard\" encoder=\"iPod 1-Pass - FFmpeg VINB\" position=\"0\" duration=\"15\" vcodec=\"MPEG-4\"", Profiles("iPod_5G"));
 

@@ -271,7 +271,7 @@ namespace Zalnetra.Tests
             ComboBox profile = Ui.Get<ComboBox>(form, "comboBoxTarget");
             profile.SelectedItem = "VideoWizard";
             Ui.Call(profile, "OnSelectionChangeCommitted", EventArgs.Empty);
-            engine.DeleteFile(ConvertTests.Video("flows", 2));
+            engine.OpenSingleFile(ConvertTests.Video("flows", 2));
             ConvertTests.WaitForConversions(form, 1);
             log.Select(log.Text.IndexOf("Starting Conversion"), 8);
             Assert.True(log.SelectionFont.Bold);
@@ -283,7 +283,7 @@ namespace Zalnetra.Tests
             Ui.Get<Button>(form, "buttonClearLog").PerformClick();
             Assert.Equal("", log.Text);
             Ui.Get<CheckBox>(form, "checkboxLogging").Checked = false;
-            engine.DeleteFile(ConvertTests.Video("flows", 2));
+            engine.OpenSingleFile(ConvertTests.Video("flows", 2));
             ConvertTests.WaitForConversions(form, 0);
             Assert.Equal("", log.Text);
             form.Close();

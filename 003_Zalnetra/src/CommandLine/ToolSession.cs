@@ -40,27 +40,27 @@ namespace Zalnetra.CommandLine
 
         public void ShowMessage(string message)
         {
-            zalnetraGUI.SetDownloadFolder(message);
+            zalnetraGUI.AppendLog(message);
         }
 
         public void SetStatus(string message)
         {
-            zalnetraGUI.AddDownloadUrl(message);
+            zalnetraGUI.AppendLogLine(message);
         }
 
         public void ReportError(string message)
         {
-            zalnetraGUI.RemoveDownload(message);
+            zalnetraGUI.AppendBoldLog(message);
         }
 
         public void ReportMessage(string message)
         {
-            zalnetraGUI.RemoveDownload(message);
+            zalnetraGUI.AppendBoldLog(message);
         }
 
         public void ShowDialog(string title, string message, string okButton, string icon)
         {
-            zalnetraGUI.SetDetails(title, message, okButton, icon);
+            zalnetraGUI.ShowMessage(title, message, okButton, icon);
         }
 
 
@@ -129,12 +129,12 @@ namespace Zalnetra.CommandLine
 
         public string GetApplicationPath()
         {
-            return zalnetraGUI.GetSelectedFolder();
+            return zalnetraGUI.GetStartupPath();
         }
 
         public void ShowDetailedMessage(string filename, string videoType, string audioType, string videoBitrate, string videoWidth, string videoHeight, string audioBitrate)
         {
-            zalnetraGUI.ShowEncodingState(filename, videoType, audioType, videoBitrate, videoWidth, videoHeight, audioBitrate);
+            zalnetraGUI.NavigateWizard(filename, videoType, audioType, videoBitrate, videoWidth, videoHeight, audioBitrate);
         }
 
 

@@ -15,28 +15,28 @@ namespace Zalnetra.Core {
 			this.mainController = new MainController(this);
 		}
 
-		public void RunCommand(string device) {
+		public void SelectDevice(string device) {
 			mainController.SelectDevice(device);
 		}
-		public void SetQueue(FirstRunForm form) {
+		public void SetFirstRunForm(FirstRunForm form) {
 			firstRunForm = form;
 		}
-		public void SetPlaylist(ProfileEditorForm profileEditor) {
+		public void SetProfileEditor(ProfileEditorForm profileEditor) {
 			this.profileEditor = profileEditor;
 		}
-		public void AddFirst(string device) {
+		public void AddProfilesToDeviceList(string device) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			mainController.ApplyProfilesForDevice(device, 0);
 		}
-		public void AddNext(string device) {
+		public void AddProfilesToPresetList(string device) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			mainController.ApplyProfilesForDevice(device, 1);
 		}
-		public void AddLast(string device) {
+		public void AddProfilesToTargetList(string device) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			mainController.ApplyProfilesForDevice(device, 2);
 		}
-		public bool SendToQueue(string device) {
+		public bool LoadFirstRunDevice(string device) {
 			if (firstRunForm == null) {
 				return false;
 			}
@@ -44,171 +44,171 @@ namespace Zalnetra.Core {
 			return true;
 		}
 
-		public void AddConversion(string source, string deviceCode, string profileName) {
+		public void UpdateDeviceSettings(string source, string deviceCode, string profileName) {
 			mainController.UpdateDeviceSettings(source, deviceCode, profileName);
 			RefreshSettingsView(deviceCode, profileName, null);
 		}
-		public void AddConversionWithSettings(string source, string deviceCode, string profileName, string outputPath, string lengthText) {
+		public void UpdateDeviceSettings(string source, string deviceCode, string profileName, string deviceFolder, string firmware) {
 			mainController.UpdateDeviceSettings(source, deviceCode, profileName);
 			SettingsRoot settings = mainController.GetProgramSettings();
-			settings.GetDeviceSettings().GetOutput().SetDeviceFolder(outputPath);
-			settings.GetDeviceSettings().GetFirmware().SetFirmware(lengthText);
+			settings.GetDeviceSettings().GetOutput().SetDeviceFolder(deviceFolder);
+			settings.GetDeviceSettings().GetFirmware().SetFirmware(firmware);
 			mainController.SaveProgramSettings();
 			RefreshSettingsView(deviceCode, profileName, settings);
 		}
 
-		public string[] GetActiveIds() {
+		public string[] GetDeviceNames() {
 			return mainController.GetDeviceNames();
 		}
-		public string[] GetPresetNames() {
+		public string[] GetDeviceCodes() {
 			return DeviceCatalog.GetDeviceCodes();
 		}
-		public string DecodeText(string displayName) {
+		public string CodeFromDisplayName(string displayName) {
 			return DeviceCatalog.CodeFromDisplayName(displayName);
 		}
-		public string EncodeText(string code) {
+		public string DisplayNameFromCode(string code) {
 			return DeviceCatalog.DisplayNameFromCode(code);
 		}
-		public string NormalizeValue(string displayName) {
+		public string LowerCodeFromDisplayName(string displayName) {
 			return DeviceCatalog.LowerCodeFromDisplayName(displayName);
 		}
-		public string ToDisplayForm(string code) {
+		public string LowerCodeFromCode(string code) {
 			return DeviceCatalog.LowerCodeFromCode(code);
 		}
-		public string ResolvePath(string code) {
+		public string ConverterTitleFromCode(string code) {
 			return DeviceCatalog.ConverterTitleFromCode(code);
 		}
-		public bool IsValidToken(string code) {
+		public bool IsKnownDeviceCode(string code) {
 			return DeviceCatalog.IsKnownDeviceCode(code);
 		}
 
-		public void SetItemInfo(int index, string device, string profileName, string path) {
-			mainController.AddConversionItem(index, device, profileName, path);
+		public void UpdateQueuedItem(int index, string device, string profileName, string path) {
+			mainController.UpdateQueuedItem(index, device, profileName, path);
 		}
-		public void RemoveItem(int index) {
-			mainController.StartQueuedItem(index);
-		}
-		public void StartItem(int index) {
+		public void RemoveQueuedItem(int index) {
 			mainController.RemoveQueuedItem(index);
 		}
-		public void StopItem(int index) {
-			mainController.ReorderQueuedItem(index);
+		public void MoveQueuedItemUp(int index) {
+			mainController.MoveQueuedItemUp(index);
 		}
-		public void ClearCompleted() {
-			mainController.ProcessActiveConversion();
+		public void MoveQueuedItemDown(int index) {
+			mainController.MoveQueuedItemDown(index);
 		}
-		public void RemoveByName(string input) {
+		public void StopActiveConversion() {
+			mainController.StopActiveConversion();
+		}
+		public void SendActiveInput(string input) {
 			mainController.SendActiveInput(input);
 		}
-		public void SetOutputFolder(string path) {
+		public void ShowVideoInfo(string path) {
 			mainController.ShowVideoInfo(path);
 		}
 
-		public string ComputeScaledValue(string device, string profileName, double value) {
+		public string GetVideoCodec(string device, string profileName, double value) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetVideoCodec(device, profileName, value);
 		}
-		public string GetStreamInfo(string device, string profileName) {
+		public string GetAudioCodec(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetAudioCodec(device, profileName);
 		}
-		public string GetTrackInfo(string device, string profileName, string codec) {
+		public string GetVideoProfile(string device, string profileName, string codec) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetVideoProfile(device, profileName, codec);
 		}
-		public bool HasStream(string device, string profileName) {
+		public bool HasVideoCabac(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.HasVideoCabac(device, profileName);
 		}
-		public string GetChapterInfo(string device, string profileName, string codec) {
+		public string GetVideoLevel(string device, string profileName, string codec) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetVideoLevel(device, profileName, codec);
 		}
-		public string GetTimedValue(string device, string profileName, string codec, double value) {
+		public string GetVideoWidth(string device, string profileName, string codec, double value) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetVideoWidth(device, profileName, codec, value);
 		}
-		public string GetTimedText(string device, string profileName, string codec, double value) {
+		public string GetVideoHeight(string device, string profileName, string codec, double value) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetVideoHeight(device, profileName, codec, value);
 		}
-		public string GetSubtitleInfo(string device, string profileName, string codec) {
+		public string GetVideoMaxResolution(string device, string profileName, string codec) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetVideoMaxResolution(device, profileName, codec);
 		}
-		public bool IsSubtitleEnabled(string device, string profileName) {
+		public bool HasVideoVgaUuid(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.HasVideoVgaUuid(device, profileName);
 		}
-		public string GetAudioDetail(string device, string encoderFlow, string profileName, string codec) {
+		public string GetVideoCommandLine(string device, string encoderFlow, string profileName, string codec) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetVideoCommandLine(device, encoderFlow, profileName, codec);
 		}
-		public string GetFilterValue(string device, string profileName, string codec, string mode, double value) {
+		public string GetVideoBitrate(string device, string profileName, string codec, string mode, double value) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetVideoBitrate(device, profileName, codec, mode, value);
 		}
-		public string GetScaledInfo(string device, string profileName, double value) {
+		public string GetAudioBitrate(string device, string profileName, double value) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			return mainController.GetAudioBitrate(device, profileName, value);
 		}
 
-		public bool IsReady(string decoder) {
+		public bool IsAlternateDecoder(string decoder) {
 			return mainController.IsAlternateDecoder(decoder);
 		}
-		public bool HasErrors(string decoder) {
+		public bool IsAlternateDecoderOne(string decoder) {
 			return mainController.IsAlternateDecoderOne(decoder);
 		}
-		public bool IsFinished(string decoder) {
+		public bool IsDecoderOneOnly(string decoder) {
 			return mainController.IsDecoderOneOnly(decoder);
 		}
-		public string GetStatusText(string decoder, string option) {
+		public string ResolveDecoderOption(string decoder, string option) {
 			return mainController.ResolveDecoderOption(decoder, option);
 		}
-		public string GetProgressText(string decoder, string option) {
+		public string ApplySyncFix(string decoder, string option) {
 			return mainController.ApplySyncFix(decoder, option);
 		}
-		public string GetOutputName(string decoder) {
+		public string GetSyncValue(string decoder) {
 			return mainController.GetSyncValue(decoder);
 		}
-		public string GetSourceName(string duration) {
+		public string GetClipLengthSeconds(string duration) {
 			return mainController.GetClipLengthSeconds(duration);
 		}
 
-		public void DeleteFile(string path) {
+		public void OpenSingleFile(string path) {
 			mainController.OpenSingleFile(path);
 		}
-		public void RemoveFiles(string[] paths) {
+		public void OpenFiles(string[] paths) {
 			mainController.OpenFiles(paths);
 		}
-		public void UpdateItemFields(string path, string device, string profileName, string start, string end) {
+		public void OpenFileWithOptions(string path, string device, string profileName, string start, string end) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			mainController.OpenFileWithOptions(path, device, profileName, start, end);
 		}
-		public void SetItemFields(string path, string device, string profileName, string start, string end) {
+		public void AddFileWithOptions(string path, string device, string profileName, string start, string end) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			mainController.AddFileWithOptions(path, device, profileName, start, end);
 		}
-		public void ResetAll() {
+		public void EnsureConverter() {
 			mainController.EnsureConverter();
 		}
 
-		public void RenameItem(string url, string folder) {
+		public void StartDownload(string url, string folder) {
 			mainController.StartDownload(url, folder);
 		}
-		public void PauseItem(int index) {
+		public void CancelDownload(int index) {
 			mainController.CancelDownload(index);
 		}
-		public void ResumeItem(int index) {
+		public void RemoveDownload(int index) {
 			mainController.RemoveDownload(index);
 		}
 
-		public void SetItemOutput(string device, string profileName) {
+		public void DeleteProfile(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			mainController.DeleteProfile(device, profileName);
 		}
 
-		public void CreateConversionJob(string device, string oldProfileName, string profileName, string encoderFlow, string position, string duration, string videoCodec, string videoProfile, string videoLevel, string videoEncodeMode, string videoBitrate, string videoCrf, string videoCqp, string videoWidth, string videoHeight, string aspectRatio, string framerate, string autoResizeMaxRes, bool autoResizeMod16, bool autoResizeTotalPixels, string cropTop, string cropBottom, string cropLeft, string cropRight, string padTop, string padBottom, string padLeft, string padRight, string videoCli, string videoCli1, string videoCli2, bool aviSynthEnabled, bool aviSynthAutoFps, string aviSynthManualFps, bool aviSynthConvertFps, string aviSynthAudioDelay, bool aviSynthSubtitles, string bufferSize, string minimumBitrate, string maximumBitrate, string keyframeInterval, bool deinterlace, string threads, bool cabac, bool vgaUuid, string audioCodec, string audioEncodeMode, string audioBitrate, string audioChannels, string audioSampleRate, string audioVolume, string audioCli) {
+		public void AddProfile(string device, string oldProfileName, string profileName, string encoderFlow, string position, string duration, string videoCodec, string videoProfile, string videoLevel, string videoEncodeMode, string videoBitrate, string videoCrf, string videoCqp, string videoWidth, string videoHeight, string aspectRatio, string framerate, string autoResizeMaxRes, bool autoResizeMod16, bool autoResizeTotalPixels, string cropTop, string cropBottom, string cropLeft, string cropRight, string padTop, string padBottom, string padLeft, string padRight, string videoCli, string videoCli1, string videoCli2, bool aviSynthEnabled, bool aviSynthAutoFps, string aviSynthManualFps, bool aviSynthConvertFps, string aviSynthAudioDelay, bool aviSynthSubtitles, string bufferSize, string minimumBitrate, string maximumBitrate, string keyframeInterval, bool deinterlace, string threads, bool cabac, bool vgaUuid, string audioCodec, string audioEncodeMode, string audioBitrate, string audioChannels, string audioSampleRate, string audioVolume, string audioCli) {
 			bool autoResize = false;
 			bool autoFramerate = false;
 			int channels = 0;
@@ -244,7 +244,7 @@ namespace Zalnetra.Core {
 			mainController.AddProfile(device, settings);
 		}
 
-		public void UpdateConversionJob(string device, string oldProfileName, string profileName, string encoderFlow, string position, string duration, string videoCodec, string videoProfile, string videoLevel, string videoEncodeMode, string videoBitrate, string videoCrf, string videoCqp, string videoWidth, string videoHeight, string aspectRatio, string framerate, string autoResizeMaxRes, bool autoResizeMod16, bool autoResizeTotalPixels, string cropTop, string cropBottom, string cropLeft, string cropRight, string padTop, string padBottom, string padLeft, string padRight, string videoCli, string videoCli1, string videoCli2, bool aviSynthEnabled, bool aviSynthAutoFps, string aviSynthManualFps, bool aviSynthConvertFps, string aviSynthAudioDelay, bool aviSynthSubtitles, string bufferSize, string minimumBitrate, string maximumBitrate, string keyframeInterval, bool deinterlace, string threads, bool cabac, bool vgaUuid, string audioCodec, string audioEncodeMode, string audioBitrate, string audioChannels, string audioSampleRate, string audioVolume, string audioCli) {
+		public void UpdateProfile(string device, string oldProfileName, string profileName, string encoderFlow, string position, string duration, string videoCodec, string videoProfile, string videoLevel, string videoEncodeMode, string videoBitrate, string videoCrf, string videoCqp, string videoWidth, string videoHeight, string aspectRatio, string framerate, string autoResizeMaxRes, bool autoResizeMod16, bool autoResizeTotalPixels, string cropTop, string cropBottom, string cropLeft, string cropRight, string padTop, string padBottom, string padLeft, string padRight, string videoCli, string videoCli1, string videoCli2, bool aviSynthEnabled, bool aviSynthAutoFps, string aviSynthManualFps, bool aviSynthConvertFps, string aviSynthAudioDelay, bool aviSynthSubtitles, string bufferSize, string minimumBitrate, string maximumBitrate, string keyframeInterval, bool deinterlace, string threads, bool cabac, bool vgaUuid, string audioCodec, string audioEncodeMode, string audioBitrate, string audioChannels, string audioSampleRate, string audioVolume, string audioCli) {
 			bool autoResize = false;
 			bool autoFramerate = false;
 			int channels = 0;
@@ -287,88 +287,88 @@ namespace Zalnetra.Core {
 			mainController.RenameProfile(device, oldProfileName, newSettings);
 		}
 
-		public bool JobExists(string device, string profileName) {
+		public bool ProfileExists(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			if (mainController.GetProfile(device, profileName) == null) {
 				return false;
 			}
 			return true;
 		}
-		public void ClearJobs() {
+		public void LoadEncoderFlows() {
 			mainController.LoadEncoderFlows();
 		}
-		public void RemoveJob(string device) {
+		public void ShowVideoCodecs(string device) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
-			mainController.ShowVideoCodec(device);
+			mainController.ShowVideoCodecs(device);
 		}
-		public void RenameJob(string device, string videoCodec) {
+		public void ShowVideoProfilesAndLevels(string device, string videoCodec) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
-			mainController.ShowProfileSettings(device, videoCodec);
+			mainController.ShowVideoProfilesAndLevels(device, videoCodec);
 		}
-		public void SetJobField(string device, string videoCodec, string profileName) {
+		public void ShowVideoOptions(string device, string videoCodec, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
-			mainController.ShowProfileDetails(device, videoCodec, profileName);
+			mainController.ShowVideoOptions(device, videoCodec, profileName);
 		}
-		public void MarkJobDone(string device) {
+		public void ShowAudioCodecs(string device) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
-			mainController.ShowContainerFormat(device);
+			mainController.ShowAudioCodecs(device);
 		}
-		public void SetJobValue(string device, string videoCodec, string profileName) {
+		public void ShowAudioOptions(string device, string videoCodec, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
-			mainController.ShowFilterOptions(device, videoCodec, profileName);
+			mainController.ShowAudioOptions(device, videoCodec, profileName);
 		}
 
-		public string GetJobPath(string device, string profileName) {
+		public string GetProfileEncoderFlow(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetEncoderFlow();
 		}
-		public string GetJobWidth(string device, string profileName) {
+		public string GetProfilePosition(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetPosition().ToString();
 		}
-		public string GetJobHeight(string device, string profileName) {
+		public string GetProfileDuration(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetDuration().ToString();
 		}
-		public string GetJobCodec(string device, string profileName) {
+		public string GetProfileVideoCodec(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCodec();
 		}
-		public string GetJobAudioCodec(string device, string profileName) {
+		public string GetProfileVideoProfile(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoProfile();
 		}
-		public string GetJobFormat(string device, string profileName) {
+		public string GetProfileVideoLevel(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoLevel();
 		}
-		public string GetJobBitrate(string device, string profileName) {
+		public string GetProfileVideoEncodeMode(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoEncodeMode();
 		}
-		public string GetJobFrameRate(string device, string profileName) {
+		public string GetProfileVideoBitrate(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoBitrate().ToString();
 		}
-		public string GetJobStartTime(string device, string profileName) {
+		public string GetProfileVideoCrf(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCrf().ToString();
 		}
-		public string GetJobEndTime(string device, string profileName) {
+		public string GetProfileVideoCqp(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCqp().ToString();
 		}
-		public string GetJobVideoScale(string device, string profileName) {
+		public string GetProfileVideoWidth(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			if (settings.GetVideoWidth() == 0 && !settings.IsVideoAutoResizeEnabled()) {
@@ -379,7 +379,7 @@ namespace Zalnetra.Core {
 			}
 			return settings.GetVideoWidth().ToString();
 		}
-		public string GetJobAudioScale(string device, string profileName) {
+		public string GetProfileVideoHeight(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			if (settings.GetVideoHeight() == 0 && !settings.IsVideoAutoResizeEnabled()) {
@@ -390,12 +390,12 @@ namespace Zalnetra.Core {
 			}
 			return settings.GetVideoHeight().ToString();
 		}
-		public string GetJobName(string device, string profileName) {
+		public string GetProfileVideoAspectRatio(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoAspectRatio();
 		}
-		public string GetJobSpeed(string device, string profileName) {
+		public string GetProfileVideoFramerate(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			if (settings.GetVideoFramerate() == 0d && !settings.IsVideoAutoFramerateEnabled()) {
@@ -406,172 +406,172 @@ namespace Zalnetra.Core {
 			}
 			return settings.GetVideoFramerate().ToString();
 		}
-		public bool IsJobAutoScale(string device, string profileName) {
+		public bool IsProfileVideoAutoResizeEnabled(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoAutoResizeEnabled();
 		}
-		public string GetJobTitle(string device, string profileName) {
+		public string GetProfileVideoAutoResizeMaxRes(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoAutoResizeMaxRes();
 		}
-		public bool IsJobDeinterlaced(string device, string profileName) {
+		public bool IsProfileVideoAutoResizeMod16(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoAutoResizeMod16();
 		}
-		public bool IsJobCropped(string device, string profileName) {
+		public bool IsProfileVideoAutoResizeTotalPixels(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoAutoResizeTotalPixels();
 		}
-		public bool IsJobAutoSpeed(string device, string profileName) {
+		public bool IsProfileVideoAutoFramerateEnabled(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoAutoFramerateEnabled();
 		}
-		public string GetJobChannels(string device, string profileName) {
+		public string GetProfileVideoCropTop(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCropTop().ToString();
 		}
-		public string GetJobSampleRate(string device, string profileName) {
+		public string GetProfileVideoCropBottom(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCropBottom().ToString();
 		}
-		public string GetJobBufferSize(string device, string profileName) {
+		public string GetProfileVideoCropLeft(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCropLeft().ToString();
 		}
-		public string GetJobQuality(string device, string profileName) {
+		public string GetProfileVideoCropRight(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCropRight().ToString();
 		}
-		public string GetJobPasses(string device, string profileName) {
+		public string GetProfileVideoPadTop(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoPadTop().ToString();
 		}
-		public string GetJobThreads(string device, string profileName) {
+		public string GetProfileVideoPadBottom(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoPadBottom().ToString();
 		}
-		public string GetJobPriority(string device, string profileName) {
+		public string GetProfileVideoPadLeft(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoPadLeft().ToString();
 		}
-		public string GetJobCrf(string device, string profileName) {
+		public string GetProfileVideoPadRight(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoPadRight().ToString();
 		}
-		public string GetJobOutputFolder(string device, string profileName) {
+		public string GetProfileVideoCli(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCli();
 		}
-		public string GetJobPreset(string device, string profileName) {
+		public string GetProfileVideoCli1(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCli1();
 		}
-		public string GetJobLabel(string device, string profileName) {
+		public string GetProfileVideoCli2(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoCli2();
 		}
-		public bool IsJobTwoPass(string device, string profileName) {
+		public bool IsProfileVideoAviSynthEnabled(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoAviSynthEnabled();
 		}
-		public bool IsJobFastStart(string device, string profileName) {
+		public bool IsProfileVideoAviSynthAutoFps(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoAviSynthAutoFps();
 		}
-		public string GetJobMaxRate(string device, string profileName) {
+		public string GetProfileVideoAviSynthManualFps(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoAviSynthManualFps().ToString();
 		}
-		public bool IsJobRemuxed(string device, string profileName) {
+		public bool IsProfileVideoAviSynthConvertFps(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoAviSynthConvertFps();
 		}
-		public string GetJobMinRate(string device, string profileName) {
+		public string GetProfileVideoAviSynthAudioDelay(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoAviSynthAudioDelay().ToString();
 		}
-		public bool IsJobLooped(string device, string profileName) {
+		public bool IsProfileVideoAviSynthSubtitles(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoAviSynthSubtitles();
 		}
-		public string GetJobSubtitleIndex(string device, string profileName) {
+		public string GetProfileVideoBufferSize(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoBufferSize().ToString();
 		}
-		public string GetJobRotation(string device, string profileName) {
+		public string GetProfileVideoMinimumBitrate(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoMinimumBitrate().ToString();
 		}
-		public string GetJobFlip(string device, string profileName) {
+		public string GetProfileVideoMaximumBitrate(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoMaximumBitrate().ToString();
 		}
-		public string GetJobCropMode(string device, string profileName) {
+		public string GetProfileVideoKeyframeInterval(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoKeyframeInterval().ToString();
 		}
-		public bool IsJobStereoMix(string device, string profileName) {
+		public bool IsProfileVideoDeinterlace(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoDeinterlace();
 		}
-		public string GetJobAspect(string device, string profileName) {
+		public string GetProfileVideoThreads(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetVideoThreads().ToString();
 		}
-		public bool IsJobHalfSize(string device, string profileName) {
+		public bool IsProfileVideoCabac(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoCabac();
 		}
-		public bool IsJobNormalized(string device, string profileName) {
+		public bool IsProfileVideoVgaUuid(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.IsVideoVgaUuid();
 		}
-		public string GetJobComment(string device, string profileName) {
+		public string GetProfileAudioCodec(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetAudioCodec();
 		}
-		public string GetJobLanguage(string device, string profileName) {
+		public string GetProfileAudioEncodeMode(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetAudioEncodeMode();
 		}
-		public string GetJobDelay(string device, string profileName) {
+		public string GetProfileAudioBitrate(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetAudioBitrate().ToString();
 		}
-		public string GetJobChannelLayout(string device, string profileName) {
+		public string GetProfileAudioChannels(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			if (settings.GetAudioChannels() == 1) {
@@ -582,7 +582,7 @@ namespace Zalnetra.Core {
 			}
 			return "Original";
 		}
-		public string GetJobAudioBitrate(string device, string profileName) {
+		public string GetProfileAudioSampleRate(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			if (settings.GetAudioSampleRate() == 0) {
@@ -590,80 +590,80 @@ namespace Zalnetra.Core {
 			}
 			return settings.GetAudioSampleRate().ToString();
 		}
-		public string GetJobVolumeGain(string device, string profileName) {
+		public string GetProfileAudioVolume(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetAudioVolume().ToString();
 		}
-		public string GetJobTag(string device, string profileName) {
+		public string GetProfileAudioCli(string device, string profileName) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
 			ConversionSettings settings = mainController.GetProfile(device, profileName);
 			return settings.GetAudioCli();
 		}
 
-		public void ClearJob(string folder) {
+		public void LoadLocalLibrary(string folder) {
 			mainController.LoadLocalLibrary(folder);
 		}
-		public void ReleaseJob(string folder) {
+		public void LoadDeviceLibrary(string folder) {
 			mainController.LoadDeviceLibrary(folder);
 		}
-		public string GetItemValue(int index) {
+		public string GetLocalLibraryFilePath(int index) {
 			return mainController.GetLibraryFilePath(false, index);
 		}
-		public string GetItemValueRaw(int index) {
+		public string GetDeviceLibraryFilePath(int index) {
 			return mainController.GetLibraryFilePath(true, index);
 		}
-		public void SetItemValue(string folder, int index, string newName) {
+		public void RenameLocalLibraryItem(string folder, int index, string newName) {
 			mainController.RenameLibraryItem(false, folder, index, newName);
 		}
-		public void SetItemValueRaw(string folder, int index, string newName) {
+		public void RenameDeviceLibraryItem(string folder, int index, string newName) {
 			mainController.RenameLibraryItem(true, folder, index, newName);
 		}
-		public void SetItemIndexes(string folder, int[] indexes) {
+		public void DeleteLocalLibraryItems(string folder, int[] indexes) {
 			mainController.DeleteLibraryItems(false, folder, indexes);
 		}
-		public void SetItemIndexesRaw(string folder, int[] indexes) {
+		public void DeleteDeviceLibraryItems(string folder, int[] indexes) {
 			mainController.DeleteLibraryItems(true, folder, indexes);
 		}
-		public void AddItemsChecked(string targetFolder, string sourceFolder, int[] indexes) {
+		public void MoveDeviceLibraryItems(string targetFolder, string sourceFolder, int[] indexes) {
 			mainController.CopyLibraryItems(true, targetFolder, sourceFolder, indexes);
 		}
-		public void AddItemsUnchecked(string targetFolder, string sourceFolder, int[] indexes) {
+		public void CopyDeviceLibraryItems(string targetFolder, string sourceFolder, int[] indexes) {
 			mainController.CopyLibraryItems(false, targetFolder, sourceFolder, indexes);
 		}
-		public void SetFlags(string sourceFolder, string targetFolder, int[] indexes) {
+		public void MoveLocalLibraryItems(string sourceFolder, string targetFolder, int[] indexes) {
 			mainController.MoveLibraryItems(true, sourceFolder, targetFolder, indexes);
 		}
-		public void ClearFlags(string sourceFolder, string targetFolder, int[] indexes) {
+		public void CopyLocalLibraryItems(string sourceFolder, string targetFolder, int[] indexes) {
 			mainController.MoveLibraryItems(false, sourceFolder, targetFolder, indexes);
 		}
 
-		public void ApplySettings(string inputPath, string device, string profileName, string outputPath, string outputFormat, bool optionEnabled, string durationText, bool jobEnabled, string lengthText, string titleValue, bool autoEnabled, string watchFolder, string intervalMinutes, bool autoOptions, string stepOption, string powerMode, bool skipEnabled) {
+		public void ApplySettings(string outputFolder, string device, string profileName, string deviceFolder, string priority, bool autoItunesAdd, string downloadFolder, bool autoConvert, string firmware, string videoNumber, bool autoQueueActive, string autoQueueFolder, string autoQueueDelay, bool showDetails, string steps, string wizardMode, bool hideToTray) {
 			device = DeviceCatalog.CodeFromDisplayName(device);
-			if (intervalMinutes == "") {
-				intervalMinutes = "0";
+			if (autoQueueDelay == "") {
+				autoQueueDelay = "0";
 			}
 			SettingsRoot settings = mainController.GetProgramSettings();
-			settings.GetDeviceSettings().GetOutput().SetPriority(outputFormat);
-			settings.GetDeviceSettings().GetOutput().SetOutputFolder(inputPath);
-			settings.GetDeviceSettings().GetOutput().SetDeviceFolder(outputPath);
-			settings.GetDeviceSettings().GetOutput().SetAutoItunesAdd(optionEnabled);
-			settings.GetDeviceSettings().GetAutoQueue().SetActive(autoEnabled);
-			settings.GetDeviceSettings().GetAutoQueue().SetFolder(watchFolder);
-			settings.GetDeviceSettings().GetAutoQueue().SetDelay(int.Parse(intervalMinutes));
-			settings.GetDeviceSettings().GetDownload().SetFolder(durationText);
-			settings.GetDeviceSettings().GetDownload().SetAutoConvert(jobEnabled);
-			settings.GetDeviceSettings().GetFirmware().SetFirmware(lengthText);
-			settings.GetDeviceSettings().GetFirmware().SetVideoNumber(int.Parse(titleValue));
-			settings.GetGuiSettings().GetVideo().GetProgress().SetShowDetails(autoOptions);
-			settings.GetGuiSettings().GetVideo().GetVideoFiles().SetSteps(stepOption);
-			settings.GetGuiSettings().GetVideo().GetVideoFiles().SetMode(powerMode);
-			settings.GetGuiSettings().GetTray().SetHideToTray(skipEnabled);
+			settings.GetDeviceSettings().GetOutput().SetPriority(priority);
+			settings.GetDeviceSettings().GetOutput().SetOutputFolder(outputFolder);
+			settings.GetDeviceSettings().GetOutput().SetDeviceFolder(deviceFolder);
+			settings.GetDeviceSettings().GetOutput().SetAutoItunesAdd(autoItunesAdd);
+			settings.GetDeviceSettings().GetAutoQueue().SetActive(autoQueueActive);
+			settings.GetDeviceSettings().GetAutoQueue().SetFolder(autoQueueFolder);
+			settings.GetDeviceSettings().GetAutoQueue().SetDelay(int.Parse(autoQueueDelay));
+			settings.GetDeviceSettings().GetDownload().SetFolder(downloadFolder);
+			settings.GetDeviceSettings().GetDownload().SetAutoConvert(autoConvert);
+			settings.GetDeviceSettings().GetFirmware().SetFirmware(firmware);
+			settings.GetDeviceSettings().GetFirmware().SetVideoNumber(int.Parse(videoNumber));
+			settings.GetGuiSettings().GetVideo().GetProgress().SetShowDetails(showDetails);
+			settings.GetGuiSettings().GetVideo().GetVideoFiles().SetSteps(steps);
+			settings.GetGuiSettings().GetVideo().GetVideoFiles().SetMode(wizardMode);
+			settings.GetGuiSettings().GetTray().SetHideToTray(hideToTray);
 			mainController.UpdateDeviceSettings(device, profileName);
 			mainController.SaveProgramSettings();
 		}
 
-		public void SetCropRect(int top, int left, int width, int height, int progressWidth) {
+		public void SetWindowBounds(int top, int left, int width, int height, int titleColumnWidth) {
 			SettingsRoot settings = mainController.GetProgramSettings();
 			if (top != -32000) {
 				settings.GetGuiSettings().GetWindowBounds().SetTop(top);
@@ -671,38 +671,38 @@ namespace Zalnetra.Core {
 				settings.GetGuiSettings().GetWindowBounds().SetWidth(width);
 				settings.GetGuiSettings().GetWindowBounds().SetHeight(height);
 			}
-			settings.GetGuiSettings().GetColumnLayout().SetTitle(progressWidth);
+			settings.GetGuiSettings().GetColumnLayout().SetTitle(titleColumnWidth);
 			mainController.SaveProgramSettings();
 		}
 
-		public string GetCurrentOutput() {
+		public string SelectSingleDevice() {
 			return mainController.SelectSingleDevice();
 		}
 
-		public void ShowMessage(string text) {
+		public void SetNotifyText(string text) {
 			mainForm.SetNotifyText(text);
 		}
-		public void LogMessage(string text) {
-			mainForm.LogMessage(text);
+		public void AddDeviceName(string text) {
+			mainForm.AddDeviceName(text);
 		}
-		public void ReportStatus(string name, int target) {
+		public void AddProfileName(string name, int target) {
 			if (target == 0) {
-				mainForm.AddListItem(name);
+				mainForm.AddDeviceItem(name);
 			}
 			if (target == 1) {
-				mainForm.AddPresetEntry(name);
+				mainForm.AddPresetItem(name);
 			}
 			if (target == 2) {
 				mainForm.AddTargetItem(name);
 			}
 		}
-		public void RefreshView() {
-			mainForm.RefreshView();
+		public void ShowFirstRun() {
+			mainForm.ShowFirstRun();
 		}
 		public void SetBusy(bool busy) {
 			mainForm.SetBusy(busy);
 		}
-		public void SelectJob(string profile) {
+		public void SelectDeviceByProfile(string profile) {
 			mainController.SelectDeviceByProfile(profile);
 			string deviceFormat = mainController.GetDeviceFormat();
 			LoadSettingsView(profile, deviceFormat, mainController.GetProgramSettings());
@@ -718,7 +718,7 @@ namespace Zalnetra.Core {
 		public void SetProgress(int value) {
 			mainForm.SetProgress(value);
 		}
-		public void SetOutputPath(string text) {
+		public void SetOutputFilePath(string text) {
 			mainForm.SetOutputFilePath(text);
 		}
 		public void SetOutputName(string text) {
@@ -739,7 +739,7 @@ namespace Zalnetra.Core {
 		public void SetBitrateText(string text) {
 			mainForm.SetBitrateText(text);
 		}
-		public void SetDurationText(string text) {
+		public void SetEncodeDurationText(string text) {
 			mainForm.SetEncodeDurationText(text);
 		}
 		public void ClearProgress() {
@@ -764,13 +764,13 @@ namespace Zalnetra.Core {
 		public bool HasActiveConversion() {
 			return mainForm.HasActiveConversion();
 		}
-		public void ShowConversionInfo(ConversionJob job) {
+		public void ShowConversionTitle(ConversionJob job) {
 			mainForm.ShowConversionTitle(job.GetTitle());
 		}
 		public void RefreshList() {
 			mainForm.RefreshList();
 		}
-		public void ShowEncodingState(string step, string videoCodec, string profileName, string format, string width, string position, string extra) {
+		public void NavigateWizard(string step, string videoCodec, string profileName, string format, string width, string position, string extra) {
 			mainForm.NavigateWizard(step, videoCodec, profileName, format, width, position, extra);
 		}
 
@@ -780,144 +780,144 @@ namespace Zalnetra.Core {
 		public void UpdateDownload(int index, DownloadInfo download) {
 			mainForm.UpdateRowAsync(index, download.GetFileName(), download.GetProgressText(), download.GetErrorMessage(), download.GetStatusMessage(), download.GetOutputPath(), download.GetElapsedTime(), download.GetLogText());
 		}
-		public void SetDownloadFolder(string text) {
+		public void AppendLog(string text) {
 			mainForm.AppendLog(text);
 		}
-		public void AddDownloadUrl(string text) {
+		public void AppendLogLine(string text) {
 			mainForm.AppendLogLine(text);
 		}
-		public void RemoveDownload(string text) {
+		public void AppendBoldLog(string text) {
 			mainForm.AppendBoldLog(text);
 		}
-		public void CancelDownload(string text) {
+		public void AppendErrorLog(string text) {
 			mainForm.AppendErrorLog(text);
 		}
 
-		public void AddAllToPlaylist(string[] items) {
+		public void AddEncoderItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddEncoderItem(item);
 			}
 		}
-		public void RemoveAllFromPlaylist(string[] items) {
+		public void AddVideoCodecItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddVideoCodecItem(item);
 			}
 		}
-		public void EnqueueAll(string[] items) {
+		public void AddVideoProfileItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddVideoProfileItem(item);
 			}
 		}
-		public void DequeueAll(string[] items) {
+		public void AddVideoLevelItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddVideoLevelItem(item);
 			}
 		}
-		public void MoveAllToTop(string[] items) {
+		public void AddBitrateModeItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddBitrateModeItem(item);
 			}
 		}
-		public void CheckAll(string[] items) {
+		public void AddBitrateItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddBitrateItem(item);
 			}
 		}
-		public void UncheckAll(string[] items) {
+		public void AddResolutionWidthItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddResolutionWidthItem(item);
 			}
 		}
-		public void SelectAll(string[] items) {
+		public void AddResolutionHeightItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddResolutionHeightItem(item);
 			}
 		}
-		public void DeselectAll(string[] items) {
+		public void AddFramerateItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddFramerateItem(item);
 			}
 		}
-		public void ExpandAll(string[] items) {
+		public void AddAspectRatioItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddAspectRatioItem(item);
 			}
 		}
-		public void CollapseAll(string[] items) {
+		public void AddMaxResolutionItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddMaxResolutionItem(item);
 			}
 		}
-		public void HideAll(string[] items) {
+		public void AddAudioCodecItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddAudioCodecItem(item);
 			}
 		}
-		public void ShowAll(string[] items) {
+		public void AddAudioModeItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddAudioModeItem(item);
 			}
 		}
-		public void LockAll(string[] items) {
+		public void AddAudioBitrateItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddAudioBitrateItem(item);
 			}
 		}
-		public void UnlockAll(string[] items) {
+		public void AddAudioChannelsItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddAudioChannelsItem(item);
 			}
 		}
-		public void PinAll(string[] items) {
+		public void AddAudioSampleRateItems(string[] items) {
 			foreach (string item in items) {
 				profileEditor.AddAudioSampleRateItem(item);
 			}
 		}
 
-		public void ShowFileInfo(string name) {
+		public void AddPresetAndList(string name) {
 			mainForm.AddPresetAndList(name);
 		}
-		public void UpdateTitle(string name) {
+		public void RenameSelectedPreset(string name) {
 			mainForm.RenameSelectedPreset(name);
 		}
-		public void ResetSelection() {
+		public void ResetBusyFlag() {
 			mainForm.ResetBusyFlag();
 		}
-		public void RefreshLibrary() {
-			mainForm.ClearNormalList();
+		public void ClearLocalLibrary() {
+			mainForm.ClearLocalLibrary();
 		}
-		public void ShowLibraryItem(VideoFileInfo file) {
-			mainForm.AddNormalRow(file.GetFileName(), file.GetSize(), file.GetDate());
+		public void AddLocalLibraryRow(VideoFileInfo file) {
+			mainForm.AddLocalLibraryRow(file.GetFileName(), file.GetSize(), file.GetDate());
 		}
-		public void ClearLibrary() {
-			mainForm.ClearSecondList();
+		public void ClearDeviceLibrary() {
+			mainForm.ClearDeviceLibrary();
 		}
-		public void UpdateLibraryItem(VideoFileInfo file) {
-			mainForm.AddSecondRow(file.GetFileName(), file.GetSize(), file.GetDate());
+		public void AddDeviceLibraryRow(VideoFileInfo file) {
+			mainForm.AddDeviceLibraryRow(file.GetFileName(), file.GetSize(), file.GetDate());
 		}
 
-		public bool CheckItemsExist(string[] files) {
-			return mainForm.ShellOpenFiles(files);
+		public bool ShellDeleteFiles(string[] files) {
+			return mainForm.ShellDeleteFiles(files);
 		}
-		public bool CheckPaths(string[] sources, string[] targets) {
-			return mainForm.ShellCopyFiles(sources, targets);
-		}
-		public bool CheckPathsStrict(string[] sources, string[] targets) {
+		public bool ShellMoveFiles(string[] sources, string[] targets) {
 			return mainForm.ShellMoveFiles(sources, targets);
 		}
-		public void SetDetails(string title, string text, string caption, string extra) {
-			mainForm.SetDetails(title, text, caption, extra);
+		public bool ShellCopyFiles(string[] sources, string[] targets) {
+			return mainForm.ShellCopyFiles(sources, targets);
+		}
+		public void ShowMessage(string title, string text, string caption, string extra) {
+			mainForm.ShowMessage(title, text, caption, extra);
 		}
 
-		public string GetSelectedPath() {
+		public string GetVersion() {
 			return mainForm.GetVersion();
 		}
-		public string GetSelectedName() {
-			string profile = mainForm.GetSelectedProfile();
+		public string GetSelectedDevice() {
+			string profile = mainForm.GetSelectedDevice();
 			profile = DeviceCatalog.CodeFromDisplayName(profile);
 			return profile;
 		}
-		public string GetSelectedFolder() {
+		public string GetStartupPath() {
 			return mainForm.GetStartupPath();
 		}
 		public MainForm GetMainForm() {
@@ -930,47 +930,47 @@ namespace Zalnetra.Core {
 			mainForm.SetLeft(settings.GetGuiSettings().GetWindowBounds().GetLeft());
 			mainForm.SetWidth(settings.GetGuiSettings().GetWindowBounds().GetWidth());
 			mainForm.SetHeight(settings.GetGuiSettings().GetWindowBounds().GetHeight());
-			mainForm.SetProgressWidth(settings.GetGuiSettings().GetColumnLayout().GetTitle());
-			mainForm.SelectSourceItem(displayName);
+			mainForm.SetTitleColumnWidth(settings.GetGuiSettings().GetColumnLayout().GetTitle());
+			mainForm.SelectDestinationItem(displayName);
 			mainForm.SelectTargetItem(profileName);
-			mainForm.SelectFormatItem(settings.GetDeviceSettings().GetOutput().GetPriority());
-			mainForm.SetInputPath(settings.GetDeviceSettings().GetOutput().GetOutputFolder());
-			mainForm.SetOutputPath(settings.GetDeviceSettings().GetOutput().GetDeviceFolder());
-			mainForm.SetOptionChecked(settings.GetDeviceSettings().GetOutput().GetAutoItunesAdd());
-			mainForm.SetAutoEnabled(settings.GetDeviceSettings().GetAutoQueue().GetActive());
-			mainForm.SetWatchFolder(settings.GetDeviceSettings().GetAutoQueue().GetFolder());
-			mainForm.SetIntervalMinutes(settings.GetDeviceSettings().GetAutoQueue().GetDelay().ToString());
-			mainForm.SetDurationText(settings.GetDeviceSettings().GetDownload().GetFolder());
-			mainForm.SetJobEnabled(settings.GetDeviceSettings().GetDownload().GetAutoConvert());
-			mainForm.SetLengthText(settings.GetDeviceSettings().GetFirmware().GetFirmware());
-			mainForm.SetTitleText(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
-			mainForm.SelectDeviceEntry(displayName);
-			mainForm.SelectListEntry(profileName);
-			mainForm.SelectPresetIndex(displayName);
-			mainForm.SelectPresetEntry(profileName);
-			mainForm.SetAutoOptions(settings.GetGuiSettings().GetVideo().GetProgress().GetShowDetails());
-			mainForm.SelectStepOption(settings.GetGuiSettings().GetVideo().GetVideoFiles().GetSteps());
-			mainForm.SelectPowerMode(settings.GetGuiSettings().GetVideo().GetVideoFiles().GetMode());
-			mainForm.SetSkipOption(settings.GetGuiSettings().GetTray().GetHideToTray());
+			mainForm.SelectPriorityItem(settings.GetDeviceSettings().GetOutput().GetPriority());
+			mainForm.SetOutputFolder(settings.GetDeviceSettings().GetOutput().GetOutputFolder());
+			mainForm.SetDeviceFolder(settings.GetDeviceSettings().GetOutput().GetDeviceFolder());
+			mainForm.SetAutoItunesAdd(settings.GetDeviceSettings().GetOutput().GetAutoItunesAdd());
+			mainForm.SetAutoQueueActive(settings.GetDeviceSettings().GetAutoQueue().GetActive());
+			mainForm.SetAutoQueueFolder(settings.GetDeviceSettings().GetAutoQueue().GetFolder());
+			mainForm.SetAutoQueueDelay(settings.GetDeviceSettings().GetAutoQueue().GetDelay().ToString());
+			mainForm.SetDownloadFolder(settings.GetDeviceSettings().GetDownload().GetFolder());
+			mainForm.SetAutoConvert(settings.GetDeviceSettings().GetDownload().GetAutoConvert());
+			mainForm.SetFirmware(settings.GetDeviceSettings().GetFirmware().GetFirmware());
+			mainForm.SetVideoNumber(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
+			mainForm.SelectDeviceCategoryItem(displayName);
+			mainForm.SelectDeviceItem(profileName);
+			mainForm.SelectPresetCategoryItem(displayName);
+			mainForm.SelectPresetItem(profileName);
+			mainForm.SetShowDetails(settings.GetGuiSettings().GetVideo().GetProgress().GetShowDetails());
+			mainForm.SelectSteps(settings.GetGuiSettings().GetVideo().GetVideoFiles().GetSteps());
+			mainForm.SelectWizardMode(settings.GetGuiSettings().GetVideo().GetVideoFiles().GetMode());
+			mainForm.SetHideToTray(settings.GetGuiSettings().GetTray().GetHideToTray());
 			mainForm.RestartAutoTimer();
 		}
 		public void RefreshSettingsView(string deviceCode, string profileName, SettingsRoot settings) {
 			string displayName = DeviceCatalog.DisplayNameFromCode(deviceCode);
-			mainForm.SelectSourceItem(displayName);
+			mainForm.SelectDestinationItem(displayName);
 			mainForm.SelectTargetItem(profileName);
-			mainForm.SelectDeviceEntry(displayName);
-			mainForm.SelectListEntry(profileName);
-			mainForm.SelectPresetIndex(displayName);
-			mainForm.SelectPresetEntry(profileName);
+			mainForm.SelectDeviceCategoryItem(displayName);
+			mainForm.SelectDeviceItem(profileName);
+			mainForm.SelectPresetCategoryItem(displayName);
+			mainForm.SelectPresetItem(profileName);
 			if (settings != null) {
-				mainForm.SetOutputPath(settings.GetDeviceSettings().GetOutput().GetDeviceFolder());
-				mainForm.SetLengthText(settings.GetDeviceSettings().GetFirmware().GetFirmware());
-				mainForm.SetTitleText(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
+				mainForm.SetDeviceFolder(settings.GetDeviceSettings().GetOutput().GetDeviceFolder());
+				mainForm.SetFirmware(settings.GetDeviceSettings().GetFirmware().GetFirmware());
+				mainForm.SetVideoNumber(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
 			}
 			mainForm.NavigateStart();
 		}
 		public void ShowSettingsState(SettingsRoot settings) {
-			mainForm.SetTitleText(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
+			mainForm.SetVideoNumber(settings.GetDeviceSettings().GetFirmware().GetVideoNumber().ToString());
 		}
 	}
 }

@@ -73,9 +73,9 @@ namespace Zalnetra.Core{
 			encoders.Clear();
 			
 			foreach( string icon in iconList ){
-				if( FileSystemHelper.FileExists( view.GetSelectedFolder() + "/Icons/" + icon + ".ico" )){
+				if( FileSystemHelper.FileExists( view.GetStartupPath() + "/Icons/" + icon + ".ico" )){
 					
-					view.LogMessage( DeviceCatalog.DisplayNameFromCode( icon ));
+					view.AddDeviceName( DeviceCatalog.DisplayNameFromCode( icon ));
 					
 					//Load and Add the Encoder to the List of Encoders
 					DeviceProfile encoder = null;
@@ -102,7 +102,7 @@ namespace Zalnetra.Core{
 						//If there are no Parameters, copy the defauts
 						if (device.GetName() == "") {
 							CreateDefaultFiles();
-							view.RefreshView();
+							view.ShowFirstRun();
 							break;
 						}
 					}
@@ -110,7 +110,7 @@ namespace Zalnetra.Core{
 				
 				if (!deviceFound && currentDevice != "") {
 					CreateDefaultFiles();
-					view.RefreshView();
+					view.ShowFirstRun();
 				}
 			}
 		}
@@ -121,7 +121,7 @@ namespace Zalnetra.Core{
 			
 			foreach( string icon in iconList ){
 				
-				if( FileSystemHelper.FileExists( view.GetSelectedFolder() + "/Icons/" + icon + ".ico" )){
+				if( FileSystemHelper.FileExists( view.GetStartupPath() + "/Icons/" + icon + ".ico" )){
 					
 					Hashtable profileTable = ProfileList.loadProfileList( GetSettingsDirectory( "Profiles/" + icon + ".xml" ), "Profiles/" + icon + ".xml" );
 					
@@ -201,7 +201,7 @@ namespace Zalnetra.Core{
 			string roamingFolder = "/EvteNor/VideoConverterApp5";
 			string myDocuments = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
 			string myAppData = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
-			string myApplicationDirectory = view.GetSelectedFolder();
+			string myApplicationDirectory = view.GetStartupPath();
 			
 			//Define the Directories that need to be present
 			string[] defaultDirectories = new string[]{
@@ -256,7 +256,7 @@ namespace Zalnetra.Core{
 			if( FileSystemHelper.FileExists( directoryName + fileName )){
 				return directoryName;
 			} else {
-				return view.GetSelectedFolder();
+				return view.GetStartupPath();
 			}
 		}
 
@@ -285,12 +285,12 @@ namespace Zalnetra.Core{
                 return false;
         }
 
-        public void AddConversionItem(int jobNumber, string subEncoderDevice, string subEncoderProfile, string logType)
+        public void UpdateQueuedItem(int jobNumber, string subEncoderDevice, string subEncoderProfile, string logType)
         {
             conversionQueue.UpdateItem(jobNumber, subEncoderDevice, subEncoderProfile, logType);
         }
 
-        public void ProcessActiveConversion()
+        public void StopActiveConversion()
         {
             if (conversionSession == null) return;
             conversionSession.StopProcessing();
@@ -302,17 +302,17 @@ namespace Zalnetra.Core{
             conversionSession.sendInput(logLocation);
         }
 
-        public void StartQueuedItem(int jobNumber)
+        public void RemoveQueuedItem(int jobNumber)
         {
             conversionQueue.RemoveItem(jobNumber);
         }
 
-        public void RemoveQueuedItem(int jobNumber)
+        public void MoveQueuedItemUp(int jobNumber)
         {
             conversionQueue.MoveItemUp(jobNumber);
         }
 
-        public void ReorderQueuedItem(int jobNumber)
+        public void MoveQueuedItemDown(int jobNumber)
         {
             conversionQueue.MoveItemDown(jobNumber);
         }
@@ -558,7 +558,7 @@ namespace Zalnetra.Core{
             }
 
             ConversionJob jobList = conversionQueue.AddItem(filePath, GetDeviceEncoder(), GetDeviceFormat());
-            view.ShowConversionInfo(jobList);
+            view.ShowConversionTitle(jobList);
         }
 
         public void OpenFiles(string[] filePath)
@@ -574,7 +574,7 @@ namespace Zalnetra.Core{
             for (int i = start; i < filePath.Length; i++)
             {
                 ConversionJob jobList = conversionQueue.AddItem(filePath[i], GetDeviceEncoder(), GetDeviceFormat());
-                view.ShowConversionInfo(jobList);
+                view.ShowConversionTitle(jobList);
             }
         }
 
@@ -587,14 +587,14 @@ namespace Zalnetra.Core{
             else
             {
                 ConversionJob jobList = conversionQueue.AddItem(filePath, device, encoderProfile, mediaProfile, ePodLink);
-                view.ShowConversionInfo(jobList);
+                view.ShowConversionTitle(jobList);
             }
         }
 
         public void AddFileWithOptions(string filePath, string device, string encoderProfile, string mediaProfile, string ePodLink)
         {
             ConversionJob jobList = conversionQueue.AddItem(filePath, device, encoderProfile, mediaProfile, ePodLink);
-            view.ShowConversionInfo(jobList);
+            view.ShowConversionTitle(jobList);
             
         }
 
@@ -659,7 +659,7 @@ namespace Zalnetra.Core{
                 if (subEncoders[i].StartsWith(device + "|"))
                 {
                     string profileName = ((ConversionSettings)profiles[subEncoders[i]]).GetJobName();
-                    view.ReportStatus(profileName, timestampOffset);
+                    view.AddProfileName(profileName, timestampOffset);
                 }
             }
         }
@@ -667,73 +667,73 @@ namespace Zalnetra.Core{
         public void LoadEncoderFlows()
         {
             string[] subEncoders = Zalnetra.Conversion.Video.EncoderFlows.EncoderFlowFactory.GetFlowNames();
-            view.AddAllToPlaylist( subEncoders );
+            view.AddEncoderItems( subEncoders );
         }
 
-        public void ShowVideoCodec(string device)
+        public void ShowVideoCodecs(string device)
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.RemoveAllFromPlaylist(encoder.getDeviceVideoCodecs());
+                view.AddVideoCodecItems(encoder.getDeviceVideoCodecs());
         }
 
-        public void ShowProfileSettings(string device, string encoderProfile)
+        public void ShowVideoProfilesAndLevels(string device, string encoderProfile)
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.EnqueueAll(encoder.getDeviceProfiles(encoderProfile));
+                view.AddVideoProfileItems(encoder.getDeviceProfiles(encoderProfile));
 
             if (encoder != null)
-                view.DequeueAll(encoder.getDeviceLevels(encoderProfile));
+                view.AddVideoLevelItems(encoder.getDeviceLevels(encoderProfile));
         }
 
-        public void ShowProfileDetails(string device, string encoderProfile, string videoProfile)
+        public void ShowVideoOptions(string device, string encoderProfile, string videoProfile)
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.MoveAllToTop(encoder.getDeviceVideoModes(encoderProfile));
+                view.AddBitrateModeItems(encoder.getDeviceVideoModes(encoderProfile));
 
             if (encoder != null)
-                view.ExpandAll(encoder.getDeviceAspectRatio(encoderProfile));
+                view.AddAspectRatioItems(encoder.getDeviceAspectRatio(encoderProfile));
 
             if (encoder != null)
-                view.CheckAll(encoder.getDeviceVideoBitrates(encoderProfile, videoProfile));
+                view.AddBitrateItems(encoder.getDeviceVideoBitrates(encoderProfile, videoProfile));
 
             if (encoder != null)
-                view.UncheckAll(encoder.getDeviceVideoWidths(encoderProfile, videoProfile));
+                view.AddResolutionWidthItems(encoder.getDeviceVideoWidths(encoderProfile, videoProfile));
 
             if (encoder != null)
-                view.SelectAll(encoder.getDeviceVideoHeights(encoderProfile, videoProfile));
+                view.AddResolutionHeightItems(encoder.getDeviceVideoHeights(encoderProfile, videoProfile));
 
             if (encoder != null)
-                view.DeselectAll(encoder.getDeviceFrameRate(encoderProfile, videoProfile));
+                view.AddFramerateItems(encoder.getDeviceFrameRate(encoderProfile, videoProfile));
 
             if (encoder != null)
-                view.CollapseAll(encoder.getDeviceAutoResize(encoderProfile, videoProfile));
+                view.AddMaxResolutionItems(encoder.getDeviceAutoResize(encoderProfile, videoProfile));
 
         }
 
-        public void ShowContainerFormat(string device)
+        public void ShowAudioCodecs(string device)
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.HideAll(encoder.getDeviceAudioCodecs());
+                view.AddAudioCodecItems(encoder.getDeviceAudioCodecs());
         }
 
-        public void ShowFilterOptions(string device, string encoderProfile, string videoProfile)
+        public void ShowAudioOptions(string device, string encoderProfile, string videoProfile)
         {
             DeviceProfile encoder = (DeviceProfile)encoders[device];
             if (encoder != null)
-                view.ShowAll(encoder.getDeviceAudioMode(encoderProfile));
+                view.AddAudioModeItems(encoder.getDeviceAudioMode(encoderProfile));
 
             if (encoder != null)
-                view.LockAll(encoder.getDeviceAudioBitrates(encoderProfile));
+                view.AddAudioBitrateItems(encoder.getDeviceAudioBitrates(encoderProfile));
 
             if (encoder != null)
-                view.UnlockAll(encoder.getDeviceAudioChannels(encoderProfile));
+                view.AddAudioChannelsItems(encoder.getDeviceAudioChannels(encoderProfile));
 
             if (encoder != null)
-                view.PinAll(encoder.getDeviceAudioSampleRate(encoderProfile));
+                view.AddAudioSampleRateItems(encoder.getDeviceAudioSampleRate(encoderProfile));
         }
 
         public ConversionSettings GetProfile(string device, string currentProfileName)
@@ -785,7 +785,7 @@ namespace Zalnetra.Core{
         {
 
             //Delete old files
-            view.RefreshLibrary();
+            view.ClearLocalLibrary();
             
             //Create new file repository
             computerLibrary = new VideoLibrary();
@@ -814,7 +814,7 @@ namespace Zalnetra.Core{
                 vmedia = LoadVideoTitle( file, vmedia );
                 
                 //Add the MediaFile to the UI
-                view.ShowLibraryItem( vmedia );
+                view.AddLocalLibraryRow( vmedia );
             }
         }
 
@@ -852,7 +852,7 @@ namespace Zalnetra.Core{
         {
             
             //Delete old files
-            view.ClearLibrary();
+            view.ClearDeviceLibrary();
             
             //Create new file repository
             deviceLibrary = new VideoLibrary();
@@ -880,7 +880,7 @@ namespace Zalnetra.Core{
                 VideoFileInfo vmedia = deviceLibrary.AddItem( file, fileData[0], fileData[1] );
 
                 //Add the MediaFile to the UI
-                view.UpdateLibraryItem( vmedia );
+                view.AddDeviceLibraryRow( vmedia );
             }
 
             ScanDeviceRoots(device);
@@ -939,7 +939,7 @@ namespace Zalnetra.Core{
                         }
 
                         //Add the MediaFile to the UI
-                        view.UpdateLibraryItem(vmedia);
+                        view.AddDeviceLibraryRow(vmedia);
 
                     }
 
@@ -1016,7 +1016,7 @@ namespace Zalnetra.Core{
                 }
                 catch (Exception)
                 {
-                    view.SetDetails("Cannot Rename Video", "The video's title could not be changed.", "OK", "Exclamation");
+                    view.ShowMessage("Cannot Rename Video", "The video's title could not be changed.", "OK", "Exclamation");
                 }
 
                 //Reload list
@@ -1050,7 +1050,7 @@ namespace Zalnetra.Core{
             destFiles.CopyTo( tempDestFiles, 0 );
             
             //Step 3: Push the ArrayList into the file manager
-            view.CheckPaths(tempSourceFiles, tempDestFiles);
+            view.ShellMoveFiles(tempSourceFiles, tempDestFiles);
 
             //Step 4: Reload the device
             if( localDevice ){
@@ -1109,7 +1109,7 @@ namespace Zalnetra.Core{
             //Push to the file manager
             string[] tempSourceFiles = new string[sourceFiles.Count];
             sourceFiles.CopyTo( tempSourceFiles, 0 );
-            view.CheckItemsExist( tempSourceFiles );
+            view.ShellDeleteFiles( tempSourceFiles );
             
             //Reload
             if( localDevice ){
@@ -1191,9 +1191,9 @@ namespace Zalnetra.Core{
 
             //Push the data into the file manager
             if( move ){
-                view.CheckPaths( tempSourceFiles, tempDestFiles );
+                view.ShellMoveFiles( tempSourceFiles, tempDestFiles );
             } else {
-                view.CheckPathsStrict( tempSourceFiles, tempDestFiles );
+                view.ShellCopyFiles( tempSourceFiles, tempDestFiles );
             }
             
             //Refresh the source if content was removed
@@ -1267,9 +1267,9 @@ namespace Zalnetra.Core{
 
             //Push the ArrayList into the file manager
             if( move ){
-                view.CheckPaths( tempSourceFiles, tempDestFiles );
+                view.ShellMoveFiles( tempSourceFiles, tempDestFiles );
             } else {
-                view.CheckPathsStrict( tempSourceFiles, tempDestFiles );
+                view.ShellCopyFiles( tempSourceFiles, tempDestFiles );
             }
 
             //Refresh the source if content was removed

@@ -45,23 +45,23 @@ namespace Zalnetra.Conversion.Video
         }
         public void setDownloadFolder(String status)
         {
-            ZalnetraGUI.SetDownloadFolder(status);
+            ZalnetraGUI.AppendLog(status);
         }
         public void addDownloadUrl(string word)
         {
-            ZalnetraGUI.AddDownloadUrl(word);
+            ZalnetraGUI.AppendLogLine(word);
         } 
         public void removeDownload(String inputfile)
         {
-            ZalnetraGUI.RemoveDownload(inputfile);
+            ZalnetraGUI.AppendBoldLog(inputfile);
         }
         public void clearDownload(string inputfile)
         {
-            ZalnetraGUI.CancelDownload(inputfile);
+            ZalnetraGUI.AppendErrorLog(inputfile);
         }
         public void setDetails(string progress, string size, string time, string fps)
         {
-            ZalnetraGUI.SetDetails(progress, size, time, fps);
+            ZalnetraGUI.ShowMessage(progress, size, time, fps);
         }
 
         public string getExecutable(int state)
@@ -159,15 +159,15 @@ namespace Zalnetra.Conversion.Video
 
         public string getSelectedFolder()
         {
-            return ZalnetraGUI.GetSelectedFolder();
+            return ZalnetraGUI.GetStartupPath();
         }
         public string getSelectedPath()
         {
-            return ZalnetraGUI.GetSelectedPath();
+            return ZalnetraGUI.GetVersion();
         }
         public string getSelectedName()
         {
-            return ZalnetraGUI.GetSelectedName();
+            return ZalnetraGUI.GetSelectedDevice();
         }
 
         public void clearProgress()
@@ -188,7 +188,7 @@ namespace Zalnetra.Conversion.Video
         }
         public void setOutputPath(string text)
         {
-            ZalnetraGUI.SetOutputPath(text);
+            ZalnetraGUI.SetOutputFilePath(text);
         }
         public void setOutputName(string text)
         {
@@ -219,7 +219,7 @@ namespace Zalnetra.Conversion.Video
         }
         public void setDurationText(string text)
         {
-            ZalnetraGUI.SetDurationText(text);
+            ZalnetraGUI.SetEncodeDurationText(text);
         }
         public void setSourcePath(string text)
         {
@@ -227,7 +227,7 @@ namespace Zalnetra.Conversion.Video
         }
         public void showMessage(string text)
         {
-            ZalnetraGUI.ShowMessage(text);
+            ZalnetraGUI.SetNotifyText(text);
         }
     }
 }
