@@ -53,11 +53,11 @@ namespace Zalnetra
         private Label labelPower2Type;
         private Label labelPower2Source;
         private Label labelPower3Size;
-        private GroupBox groupBoxOrientation;
-        private ComboBox comboBoxWidth;
-        private ComboBox comboBoxHeight;
-        private ComboBox comboBoxAspect;
-        private NumericUpDown numericUpDownCrop;
+        private GroupBox groupBoxOptions;
+        private ComboBox comboBoxDecoder;
+        private ComboBox comboBoxSync;
+        private ComboBox comboBoxClipLength;
+        private NumericUpDown numericUpDownAudioDelay;
         private ComboBox comboBoxDeviceCategory;
         private ComboBox comboBoxDevice;
         private Button buttonStartWizard;
@@ -99,8 +99,8 @@ namespace Zalnetra
         private Button buttonProfileDelete;
 
         // Library
-        private ListView listviewOriginalQueue;
-        private ListView listviewTempFiles;
+        private ListView listviewLocalLibrary;
+        private ListView listviewDeviceLibrary;
         private Button buttonLibraryRefresh;
         private TextBox textBoxLibraryName;
         private Button buttonComputerRename;
@@ -113,32 +113,32 @@ namespace Zalnetra
         private Button buttonDeviceMove;
 
         // Downloads
-        private ListView listviewQueue;
+        private ListView listviewDownloads;
         private Button buttonDownloadCancel;
         private Button buttonDownloadRemove;
 
         // Settings
-        private TextBox textBoxAVISYNTH;
+        private TextBox textBoxOutputFolder;
         private Button buttonBrowseOutput;
-        private TextBox textBoxMKVTYPE;
+        private TextBox textBoxDeviceFolder;
         private Button buttonBrowseDevice;
-        private ComboBox comboBoxFolder;
-        private CheckBox checkboxVideoThumbnail;
-        private TextBox textBox27;
+        private ComboBox comboBoxPriority;
+        private CheckBox checkboxAutoItunesAdd;
+        private TextBox textBoxDownloadFolder;
         private Button buttonBrowseDownload;
-        private CheckBox checkboxavisyntha;
-        private Label labelVideoLength;
-        private TextBox textBoxVolume2;
         private CheckBox checkboxAutoConvert;
-        private TextBox textboxAutoQueue2;
+        private Label labelFirmware;
+        private TextBox textBoxVideoNumber;
+        private CheckBox checkboxAutoQueue;
+        private TextBox textboxAutoQueueFolder;
         private Button buttonBrowseWatch;
-        private TextBox textboxAutoQueue;
-        private CheckBox checkboxAggressiveAutoQueue;
+        private TextBox textboxAutoQueueDelay;
+        private CheckBox checkboxShowDetails;
         private CheckBox checkAutoQueueLast;
         private ComboBox comboBoxSteps;
-        private ComboBox headtitle;
-        private CheckBox checkboxBatchConvert;
-        private Panel panelSettings;
+        private ComboBox comboBoxWizardMode;
+        private CheckBox checkboxHideToTray;
+        private Panel panelTitleColumn;
         private ComboBox comboBoxDeviceN;
         private ComboBox comboBoxIndexN;
 
@@ -184,11 +184,11 @@ namespace Zalnetra
             this.labelPower2Type = new Label();
             this.labelPower2Source = new Label();
             this.labelPower3Size = new Label();
-            this.groupBoxOrientation = new GroupBox();
-            this.comboBoxWidth = new ComboBox();
-            this.comboBoxHeight = new ComboBox();
-            this.comboBoxAspect = new ComboBox();
-            this.numericUpDownCrop = new NumericUpDown();
+            this.groupBoxOptions = new GroupBox();
+            this.comboBoxDecoder = new ComboBox();
+            this.comboBoxSync = new ComboBox();
+            this.comboBoxClipLength = new ComboBox();
+            this.numericUpDownAudioDelay = new NumericUpDown();
             this.comboBoxDeviceCategory = new ComboBox();
             this.comboBoxDevice = new ComboBox();
             this.buttonStartWizard = new Button();
@@ -224,8 +224,8 @@ namespace Zalnetra
             this.buttonProfileAdd = new Button();
             this.buttonProfileEdit = new Button();
             this.buttonProfileDelete = new Button();
-            this.listviewOriginalQueue = new ListView();
-            this.listviewTempFiles = new ListView();
+            this.listviewLocalLibrary = new ListView();
+            this.listviewDeviceLibrary = new ListView();
             this.buttonLibraryRefresh = new Button();
             this.textBoxLibraryName = new TextBox();
             this.buttonComputerRename = new Button();
@@ -236,30 +236,30 @@ namespace Zalnetra
             this.buttonDeviceDelete = new Button();
             this.buttonDeviceCopy = new Button();
             this.buttonDeviceMove = new Button();
-            this.listviewQueue = new ListView();
+            this.listviewDownloads = new ListView();
             this.buttonDownloadCancel = new Button();
             this.buttonDownloadRemove = new Button();
-            this.textBoxAVISYNTH = new TextBox();
+            this.textBoxOutputFolder = new TextBox();
             this.buttonBrowseOutput = new Button();
-            this.textBoxMKVTYPE = new TextBox();
+            this.textBoxDeviceFolder = new TextBox();
             this.buttonBrowseDevice = new Button();
-            this.comboBoxFolder = new ComboBox();
-            this.checkboxVideoThumbnail = new CheckBox();
-            this.textBox27 = new TextBox();
+            this.comboBoxPriority = new ComboBox();
+            this.checkboxAutoItunesAdd = new CheckBox();
+            this.textBoxDownloadFolder = new TextBox();
             this.buttonBrowseDownload = new Button();
-            this.checkboxavisyntha = new CheckBox();
-            this.labelVideoLength = new Label();
-            this.textBoxVolume2 = new TextBox();
             this.checkboxAutoConvert = new CheckBox();
-            this.textboxAutoQueue2 = new TextBox();
+            this.labelFirmware = new Label();
+            this.textBoxVideoNumber = new TextBox();
+            this.checkboxAutoQueue = new CheckBox();
+            this.textboxAutoQueueFolder = new TextBox();
             this.buttonBrowseWatch = new Button();
-            this.textboxAutoQueue = new TextBox();
-            this.checkboxAggressiveAutoQueue = new CheckBox();
+            this.textboxAutoQueueDelay = new TextBox();
+            this.checkboxShowDetails = new CheckBox();
             this.checkAutoQueueLast = new CheckBox();
             this.comboBoxSteps = new ComboBox();
-            this.headtitle = new ComboBox();
-            this.checkboxBatchConvert = new CheckBox();
-            this.panelSettings = new Panel();
+            this.comboBoxWizardMode = new ComboBox();
+            this.checkboxHideToTray = new CheckBox();
+            this.panelTitleColumn = new Panel();
             this.comboBoxDeviceN = new ComboBox();
             this.comboBoxIndexN = new ComboBox();
             this.checkboxLogging = new CheckBox();
@@ -341,12 +341,12 @@ namespace Zalnetra
             this.labelPower2Type.AutoSize = true;
             this.labelPower2Source.AutoSize = true;
             this.labelPower3Size.AutoSize = true;
-            this.comboBoxWidth.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBoxWidth.Items.AddRange(new object[] { "Default Decoder", "Alternate Decoder #1", "Alternate Decoder #2" });
-            this.comboBoxHeight.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBoxHeight.Items.AddRange(new object[] { "Default Sync", "A/V Sync Fix #1", "A/V Sync Fix #2" });
-            this.comboBoxAspect.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBoxAspect.Items.AddRange(new object[] { "Off", "15 Seconds Long", "30 Seconds Long", "45 Seconds Long", "60 Seconds Long", "2 Minutes Long", "4 Minutes Long" });
+            this.comboBoxDecoder.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxDecoder.Items.AddRange(new object[] { "Default Decoder", "Alternate Decoder #1", "Alternate Decoder #2" });
+            this.comboBoxSync.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxSync.Items.AddRange(new object[] { "Default Sync", "A/V Sync Fix #1", "A/V Sync Fix #2" });
+            this.comboBoxClipLength.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxClipLength.Items.AddRange(new object[] { "Off", "15 Seconds Long", "30 Seconds Long", "45 Seconds Long", "60 Seconds Long", "2 Minutes Long", "4 Minutes Long" });
             this.comboBoxDeviceCategory.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxDeviceCategory.Width = 220;
             this.comboBoxDeviceCategory.SelectedIndexChanged += new System.EventHandler(this.comboBoxDeviceCategory_SelectedIndexChanged);
@@ -355,15 +355,15 @@ namespace Zalnetra
             this.buttonStartWizard.Text = "Start Wizard";
             this.buttonStartWizard.AutoSize = true;
             this.buttonStartWizard.Click += new System.EventHandler(this.buttonStartWizard_Click);
-            this.groupBoxOrientation.Text = "Options";
-            this.groupBoxOrientation.Dock = DockStyle.Bottom;
-            this.groupBoxOrientation.Height = 90;
-            this.groupBoxOrientation.Controls.Add(Flow(this.comboBoxDeviceCategory, this.comboBoxDevice, this.comboBoxWidth, this.comboBoxHeight, this.numericUpDownCrop, this.comboBoxAspect, this.buttonStartWizard));
+            this.groupBoxOptions.Text = "Options";
+            this.groupBoxOptions.Dock = DockStyle.Bottom;
+            this.groupBoxOptions.Height = 90;
+            this.groupBoxOptions.Controls.Add(Flow(this.comboBoxDeviceCategory, this.comboBoxDevice, this.comboBoxDecoder, this.comboBoxSync, this.numericUpDownAudioDelay, this.comboBoxClipLength, this.buttonStartWizard));
             this._webBrowser.Dock = DockStyle.Fill;
             this._webBrowser.DocumentTitleChanged += new System.EventHandler(this.WizardPage_TitleChanged);
             this.tabWizard.Controls.Add(this._webBrowser);
             this.tabWizard.Controls.Add(this.tabControlWizard);
-            this.tabWizard.Controls.Add(this.groupBoxOrientation);
+            this.tabWizard.Controls.Add(this.groupBoxOptions);
             //
             // tabConvert: device and profile, the jobs, the progress panel and the queue
             //
@@ -431,7 +431,7 @@ namespace Zalnetra
             //
             // tabLibrary: the computer's output folder and the device's folder
             //
-            foreach (ListView library in new ListView[] { this.listviewOriginalQueue, this.listviewTempFiles })
+            foreach (ListView library in new ListView[] { this.listviewLocalLibrary, this.listviewDeviceLibrary })
             {
                 library.View = View.Details;
                 library.FullRowSelect = true;
@@ -441,8 +441,8 @@ namespace Zalnetra
                 library.Columns.Add("Size", 90);
                 library.Columns.Add("Date", 140);
             }
-            this.listviewTempFiles.Dock = DockStyle.Bottom;
-            this.listviewTempFiles.Height = 200;
+            this.listviewDeviceLibrary.Dock = DockStyle.Bottom;
+            this.listviewDeviceLibrary.Height = 200;
             this.buttonLibraryRefresh.Text = "Refresh";
             this.buttonLibraryRefresh.Click += new System.EventHandler(this.buttonLibraryRefresh_Click);
             this.textBoxLibraryName.Width = 200;
@@ -462,38 +462,38 @@ namespace Zalnetra
             this.buttonDeviceCopy.Click += new System.EventHandler(this.buttonDeviceCopy_Click);
             this.buttonDeviceMove.Text = "Move to Computer";
             this.buttonDeviceMove.Click += new System.EventHandler(this.buttonDeviceMove_Click);
-            this.tabLibrary.Controls.Add(this.listviewOriginalQueue);
+            this.tabLibrary.Controls.Add(this.listviewLocalLibrary);
             this.tabLibrary.Controls.Add(Flow(this.buttonComputerRename, this.buttonComputerDelete, this.buttonComputerCopy, this.buttonComputerMove, this.buttonDeviceRename, this.buttonDeviceDelete, this.buttonDeviceCopy, this.buttonDeviceMove));
-            this.tabLibrary.Controls.Add(this.listviewTempFiles);
+            this.tabLibrary.Controls.Add(this.listviewDeviceLibrary);
             this.tabLibrary.Controls.Add(Flow(this.buttonLibraryRefresh, this.textBoxLibraryName));
             //
             // tabDownloads
             //
-            this.listviewQueue.View = View.Details;
-            this.listviewQueue.FullRowSelect = true;
-            this.listviewQueue.HideSelection = false;
-            this.listviewQueue.MultiSelect = false;
-            this.listviewQueue.Dock = DockStyle.Fill;
+            this.listviewDownloads.View = View.Details;
+            this.listviewDownloads.FullRowSelect = true;
+            this.listviewDownloads.HideSelection = false;
+            this.listviewDownloads.MultiSelect = false;
+            this.listviewDownloads.Dock = DockStyle.Fill;
             foreach (string column in new string[] { "Name", "Size", "Downloaded", "Status", "Done", "Speed", "Time Left" })
             {
-                this.listviewQueue.Columns.Add(column, 100);
+                this.listviewDownloads.Columns.Add(column, 100);
             }
             this.buttonDownloadCancel.Text = "Cancel";
             this.buttonDownloadCancel.Click += new System.EventHandler(this.buttonDownloadCancel_Click);
             this.buttonDownloadRemove.Text = "Remove";
             this.buttonDownloadRemove.Click += new System.EventHandler(this.buttonDownloadRemove_Click);
-            this.tabDownloads.Controls.Add(this.listviewQueue);
+            this.tabDownloads.Controls.Add(this.listviewDownloads);
             this.tabDownloads.Controls.Add(Flow(this.buttonDownloadCancel, this.buttonDownloadRemove));
             //
             // tabSettings
             //
-            this.comboBoxFolder.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBoxFolder.Items.AddRange(new object[] { "Low", "Below Normal", "Normal", "Above Normal", "High" });
+            this.comboBoxPriority.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxPriority.Items.AddRange(new object[] { "Low", "Below Normal", "Normal", "Above Normal", "High" });
             this.comboBoxSteps.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxSteps.Items.AddRange(new object[] { "Show All Steps", "Skip Step 2", "Skip Steps 2 and 3" });
-            this.headtitle.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.headtitle.Items.AddRange(new object[] { "Prompt", "Normal", "Power" });
-            foreach (TextBox folder in new TextBox[] { this.textBoxAVISYNTH, this.textBoxMKVTYPE, this.textBox27, this.textboxAutoQueue2 })
+            this.comboBoxWizardMode.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxWizardMode.Items.AddRange(new object[] { "Prompt", "Normal", "Power" });
+            foreach (TextBox folder in new TextBox[] { this.textBoxOutputFolder, this.textBoxDeviceFolder, this.textBoxDownloadFolder, this.textboxAutoQueueFolder })
             {
                 folder.Width = 300;
             }
@@ -505,43 +505,43 @@ namespace Zalnetra
             this.buttonBrowseDownload.Click += new System.EventHandler(this.buttonBrowseDownload_Click);
             this.buttonBrowseWatch.Text = "Browse";
             this.buttonBrowseWatch.Click += new System.EventHandler(this.buttonBrowseWatch_Click);
-            this.checkboxVideoThumbnail.Text = "Add to iTunes";
-            this.checkboxVideoThumbnail.AutoSize = true;
-            this.checkboxavisyntha.Text = "Convert downloads";
-            this.checkboxavisyntha.AutoSize = true;
-            this.labelVideoLength.AutoSize = true;
-            this.checkboxAutoConvert.Text = "Auto-queue";
+            this.checkboxAutoItunesAdd.Text = "Add to iTunes";
+            this.checkboxAutoItunesAdd.AutoSize = true;
+            this.checkboxAutoConvert.Text = "Convert downloads";
             this.checkboxAutoConvert.AutoSize = true;
-            this.checkboxAggressiveAutoQueue.Text = "Show details";
-            this.checkboxAggressiveAutoQueue.AutoSize = true;
+            this.labelFirmware.AutoSize = true;
+            this.checkboxAutoQueue.Text = "Auto-queue";
+            this.checkboxAutoQueue.AutoSize = true;
+            this.checkboxShowDetails.Text = "Show details";
+            this.checkboxShowDetails.AutoSize = true;
             this.checkAutoQueueLast.Visible = false;
-            this.checkboxBatchConvert.Text = "Hide to tray";
-            this.checkboxBatchConvert.AutoSize = true;
-            this.panelSettings.Width = 400;
-            this.panelSettings.Height = 1;
+            this.checkboxHideToTray.Text = "Hide to tray";
+            this.checkboxHideToTray.AutoSize = true;
+            this.panelTitleColumn.Width = 400;
+            this.panelTitleColumn.Height = 1;
             this.comboBoxIndexN.Visible = false;
             FlowLayoutPanel settings = Flow(
-                new Label() { Text = "Output folder", AutoSize = true }, this.textBoxAVISYNTH, this.buttonBrowseOutput,
-                new Label() { Text = "Device folder", AutoSize = true }, this.textBoxMKVTYPE, this.buttonBrowseDevice,
-                new Label() { Text = "Download folder", AutoSize = true }, this.textBox27, this.buttonBrowseDownload, this.checkboxavisyntha,
-                new Label() { Text = "Watch folder", AutoSize = true }, this.textboxAutoQueue2, this.buttonBrowseWatch, this.checkboxAutoConvert,
-                new Label() { Text = "Every (minutes)", AutoSize = true }, this.textboxAutoQueue,
-                new Label() { Text = "Priority", AutoSize = true }, this.comboBoxFolder, this.checkboxVideoThumbnail,
-                new Label() { Text = "Firmware", AutoSize = true }, this.labelVideoLength,
-                new Label() { Text = "Video number", AutoSize = true }, this.textBoxVolume2,
-                new Label() { Text = "Wizard", AutoSize = true }, this.headtitle, this.comboBoxSteps,
-                this.checkboxAggressiveAutoQueue, this.checkAutoQueueLast, this.checkboxBatchConvert, this.panelSettings, this.comboBoxIndexN);
+                new Label() { Text = "Output folder", AutoSize = true }, this.textBoxOutputFolder, this.buttonBrowseOutput,
+                new Label() { Text = "Device folder", AutoSize = true }, this.textBoxDeviceFolder, this.buttonBrowseDevice,
+                new Label() { Text = "Download folder", AutoSize = true }, this.textBoxDownloadFolder, this.buttonBrowseDownload, this.checkboxAutoConvert,
+                new Label() { Text = "Watch folder", AutoSize = true }, this.textboxAutoQueueFolder, this.buttonBrowseWatch, this.checkboxAutoQueue,
+                new Label() { Text = "Every (minutes)", AutoSize = true }, this.textboxAutoQueueDelay,
+                new Label() { Text = "Priority", AutoSize = true }, this.comboBoxPriority, this.checkboxAutoItunesAdd,
+                new Label() { Text = "Firmware", AutoSize = true }, this.labelFirmware,
+                new Label() { Text = "Video number", AutoSize = true }, this.textBoxVideoNumber,
+                new Label() { Text = "Wizard", AutoSize = true }, this.comboBoxWizardMode, this.comboBoxSteps,
+                this.checkboxShowDetails, this.checkAutoQueueLast, this.checkboxHideToTray, this.panelTitleColumn, this.comboBoxIndexN);
             this.tabSettings.Controls.Add(settings);
             // A setting the user changes (and the profile chosen on the Convert tab) applies at once
-            foreach (ComboBox choice in new ComboBox[] { this.comboBoxDestination, this.comboBoxTarget, this.comboBoxFolder, this.comboBoxSteps, this.headtitle })
+            foreach (ComboBox choice in new ComboBox[] { this.comboBoxDestination, this.comboBoxTarget, this.comboBoxPriority, this.comboBoxSteps, this.comboBoxWizardMode })
             {
                 choice.SelectionChangeCommitted += new System.EventHandler(this.SettingChanged);
             }
-            foreach (CheckBox option in new CheckBox[] { this.checkboxVideoThumbnail, this.checkboxavisyntha, this.checkboxAutoConvert, this.checkboxAggressiveAutoQueue, this.checkboxBatchConvert })
+            foreach (CheckBox option in new CheckBox[] { this.checkboxAutoItunesAdd, this.checkboxAutoConvert, this.checkboxAutoQueue, this.checkboxShowDetails, this.checkboxHideToTray })
             {
                 option.Click += new System.EventHandler(this.SettingChanged);
             }
-            foreach (TextBox field in new TextBox[] { this.textBoxAVISYNTH, this.textBoxMKVTYPE, this.textBox27, this.textBoxVolume2, this.textboxAutoQueue2, this.textboxAutoQueue })
+            foreach (TextBox field in new TextBox[] { this.textBoxOutputFolder, this.textBoxDeviceFolder, this.textBoxDownloadFolder, this.textBoxVideoNumber, this.textboxAutoQueueFolder, this.textboxAutoQueueDelay })
             {
                 field.Validated += new System.EventHandler(this.SettingChanged);
             }

@@ -83,17 +83,17 @@ namespace Zalnetra
         {
             init_wizard(t);
 
-            if (headtitle.Text == "Prompt")
+            if (comboBoxWizardMode.Text == "Prompt")
             {
                 _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/index.php" + get_url());
             }
 
-            if (headtitle.Text == "Normal")
+            if (comboBoxWizardMode.Text == "Normal")
             {
                 _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/normal/1.php" + get_url());
             }
 
-            if (headtitle.Text == "Power")
+            if (comboBoxWizardMode.Text == "Power")
             {
                 _webBrowser.Navigate("http://www.converter-wizard.example/software/videoconverter5/" + get_product() + "/videowizard/power/1.php" + get_url());
             }
@@ -101,11 +101,11 @@ namespace Zalnetra
 
         private void wizard_load()
         {
-            this.comboBoxWidth.SelectedIndex = 0;
-            this.comboBoxHeight.SelectedIndex = 0;
-            this.numericUpDownCrop.Text = "0";
-            this.comboBoxAspect.SelectedIndex = 0;
-            this.groupBoxOrientation.Visible = true;
+            this.comboBoxDecoder.SelectedIndex = 0;
+            this.comboBoxSync.SelectedIndex = 0;
+            this.numericUpDownAudioDelay.Text = "0";
+            this.comboBoxClipLength.SelectedIndex = 0;
+            this.groupBoxOptions.Visible = true;
         }
 
 
@@ -162,7 +162,7 @@ namespace Zalnetra
             string audioSampleRate = engine.GetProfileAudioSampleRate(device, profileName);
             string audioVolume = engine.GetProfileAudioVolume(device, profileName);
             string audioCli = engine.GetProfileAudioCli(device, profileName);
-            double firmware = double.Parse(labelVideoLength.Text);
+            double firmware = double.Parse(labelFirmware.Text);
 
             videoCodec = engine.GetVideoCodec(device, format, firmware);
 
@@ -188,19 +188,19 @@ namespace Zalnetra
 
             audioBitrate = engine.GetAudioBitrate(device, audioQuality, firmware);
 
-            aviSynthEnabled = engine.IsAlternateDecoder(comboBoxWidth.Text);
+            aviSynthEnabled = engine.IsAlternateDecoder(comboBoxDecoder.Text);
 
-            aviSynthAutoFps = engine.IsAlternateDecoderOne(comboBoxWidth.Text);
+            aviSynthAutoFps = engine.IsAlternateDecoderOne(comboBoxDecoder.Text);
 
-            aviSynthConvertFps = engine.IsDecoderOneOnly(comboBoxWidth.Text);
+            aviSynthConvertFps = engine.IsDecoderOneOnly(comboBoxDecoder.Text);
 
-            aviSynthAudioDelay = engine.ResolveDecoderOption(comboBoxWidth.Text, numericUpDownCrop.Text);
+            aviSynthAudioDelay = engine.ResolveDecoderOption(comboBoxDecoder.Text, numericUpDownAudioDelay.Text);
 
-            videoCli = engine.ApplySyncFix(comboBoxHeight.Text, videoCli);
+            videoCli = engine.ApplySyncFix(comboBoxSync.Text, videoCli);
 
-            framerate = engine.GetSyncValue(comboBoxHeight.Text);
+            framerate = engine.GetSyncValue(comboBoxSync.Text);
 
-            duration = engine.GetClipLengthSeconds(comboBoxAspect.Text);
+            duration = engine.GetClipLengthSeconds(comboBoxClipLength.Text);
 
             engine.UpdateProfile(device, profileName, profileName, encoderFlow, position, duration, videoCodec, videoProfile, videoLevel, videoEncodeMode, videoBitrate, videoCrf, videoCqp,
             videoWidth, videoHeight, aspectRatio, framerate, autoResizeMaxRes, autoResizeMod16, autoResizeTotalPixels, cropTop, cropBottom, cropLeft, cropRight, padTop, padBottom, padLeft, padRight,
@@ -244,7 +244,7 @@ namespace Zalnetra
             lvi.SubItems.Add(lvi4);
             lvi.SubItems.Add(lvi5);
 
-            listviewQueue.Items.Add(lvi);
+            listviewDownloads.Items.Add(lvi);
         }
 
         public void UpdateRowAsync(int index, string source, string destination, string convertorder, string tomake,
@@ -267,7 +267,7 @@ namespace Zalnetra
             // Parse the data into it's little pieces.
             string[] rowdata = (string[])data;
             int row = int.Parse(rowdata[0]);
-            System.Windows.Forms.ListViewItem RowData = listviewQueue.Items[row];
+            System.Windows.Forms.ListViewItem RowData = listviewDownloads.Items[row];
 
 
             // Update a row witth new data.
@@ -275,13 +275,13 @@ namespace Zalnetra
             {
                 RowData.SubItems[index].Text = rowdata[index + 1];
             }
-            listviewQueue.Invalidate();
+            listviewDownloads.Invalidate();
         }
 
         private void InvokeUpdateRow(string[] rowdata)
         {
             updateRowHandler = new UpdateItemDelegate(UpdateQueueDelegate);
-            this.listviewQueue.Invoke(updateRowHandler, new object[] { rowdata });
+            this.listviewDownloads.Invoke(updateRowHandler, new object[] { rowdata });
         }
 
 
@@ -380,7 +380,7 @@ namespace Zalnetra
 
         public void SetTitleColumnWidth(int t)
         {
-            this.panelSettings.Width = t;
+            this.panelTitleColumn.Width = t;
         }
 
         public void SelectDestinationItem(string t)
@@ -396,42 +396,42 @@ namespace Zalnetra
 
         public void SelectPriorityItem(string t)
         {
-            comboBoxFolder.SelectedIndex = comboBoxFolder.Items.IndexOf(t);
+            comboBoxPriority.SelectedIndex = comboBoxPriority.Items.IndexOf(t);
         }
 
         public void SetOutputFolder(string t)
         {
-            textBoxAVISYNTH.Text = t;
+            textBoxOutputFolder.Text = t;
         }
 
         public void SetDeviceFolder(string t)
         {
-            textBoxMKVTYPE.Text = t;
+            textBoxDeviceFolder.Text = t;
         }
 
         public void SetAutoItunesAdd(bool t)
         {
-            checkboxVideoThumbnail.Checked = t;
+            checkboxAutoItunesAdd.Checked = t;
         }
 
         public void SetDownloadFolder(string t)
         {
-            textBox27.Text = t;
+            textBoxDownloadFolder.Text = t;
         }
 
         public void SetAutoConvert(bool t)
         {
-            checkboxavisyntha.Checked = t;
+            checkboxAutoConvert.Checked = t;
         }
 
         public void SetFirmware(string t)
         {
-            labelVideoLength.Text = t;
+            labelFirmware.Text = t;
         }
 
         public void SetVideoNumber(string t)
         {
-            textBoxVolume2.Text = t;
+            textBoxVideoNumber.Text = t;
         }
 
         public void AddPresetItem(string t)
@@ -512,7 +512,7 @@ namespace Zalnetra
 
         public void RestartAutoTimer()
         {
-            if (checkboxAutoConvert.Checked)
+            if (checkboxAutoQueue.Checked)
             {
                 if (!IsAutoQueueConfigured())
                 {
@@ -520,29 +520,29 @@ namespace Zalnetra
                 }
 
                 timer1.Stop();
-                timer1.Interval = int.Parse(textboxAutoQueue.Text) * 60 * 1000;
+                timer1.Interval = int.Parse(textboxAutoQueueDelay.Text) * 60 * 1000;
                 timer1.Start();
             }
         }
 
         public void SetAutoQueueActive(bool t)
         {
-            checkboxAutoConvert.Checked = t;
+            checkboxAutoQueue.Checked = t;
         }
 
         public void SetAutoQueueFolder(string t)
         {
-            textboxAutoQueue2.Text = t;
+            textboxAutoQueueFolder.Text = t;
         }
 
         public void SetAutoQueueDelay(string t)
         {
-            textboxAutoQueue.Text = t;
+            textboxAutoQueueDelay.Text = t;
         }
 
         public void SetShowDetails(bool t)
         {
-            checkboxAggressiveAutoQueue.Checked = t;
+            checkboxShowDetails.Checked = t;
             checkAutoQueueLast.Checked = t;
         }
 
@@ -553,18 +553,18 @@ namespace Zalnetra
 
         public void SelectWizardMode(string t)
         {
-            headtitle.SelectedIndex = headtitle.Items.IndexOf(t);
+            comboBoxWizardMode.SelectedIndex = comboBoxWizardMode.Items.IndexOf(t);
         }
 
         public void SetHideToTray(bool t)
         {
-            checkboxBatchConvert.Checked = t;
+            checkboxHideToTray.Checked = t;
         }
 
         public void ClearLocalLibrary()
         {
-            listviewOriginalQueue.Items.Clear();
-            listviewOriginalQueue.Items.Clear();
+            listviewLocalLibrary.Items.Clear();
+            listviewLocalLibrary.Items.Clear();
         }
 
         public void AddLocalLibraryRow(string source, string filename, string formatfilename)
@@ -576,13 +576,13 @@ namespace Zalnetra
             lvi.SubItems.Add(lvi2);
             lvi.SubItems.Add(lvi3);
 
-            listviewOriginalQueue.Items.Add(lvi);
+            listviewLocalLibrary.Items.Add(lvi);
         }
 
         public void ClearDeviceLibrary()
         {
-            listviewTempFiles.Items.Clear();
-            listviewTempFiles.Items.Clear();
+            listviewDeviceLibrary.Items.Clear();
+            listviewDeviceLibrary.Items.Clear();
         }
 
         public void AddDeviceLibraryRow(string source, string filename, string formatfilename)
@@ -594,7 +594,7 @@ namespace Zalnetra
             lvi.SubItems.Add(lvi2);
             lvi.SubItems.Add(lvi3);
 
-            listviewTempFiles.Items.Add(lvi);
+            listviewDeviceLibrary.Items.Add(lvi);
         }
 
         public void ResetDeviceFields()
@@ -790,12 +790,12 @@ namespace Zalnetra
         /////////////////////////////////
         private bool IsAutoQueueConfigured()
         {
-            if (textboxAutoQueue2.Text == "")
+            if (textboxAutoQueueFolder.Text == "")
             {
                 return false;
             }
 
-            if (textboxAutoQueue.Text == "")
+            if (textboxAutoQueueDelay.Text == "")
             {
                 return false;
             }
@@ -806,7 +806,7 @@ namespace Zalnetra
         {
             timer1.Stop();
             AppendLogLine("* Automated Queue Tick *");
-            string fpath = textboxAutoQueue2.Text;
+            string fpath = textboxAutoQueueFolder.Text;
             try
             {
 
@@ -851,7 +851,7 @@ namespace Zalnetra
                                 earliest2 = mtime;
                             else
                                 earliest2 = ctime;
-                            earliest = DateTime.Now.AddMinutes(-int.Parse(textboxAutoQueue.Text));
+                            earliest = DateTime.Now.AddMinutes(-int.Parse(textboxAutoQueueDelay.Text));
                             if (DateTime.Compare(earliest2, earliest) > 0)
                                 engine.OpenSingleFile(srcFilePath);
                         }
@@ -928,7 +928,7 @@ namespace Zalnetra
             try
             {
                 SaveSettings();
-                engine.SetWindowBounds(this.Top, this.Left, this.Width, this.Height, panelSettings.Width);
+                engine.SetWindowBounds(this.Top, this.Left, this.Width, this.Height, panelTitleColumn.Width);
             }
             catch (Exception ex)
             {
@@ -939,10 +939,10 @@ namespace Zalnetra
         // The window's fields to the settings
         private void SaveSettings()
         {
-            engine.ApplySettings(textBoxAVISYNTH.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxMKVTYPE.Text, comboBoxFolder.Text,
-                checkboxVideoThumbnail.Checked, textBox27.Text, checkboxavisyntha.Checked, labelVideoLength.Text, textBoxVolume2.Text,
-                checkboxAutoConvert.Checked, textboxAutoQueue2.Text, textboxAutoQueue.Text, checkboxAggressiveAutoQueue.Checked,
-                comboBoxSteps.Text, headtitle.Text, checkboxBatchConvert.Checked);
+            engine.ApplySettings(textBoxOutputFolder.Text, comboBoxDestination.Text, comboBoxTarget.Text, textBoxDeviceFolder.Text, comboBoxPriority.Text,
+                checkboxAutoItunesAdd.Checked, textBoxDownloadFolder.Text, checkboxAutoConvert.Checked, labelFirmware.Text, textBoxVideoNumber.Text,
+                checkboxAutoQueue.Checked, textboxAutoQueueFolder.Text, textboxAutoQueueDelay.Text, checkboxShowDetails.Checked,
+                comboBoxSteps.Text, comboBoxWizardMode.Text, checkboxHideToTray.Checked);
         }
 
         // A setting changed by the user
@@ -954,7 +954,7 @@ namespace Zalnetra
         // Minimised with hide to tray on: only the tray icon stays
         private void MainForm_Resize(object sender, EventArgs e)
         {
-            if (checkboxBatchConvert.Checked && FormWindowState.Minimized == WindowState)
+            if (checkboxHideToTray.Checked && FormWindowState.Minimized == WindowState)
             {
                 _notifyIcon.Visible = true;
                 Hide();
@@ -1306,7 +1306,7 @@ namespace Zalnetra
         private void buttonStartWizard_Click(object sender, EventArgs e)
         {
             wizard_load();
-            StartWizard(headtitle.Text == "Power" ? "power" : "normal");
+            StartWizard(comboBoxWizardMode.Text == "Power" ? "power" : "normal");
         }
 
         private void buttonProfileAdd_Click(object sender, EventArgs e)
@@ -1349,8 +1349,8 @@ namespace Zalnetra
 
         private void buttonLibraryRefresh_Click(object sender, EventArgs e)
         {
-            engine.LoadLocalLibrary(textBoxAVISYNTH.Text);
-            engine.LoadDeviceLibrary(textBoxMKVTYPE.Text);
+            engine.LoadLocalLibrary(textBoxOutputFolder.Text);
+            engine.LoadDeviceLibrary(textBoxDeviceFolder.Text);
         }
 
         private int[] SelectedRows(ListView list)
@@ -1362,89 +1362,89 @@ namespace Zalnetra
 
         private void buttonComputerRename_Click(object sender, EventArgs e)
         {
-            if (listviewOriginalQueue.SelectedIndices.Count == 1)
+            if (listviewLocalLibrary.SelectedIndices.Count == 1)
             {
-                engine.RenameLocalLibraryItem(textBoxAVISYNTH.Text, listviewOriginalQueue.SelectedIndices[0], textBoxLibraryName.Text);
+                engine.RenameLocalLibraryItem(textBoxOutputFolder.Text, listviewLocalLibrary.SelectedIndices[0], textBoxLibraryName.Text);
             }
         }
 
         private void buttonDeviceRename_Click(object sender, EventArgs e)
         {
-            if (listviewTempFiles.SelectedIndices.Count == 1)
+            if (listviewDeviceLibrary.SelectedIndices.Count == 1)
             {
-                engine.RenameDeviceLibraryItem(textBoxMKVTYPE.Text, listviewTempFiles.SelectedIndices[0], textBoxLibraryName.Text);
+                engine.RenameDeviceLibraryItem(textBoxDeviceFolder.Text, listviewDeviceLibrary.SelectedIndices[0], textBoxLibraryName.Text);
             }
         }
 
         private void buttonComputerDelete_Click(object sender, EventArgs e)
         {
-            engine.DeleteLocalLibraryItems(textBoxAVISYNTH.Text, SelectedRows(listviewOriginalQueue));
+            engine.DeleteLocalLibraryItems(textBoxOutputFolder.Text, SelectedRows(listviewLocalLibrary));
         }
 
         private void buttonDeviceDelete_Click(object sender, EventArgs e)
         {
-            engine.DeleteDeviceLibraryItems(textBoxMKVTYPE.Text, SelectedRows(listviewTempFiles));
+            engine.DeleteDeviceLibraryItems(textBoxDeviceFolder.Text, SelectedRows(listviewDeviceLibrary));
         }
 
         private void buttonComputerCopy_Click(object sender, EventArgs e)
         {
-            engine.CopyLocalLibraryItems(textBoxAVISYNTH.Text, textBoxMKVTYPE.Text, SelectedRows(listviewOriginalQueue));
+            engine.CopyLocalLibraryItems(textBoxOutputFolder.Text, textBoxDeviceFolder.Text, SelectedRows(listviewLocalLibrary));
         }
 
         private void buttonComputerMove_Click(object sender, EventArgs e)
         {
-            engine.MoveLocalLibraryItems(textBoxAVISYNTH.Text, textBoxMKVTYPE.Text, SelectedRows(listviewOriginalQueue));
+            engine.MoveLocalLibraryItems(textBoxOutputFolder.Text, textBoxDeviceFolder.Text, SelectedRows(listviewLocalLibrary));
         }
 
         private void buttonDeviceCopy_Click(object sender, EventArgs e)
         {
-            engine.CopyDeviceLibraryItems(textBoxMKVTYPE.Text, textBoxAVISYNTH.Text, SelectedRows(listviewTempFiles));
+            engine.CopyDeviceLibraryItems(textBoxDeviceFolder.Text, textBoxOutputFolder.Text, SelectedRows(listviewDeviceLibrary));
         }
 
         private void buttonDeviceMove_Click(object sender, EventArgs e)
         {
-            engine.MoveDeviceLibraryItems(textBoxMKVTYPE.Text, textBoxAVISYNTH.Text, SelectedRows(listviewTempFiles));
+            engine.MoveDeviceLibraryItems(textBoxDeviceFolder.Text, textBoxOutputFolder.Text, SelectedRows(listviewDeviceLibrary));
         }
 
         private void buttonDownloadCancel_Click(object sender, EventArgs e)
         {
-            if (listviewQueue.SelectedIndices.Count == 1)
+            if (listviewDownloads.SelectedIndices.Count == 1)
             {
-                engine.CancelDownload(listviewQueue.SelectedIndices[0]);
+                engine.CancelDownload(listviewDownloads.SelectedIndices[0]);
             }
         }
 
         private void buttonDownloadRemove_Click(object sender, EventArgs e)
         {
-            if (listviewQueue.SelectedIndices.Count == 1)
+            if (listviewDownloads.SelectedIndices.Count == 1)
             {
-                int index = listviewQueue.SelectedIndices[0];
+                int index = listviewDownloads.SelectedIndices[0];
                 engine.RemoveDownload(index);
-                listviewQueue.Items.RemoveAt(index);
+                listviewDownloads.Items.RemoveAt(index);
             }
         }
 
         private void buttonBrowseOutput_Click(object sender, EventArgs e)
         {
-            textBoxAVISYNTH.Text = GetFolder(textBoxAVISYNTH.Text);
+            textBoxOutputFolder.Text = GetFolder(textBoxOutputFolder.Text);
             SaveSettings();
         }
 
         private void buttonBrowseDevice_Click(object sender, EventArgs e)
         {
-            textBoxMKVTYPE.Text = GetFolder(textBoxMKVTYPE.Text);
+            textBoxDeviceFolder.Text = GetFolder(textBoxDeviceFolder.Text);
             SaveSettings();
         }
 
         private void buttonBrowseDownload_Click(object sender, EventArgs e)
         {
-            textBox27.Text = GetFolder(textBox27.Text);
+            textBoxDownloadFolder.Text = GetFolder(textBoxDownloadFolder.Text);
             SaveSettings();
         }
 
         private void buttonBrowseWatch_Click(object sender, EventArgs e)
         {
-            textboxAutoQueue2.Text = GetFolder(textboxAutoQueue2.Text);
+            textboxAutoQueueFolder.Text = GetFolder(textboxAutoQueueFolder.Text);
             SaveSettings();
         }
 

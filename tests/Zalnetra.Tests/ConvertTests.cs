@@ -114,7 +114,7 @@ namespace Zalnetra.Tests
 
             form = Open("PSP", out engine);
             string psp = "MPEG-4 AVC 320x240 768kbps Stereo/128kbps";
-            TextBox number = Ui.Get<TextBox>(form, "textBoxVolume2");
+            TextBox number = Ui.Get<TextBox>(form, "textBoxVideoNumber");
             string first = "MAQ" + int.Parse(number.Text).ToString("00000");
             engine.OpenSingleFile(source);
             WaitForConversions(form, 1);
@@ -232,9 +232,9 @@ namespace Zalnetra.Tests
             ConversionController engine;
             ConverterForm form = Open("iPod_5G", out engine);
             // The Settings tab's box and output folder apply to the next conversion, without a restart.
-            Ui.Call(Ui.Get<CheckBox>(form, "checkboxVideoThumbnail"), "OnClick", EventArgs.Empty);
+            Ui.Call(Ui.Get<CheckBox>(form, "checkboxAutoItunesAdd"), "OnClick", EventArgs.Empty);
             string folder = AddToItunesTests.NewFolder();
-            TextBox output = Ui.Get<TextBox>(form, "textBoxAVISYNTH");
+            TextBox output = Ui.Get<TextBox>(form, "textBoxOutputFolder");
             output.Text = folder;
             Ui.Call(output, "OnValidated", EventArgs.Empty);
             engine.OpenSingleFile(Video("itunes", 1));

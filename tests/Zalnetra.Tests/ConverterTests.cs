@@ -118,8 +118,8 @@ namespace Zalnetra.Tests
             Ui.Get<ComboBox>(firstRun, "cmbPSPFw").Text = "6.20";
             Ui.Get<Button>(firstRun, "cmdSony").PerformClick();
             Assert.True(firstRun.IsDisposed);
-            Assert.Equal(folder, Ui.Get<TextBox>(form, "textBoxMKVTYPE").Text);
-            Assert.Equal("6.20", Ui.Get<Label>(form, "labelVideoLength").Text);
+            Assert.Equal(folder, Ui.Get<TextBox>(form, "textBoxDeviceFolder").Text);
+            Assert.Equal("6.20", Ui.Get<Label>(form, "labelFirmware").Text);
             Assert.Equal("MPEG-4 AVC 320x240 768kbps Stereo/128kbps", Ui.Get<ComboBox>(form, "comboBoxTarget").Text);
             Ui.WaitFor(() => Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart").Url.ToString().Contains("/psp/start/index.php"));
             form.Close();
@@ -194,7 +194,7 @@ namespace Zalnetra.Tests
             ConverterForm form = Start("iPod_5G");
             Ui.Get<CheckBox>(form, "checkboxLogging").Checked = true;
             GeckoWebBrowser wizard = Ui.Get<GeckoWebBrowser>(form, "_webBrowser");
-            ComboBox mode = Ui.Get<ComboBox>(form, "headtitle");
+            ComboBox mode = Ui.Get<ComboBox>(form, "comboBoxWizardMode");
             Ui.Get<TabControl>(form, "tabControlMain").SelectedTab = Ui.Get<TabPage>(form, "tabWizard");
 
             mode.SelectedItem = "Prompt";
@@ -215,7 +215,7 @@ namespace Zalnetra.Tests
 
             Ui.Get<ComboBox>(form, "comboBoxSteps").SelectedItem = "Show All Steps";
             Ui.Get<Button>(form, "buttonStartWizard").PerformClick();
-            Ui.Get<ComboBox>(form, "comboBoxAspect").SelectedItem = "15 Seconds Long";
+            Ui.Get<ComboBox>(form, "comboBoxClipLength").SelectedItem = "15 Seconds Long";
             Ui.WaitFor(() => wizard.DocumentTitle == "Video Wizard - Step 1");
             Ui.OnDialogs(Ui.ChooseFile(ConvertTests.Video("flows", 2)));
             Follow(wizard, "Select the video to convert");

@@ -42,42 +42,42 @@ namespace Zalnetra.Tests
             ConverterForm form = ConverterTests.Start("PSP");
             string computer = AddToItunesTests.NewFolder();
             string root = AddToItunesTests.NewFolder();
-            Ui.Get<TextBox>(form, "textBoxAVISYNTH").Text = computer;
-            Ui.Get<TextBox>(form, "textBoxMKVTYPE").Text = Directory.CreateDirectory(Path.Combine(root, "VIDEO")).FullName;
+            Ui.Get<TextBox>(form, "textBoxOutputFolder").Text = computer;
+            Ui.Get<TextBox>(form, "textBoxDeviceFolder").Text = Directory.CreateDirectory(Path.Combine(root, "VIDEO")).FullName;
             File.Copy(ConvertTests.Video("flows", 2), Path.Combine(computer, "holiday.avi"));
             Process.Start(new ProcessStartInfo("ffmpeg", "-v error -i \"" + ConvertTests.Video("flows", 2) + "\" -c copy -metadata title=Beach -f mp4 \"" + Path.Combine(computer, "MAQ00007.MP4") + "\"") { UseShellExecute = false }).WaitForExit();
             File.WriteAllText(Path.Combine(computer, "notes.txt"), "");
             Show(form, "tabLibrary");
             Ui.Get<Button>(form, "buttonLibraryRefresh").PerformClick();
-            Assert.Equal(new[] { "Beach", "holiday" }, Rows(form, "listviewOriginalQueue").OrderBy(name => name));
+            Assert.Equal(new[] { "Beach", "holiday" }, Rows(form, "listviewLocalLibrary").OrderBy(name => name));
 
-            Select(form, "listviewOriginalQueue", "Beach");
+            Select(form, "listviewLocalLibrary", "Beach");
             Ui.Get<Button>(form, "buttonComputerMove").PerformClick();
             Assert.True(File.Exists(Path.Combine(root, "MP_ROOT", "100ANV01", "MAQ00007.MP4")));
-            Assert.Equal(new[] { "holiday" }, Rows(form, "listviewOriginalQueue"));
-            Assert.Equal(new[] { "Beach" }, Rows(form, "listviewTempFiles"));
+            Assert.Equal(new[] { "holiday" }, Rows(form, "listviewLocalLibrary"));
+            Assert.Equal(new[] { "Beach" }, Rows(form, "listviewDeviceLibrary"));
 
-            Select(form, "listviewTempFiles", "Beach");
+            Select(form, "listviewDeviceLibrary", "Beach");
             Ui.Get<TextBox>(form, "textBoxLibraryName").Text = "Sunset";
             Ui.Get<Button>(form, "buttonDeviceRename").PerformClick();
-            Assert.Equal(new[] { "Sunset" }, Rows(form, "listviewTempFiles"));
-            Select(form, "listviewTempFiles", "Sunset");
+            Assert.Equal(new[] { "Sunset" }, Rows(form, "listviewDeviceLibrary"));
+            Select(form, "listviewDeviceLibrary", "Sunset");
             Ui.Get<Button>(form, "buttonDeviceCopy").PerformClick();
-            Assert.Equal(new[] { "Sunset" }, Rows(form, "listviewTempFiles"));
+            Assert.Equal(new[] { "Sunset" }, Rows(form, "listviewDeviceLibrary"));
             Ui.Get<Button>(form, "buttonLibraryRefresh").PerformClick();
-            Assert.Equal(new[] { "holiday", "Sunset" }, Rows(form, "listviewOriginalQueue").OrderBy(name => name));
+            Assert.Equal(new[] { "holiday", "Sunset" }, Rows(form, "listviewLocalLibrary").OrderBy(name => name));
 
-            Select(form, "listviewOriginalQueue", "holiday");
+            Select(form, "listviewLocalLibrary", "holiday");
             Ui.Get<TextBox>(form, "textBoxLibraryName").Text = "summer";
             Ui.Get<Button>(form, "buttonComputerRename").PerformClick();
             Assert.True(File.Exists(Path.Combine(computer, "summer.avi")));
-            Select(form, "listviewOriginalQueue", "summer");
+            Select(form, "listviewLocalLibrary", "summer");
             Ui.Get<Button>(form, "buttonComputerCopy").PerformClick();
             Assert.True(File.Exists(Path.Combine(root, "VIDEO", "summer.avi")));
-            Select(form, "listviewOriginalQueue", "summer");
+            Select(form, "listviewLocalLibrary", "summer");
             Ui.Get<Button>(form, "buttonComputerDelete").PerformClick();
             Assert.False(File.Exists(Path.Combine(computer, "summer.avi")));
-            Select(form, "listviewTempFiles", "summer");
+            Select(form, "listviewDeviceLibrary", "summer");
             Ui.Get<Button>(form, "buttonDeviceMove").PerformClick();
             Assert.True(File.Exists(Path.Combine(computer, "summer.avi")));
             Assert.False(File.Exists(Path.Combine(root, "VIDEO", "summer.avi")));
@@ -85,7 +85,7 @@ namespace Zalnetra.Tests
             // A rename onto the name of another video is refused, as the shell does: both stay.
             File.WriteAllText(Path.Combine(computer, "winter.avi"), "winter");
             Ui.Get<Button>(form, "buttonLibraryRefresh").PerformClick();
-            Select(form, "listviewOriginalQueue", "winter");
+            Select(form, "listviewLocalLibrary", "winter");
             Ui.Get<TextBox>(form, "textBoxLibraryName").Text = "summer";
             Ui.Get<Button>(form, "buttonComputerRename").PerformClick();
             Assert.Equal("winter", File.ReadAllText(Path.Combine(computer, "winter.avi")));
@@ -99,12 +99,12 @@ namespace Zalnetra.Tests
             Ui.Install("003_Zalnetra", "Zalnetra.exe");
             ConverterForm form = ConverterTests.Start("Zune_1G");
             Ui.Get<CheckBox>(form, "checkboxLogging").Checked = true;
-            string folder = Ui.Get<TextBox>(form, "textBox27").Text;
+            string folder = Ui.Get<TextBox>(form, "textBoxDownloadFolder").Text;
             GeckoWebBrowser start = Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart");
             string page = "http://www.converter-wizard.example/software/videoconverter5/zune_1g/start/download.php?url=http://keepvid.com/save/";
             string fast = "video" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".mp4";
             start.Navigate(page + fast + "&file=" + fast);
-            ListView rows = Ui.Get<ListView>(form, "listviewQueue");
+            ListView rows = Ui.Get<ListView>(form, "listviewDownloads");
             Ui.WaitFor(() => rows.Items.Count == 1 && rows.Items[0].SubItems[3].Text == "Download Complete");
             Assert.Equal(fast, rows.Items[0].Text);
             Assert.Equal((new FileInfo(Path.Combine(folder, fast)).Length / 1000.0).ToString("#,###,##0.0") + " KB", rows.Items[0].SubItems[1].Text);
@@ -124,7 +124,7 @@ namespace Zalnetra.Tests
             Assert.DoesNotContain("Starting Conversion", ConvertTests.Log(form));
 
             // With "Convert downloads" on, a finished download is converted as a file opened on the Convert tab is.
-            Ui.Call(Ui.Get<CheckBox>(form, "checkboxavisyntha"), "OnClick", EventArgs.Empty);
+            Ui.Call(Ui.Get<CheckBox>(form, "checkboxAutoConvert"), "OnClick", EventArgs.Empty);
             start.Navigate(page + "c" + fast + "&file=c" + fast);
             ConvertTests.WaitForConversions(form, 1);
             Assert.Equal("h264,320,240", ConvertTests.Probe(ConvertTests.Output("c" + fast)));
@@ -136,10 +136,10 @@ namespace Zalnetra.Tests
         {
             Ui.Install("003_Zalnetra", "Zalnetra.exe");
             ConverterForm form = ConverterTests.Start("Zune_1G");
-            string folder = Ui.Get<TextBox>(form, "textBox27").Text;
+            string folder = Ui.Get<TextBox>(form, "textBoxDownloadFolder").Text;
             GeckoWebBrowser start = Ui.Get<GeckoWebBrowser>(form, "_webBrowserStart");
             string page = "http://www.converter-wizard.example/software/videoconverter5/zune_1g/start/download.php?url=";
-            ListView rows = Ui.Get<ListView>(form, "listviewQueue");
+            ListView rows = Ui.Get<ListView>(form, "listviewDownloads");
             string name = "video" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".mp4";
 
             // The page's file name stays in the download folder; a disposition without a file name keeps it.
@@ -175,9 +175,9 @@ namespace Zalnetra.Tests
             File.WriteAllText(Path.Combine(watch, "readme.txt"), "");
             File.SetLastWriteTime(Path.Combine(watch, "top.avi"), DateTime.Now);
             File.SetLastWriteTime(Path.Combine(watch, "sub", "nested.avi"), DateTime.Now);
-            Ui.Get<CheckBox>(form, "checkboxAutoConvert").Checked = true;
-            Ui.Get<TextBox>(form, "textboxAutoQueue2").Text = watch;
-            Ui.Get<TextBox>(form, "textboxAutoQueue").Text = "5";
+            Ui.Get<CheckBox>(form, "checkboxAutoQueue").Checked = true;
+            Ui.Get<TextBox>(form, "textboxAutoQueueFolder").Text = watch;
+            Ui.Get<TextBox>(form, "textboxAutoQueueDelay").Text = "5";
             form.Close();
 
             form = ConverterTests.Start("Zune_1G");
@@ -193,7 +193,7 @@ namespace Zalnetra.Tests
             Assert.Contains("top.avi", log);
             Assert.Contains("nested.avi", log);
             // A watch folder that is gone for a while: the timer keeps ticking.
-            Ui.Get<TextBox>(form, "textboxAutoQueue2").Text = Path.Combine(watch, "gone");
+            Ui.Get<TextBox>(form, "textboxAutoQueueFolder").Text = Path.Combine(watch, "gone");
             Ui.Call(form, "aqt_control", timer, EventArgs.Empty);
             Assert.True(timer.Enabled);
             form.Close();
@@ -206,7 +206,7 @@ namespace Zalnetra.Tests
             ConverterForm form = ConverterTests.Start("Zune_1G");
             NotifyIcon tray = Ui.Get<NotifyIcon>(form, "_notifyIcon");
             Assert.Equal("Open Zalnetra Zune Converter", Ui.Get<ContextMenuStrip>(form, "contextMenuNotify").Items[0].Text);
-            Ui.Get<CheckBox>(form, "checkboxBatchConvert").Checked = true;
+            Ui.Get<CheckBox>(form, "checkboxHideToTray").Checked = true;
             form.WindowState = FormWindowState.Minimized;
             Ui.WaitFor(() => !form.Visible);
             Assert.True(tray.Visible);
@@ -220,21 +220,21 @@ namespace Zalnetra.Tests
         {
             Ui.Install("003_Zalnetra", "Zalnetra.exe");
             ConverterForm form = ConverterTests.Start("Zune_1G");
-            string[] folders = { "textBoxAVISYNTH", "textBoxMKVTYPE", "textBox27", "textboxAutoQueue2" };
+            string[] folders = { "textBoxOutputFolder", "textBoxDeviceFolder", "textBoxDownloadFolder", "textboxAutoQueueFolder" };
             foreach (string folder in folders)
             {
                 Ui.Get<TextBox>(form, folder).Text = "/tmp/" + folder;
             }
-            Ui.Get<ComboBox>(form, "comboBoxFolder").SelectedItem = "High";
-            Ui.Get<TextBox>(form, "textBoxVolume2").Text = "42";
-            Ui.Get<TextBox>(form, "textboxAutoQueue").Text = "7";
+            Ui.Get<ComboBox>(form, "comboBoxPriority").SelectedItem = "High";
+            Ui.Get<TextBox>(form, "textBoxVideoNumber").Text = "42";
+            Ui.Get<TextBox>(form, "textboxAutoQueueDelay").Text = "7";
             Ui.Get<ComboBox>(form, "comboBoxSteps").SelectedItem = "Skip Step 2";
-            Ui.Get<ComboBox>(form, "headtitle").SelectedItem = "Power";
-            foreach (string option in new[] { "checkboxVideoThumbnail", "checkboxavisyntha", "checkboxAutoConvert", "checkboxAggressiveAutoQueue", "checkboxBatchConvert" })
+            Ui.Get<ComboBox>(form, "comboBoxWizardMode").SelectedItem = "Power";
+            foreach (string option in new[] { "checkboxAutoItunesAdd", "checkboxAutoConvert", "checkboxAutoQueue", "checkboxShowDetails", "checkboxHideToTray" })
             {
                 Ui.Get<CheckBox>(form, option).Checked = true;
             }
-            Ui.Get<Panel>(form, "panelSettings").Width = 321;
+            Ui.Get<Panel>(form, "panelTitleColumn").Width = 321;
             form.SetBounds(30, 20, 910, 660);
             form.Close();
 
@@ -243,17 +243,17 @@ namespace Zalnetra.Tests
             {
                 Assert.Equal("/tmp/" + folder, Ui.Get<TextBox>(form, folder).Text);
             }
-            Assert.Equal("High", Ui.Get<ComboBox>(form, "comboBoxFolder").Text);
-            Assert.Equal("42", Ui.Get<TextBox>(form, "textBoxVolume2").Text);
-            Assert.Equal("7", Ui.Get<TextBox>(form, "textboxAutoQueue").Text);
-            Assert.Equal("3.30", Ui.Get<Label>(form, "labelVideoLength").Text);
+            Assert.Equal("High", Ui.Get<ComboBox>(form, "comboBoxPriority").Text);
+            Assert.Equal("42", Ui.Get<TextBox>(form, "textBoxVideoNumber").Text);
+            Assert.Equal("7", Ui.Get<TextBox>(form, "textboxAutoQueueDelay").Text);
+            Assert.Equal("3.30", Ui.Get<Label>(form, "labelFirmware").Text);
             Assert.Equal("Skip Step 2", Ui.Get<ComboBox>(form, "comboBoxSteps").Text);
-            Assert.Equal("Power", Ui.Get<ComboBox>(form, "headtitle").Text);
-            foreach (string option in new[] { "checkboxVideoThumbnail", "checkboxavisyntha", "checkboxAutoConvert", "checkboxAggressiveAutoQueue", "checkAutoQueueLast", "checkboxBatchConvert" })
+            Assert.Equal("Power", Ui.Get<ComboBox>(form, "comboBoxWizardMode").Text);
+            foreach (string option in new[] { "checkboxAutoItunesAdd", "checkboxAutoConvert", "checkboxAutoQueue", "checkboxShowDetails", "checkAutoQueueLast", "checkboxHideToTray" })
             {
                 Assert.True(Ui.Get<CheckBox>(form, option).Checked, option);
             }
-            Assert.Equal(321, Ui.Get<Panel>(form, "panelSettings").Width);
+            Assert.Equal(321, Ui.Get<Panel>(form, "panelTitleColumn").Width);
             Assert.Equal(new Rectangle(30, 20, 910, 660), form.Bounds);
             Assert.Contains("<Top>20</Top>\n      <Left>30</Left>", File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "EvteNor", "VideoConverterApp5", "Settings", "Program.xml")).Replace("\r", ""));
             form.Close();
@@ -296,7 +296,7 @@ namespace Zalnetra.Tests
             ConverterForm form = ConverterTests.Start("Zune_1G");
             Show(form, "tabSettings");
             string desktop = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Desktop");
-            foreach (string[] pair in new[] { new[] { "buttonBrowseOutput", "textBoxAVISYNTH" }, new[] { "buttonBrowseDevice", "textBoxMKVTYPE" }, new[] { "buttonBrowseDownload", "textBox27" }, new[] { "buttonBrowseWatch", "textboxAutoQueue2" } })
+            foreach (string[] pair in new[] { new[] { "buttonBrowseOutput", "textBoxOutputFolder" }, new[] { "buttonBrowseDevice", "textBoxDeviceFolder" }, new[] { "buttonBrowseDownload", "textBoxDownloadFolder" }, new[] { "buttonBrowseWatch", "textboxAutoQueueFolder" } })
             {
                 Ui.AnswerDialog("OK");
                 Ui.Get<Button>(form, pair[0]).PerformClick();
