@@ -6,23 +6,23 @@ namespace Zalnetra.Download
         private string StrDestDir;
         private string StrFilename;
         private string StrStatusMessage;
-        private string StrTimeRemaining;
-        private string StrTransferRate;
-        private string StrPercentDone;
+        private string StrSize;
         private string StrDownloaded;
-        private string m_git;
+        private string StrPercentDone;
+        private string StrTransferRate;
+        private string StrTimeRemaining;
 
         public DownloadInfo(string url, string destdir, string filename)
         {
             this.StrUrl = url;
             this.StrDestDir = destdir;
             this.StrFilename = filename;
-            this.StrTimeRemaining = "";
-            this.StrTransferRate = "";
+            this.StrSize = "";
+            this.StrDownloaded = "";
             this.StrStatusMessage = "Connecting...";
             this.StrPercentDone = "";
-            this.StrDownloaded = "";
-            this.m_git = "";
+            this.StrTransferRate = "";
+            this.StrTimeRemaining = "";
 
         }
 
@@ -42,36 +42,36 @@ namespace Zalnetra.Download
         {
             return StrStatusMessage;
         }
-        public string GetProgressText()
+        public string GetSize()
         {
-            return StrTimeRemaining;
+            return StrSize;
         }
-        public string GetErrorMessage()
-        {
-            return StrTransferRate;
-        }
-        public string GetOutputPath()
-        {
-            return StrPercentDone;
-        }
-        public string GetElapsedTime()
+        public string GetDownloaded()
         {
             return StrDownloaded;
         }
-        public string GetLogText()
+        public string GetPercentDone()
         {
-            return m_git;
+            return StrPercentDone;
+        }
+        public string GetTransferRate()
+        {
+            return StrTransferRate;
+        }
+        public string GetTimeRemaining()
+        {
+            return StrTimeRemaining;
         }
 
         public void SetSourceUrl(string s) { StrUrl = s; }
         public void SetDestinationDirectory(string s) { StrDestDir = s; }
         public void SetFileName(string s) { StrFilename = s; }
         public void SetStatusMessage(string s) { StrStatusMessage = s; }
-        public void SetProgressText(string s) { StrTimeRemaining = s; }
-        public void SetErrorMessage(string s) { StrTransferRate = s; }
-        public void SetOutputPath(string s) { StrPercentDone = s; }
-        public void SetElapsedTime(string s) { StrDownloaded = s; }
-        public void SetLogText(string s) { m_git = s; }
+        public void SetSize(string s) { StrSize = s; }
+        public void SetDownloaded(string s) { StrDownloaded = s; }
+        public void SetPercentDone(string s) { StrPercentDone = s; }
+        public void SetTransferRate(string s) { StrTransferRate = s; }
+        public void SetTimeRemaining(string s) { StrTimeRemaining = s; }
 
         public bool IsEqualTo(DownloadInfo di)
         {
@@ -91,15 +91,7 @@ namespace Zalnetra.Download
             {
                 return false;
             }
-            if (StrTimeRemaining != di.StrTimeRemaining)
-            {
-                return false;
-            }
-            if (StrTransferRate != di.StrTransferRate)
-            {
-                return false;
-            }
-            if (StrPercentDone != di.StrPercentDone)
+            if (StrSize != di.StrSize)
             {
                 return false;
             }
@@ -107,7 +99,15 @@ namespace Zalnetra.Download
             {
                 return false;
             }
-            if (m_git != di.m_git)
+            if (StrPercentDone != di.StrPercentDone)
+            {
+                return false;
+            }
+            if (StrTransferRate != di.StrTransferRate)
+            {
+                return false;
+            }
+            if (StrTimeRemaining != di.StrTimeRemaining)
             {
                 return false;
             }

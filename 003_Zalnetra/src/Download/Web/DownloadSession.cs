@@ -20,23 +20,23 @@ namespace Zalnetra.Download.Web
         private void OnProgress(long bytesReceived, long totalBytes, DownloadInfo item, double bytesPerSecond, bool refresh)
         {
             double dataDownloaded = (double)bytesReceived/1000;
-            item.SetErrorMessage(dataDownloaded.ToString("#,###,##0.0") + " KB");
+            item.SetDownloaded(dataDownloaded.ToString("#,###,##0.0") + " KB");
             bytesPerSecond /= 1000;
-            item.SetElapsedTime(bytesPerSecond.ToString("###,##0.00") + " KB/s");
+            item.SetTransferRate(bytesPerSecond.ToString("###,##0.00") + " KB/s");
             if (totalBytes != -1)
             {
                 double intFileSize = ((double)totalBytes/1000);
-                item.SetProgressText(intFileSize.ToString("#,###,##0.0") + " KB");
+                item.SetSize(intFileSize.ToString("#,###,##0.0") + " KB");
                 item.SetStatusMessage("Downloading...");
                 int percent = (int)((dataDownloaded / intFileSize) * 100);
-                item.SetOutputPath(percent.ToString()+ "%");
+                item.SetPercentDone(percent.ToString()+ "%");
                 int secLeft = (int)((intFileSize - dataDownloaded) / bytesPerSecond);
                 System.TimeSpan t = new System.TimeSpan(0,0,secLeft);
-                item.SetLogText(((int)t.TotalHours).ToString("00") + ":" + t.Minutes.ToString("00") + ":" + t.Seconds.ToString("00"));
+                item.SetTimeRemaining(((int)t.TotalHours).ToString("00") + ":" + t.Minutes.ToString("00") + ":" + t.Seconds.ToString("00"));
             }
             else
             {
-                item.SetProgressText("Unknown");
+                item.SetSize("Unknown");
             }
             if (refresh == true)
             {
@@ -49,20 +49,20 @@ namespace Zalnetra.Download.Web
         {
             if (aborted == false)
             {
-                item.SetProgressText(item.GetErrorMessage());
+                item.SetSize(item.GetDownloaded());
                 item.SetStatusMessage("Download Complete");
-                item.SetElapsedTime("");
-                item.SetLogText("");
+                item.SetTransferRate("");
+                item.SetTimeRemaining("");
                 controller.ShowDownloadProgress(item);
                 controller.ConvertDownload(item);
             }
             else
             {
-                item.SetProgressText("");
-                item.SetErrorMessage("");
-                item.SetOutputPath("");
-                item.SetElapsedTime("");
-                item.SetLogText("");
+                item.SetSize("");
+                item.SetDownloaded("");
+                item.SetPercentDone("");
+                item.SetTransferRate("");
+                item.SetTimeRemaining("");
                 controller.ShowDownloadProgress(item);
             }
         }      
