@@ -285,9 +285,9 @@ namespace Zalnetra.Core{
                 return false;
         }
 
-        public void UpdateQueuedItem(int jobNumber, string subEncoderDevice, string subEncoderProfile, string logType)
+        public void UpdateQueuedItem(int jobNumber, string device, string profileName, string title)
         {
-            conversionQueue.UpdateItem(jobNumber, subEncoderDevice, subEncoderProfile, logType);
+            conversionQueue.UpdateItem(jobNumber, device, profileName, title);
         }
 
         public void StopActiveConversion()
@@ -296,10 +296,10 @@ namespace Zalnetra.Core{
             conversionSession.StopProcessing();
         }
 
-        public void SendActiveInput(string logLocation)
+        public void SendActiveInput(string input)
         {
             if (conversionSession == null) return;
-            conversionSession.sendInput(logLocation);
+            conversionSession.sendInput(input);
         }
 
         public void RemoveQueuedItem(int jobNumber)
@@ -1297,36 +1297,36 @@ namespace Zalnetra.Core{
             return settings.GetDeviceSettings().GetOutput().GetOutputFolder();
         }
 
-        public string GetEncoderPath()
+        public string GetDeviceFolder()
         {
             return settings.GetDeviceSettings().GetOutput().GetDeviceFolder();
         }
 
-        public bool IsAutoDetectEnabled()
+        public bool GetAutoItunesAdd()
         {
             return settings.GetDeviceSettings().GetOutput().GetAutoItunesAdd();
         }
 
-        public double GetRefreshInterval()
+        public double GetFirmware()
         {
-            double timestampOffset = 3.3;
+            double firmware = 3.3;
 
             try{
-                timestampOffset = double.Parse( settings.GetDeviceSettings().GetFirmware().GetFirmware() );
+                firmware = double.Parse( settings.GetDeviceSettings().GetFirmware().GetFirmware() );
             } catch ( Exception ){
                 //Well, we can't make this change sorry!
             }
 
-            return timestampOffset;
+            return firmware;
         }
 
-        public string IncrementCounter()
+        public string IncrementVideoNumber()
         {
-            int ePodLink = settings.GetDeviceSettings().GetFirmware().GetVideoNumber();
-            settings.GetDeviceSettings().GetFirmware().SetVideoNumber( ePodLink + 1 );
+            int videoNumber = settings.GetDeviceSettings().GetFirmware().GetVideoNumber();
+            settings.GetDeviceSettings().GetFirmware().SetVideoNumber( videoNumber + 1 );
             view.ShowSettingsState( settings );
             SaveProgramSettings();
-            return ePodLink.ToString();
+            return videoNumber.ToString();
         }
 
         #endregion

@@ -31,7 +31,7 @@ namespace Zalnetra.ShellProcess
         {
             _state = 1;
             _session = videoConversionSession;
-            _session.removeDownload("Starting Conversion");
+            _session.appendBoldLog("Starting Conversion");
             StartProcess();
         }
 
@@ -46,7 +46,7 @@ namespace Zalnetra.ShellProcess
             exePath = _session.getExecutable(_state);
             cliArgs = _session.getExecutableArguements(_state);
 
-            _session.setDownloadFolder("EXEC: " + exePath + " " + cliArgs + Environment.NewLine);
+            _session.appendLog("EXEC: " + exePath + " " + cliArgs + Environment.NewLine);
             _consoleBase = new CommandProcess(_session.getZalnetraGUI().GetMainForm());
             _consoleBase.FileName = exePath;
             _consoleBase.Arguments = cliArgs;
@@ -114,7 +114,7 @@ namespace Zalnetra.ShellProcess
         {
             CommandProcess process = (CommandProcess)sender;
 
-            _session.addDownloadUrl(e.Line);
+            _session.appendLogLine(e.Line);
             _session.ParseConsoleLine(_state, process.FileName, e.Line);
 
         }
@@ -128,10 +128,10 @@ namespace Zalnetra.ShellProcess
         {
             _state = 0;
             _session.CanceledEncoding();
-            _session.removeDownload("Conversion Canceled");
+            _session.appendBoldLog("Conversion Canceled");
             _session.resetDisplay();
             _session.startNextConversion();
-            _session.showMessage("Converter Queue Empty");
+            _session.setNotifyText("Converter Queue Empty");
         }
         /// <summary>
         /// Called when the encoder sends a normal exited event.
@@ -162,11 +162,11 @@ namespace Zalnetra.ShellProcess
             _state = 0;
             _session.FinishedEncoding();
             _session.clearProgress();
-            _session.removeDownload("Conversion Complete");
+            _session.appendBoldLog("Conversion Complete");
             _session.resetDisplay();
             _session.startNextConversion();
-            if (_session.hasPendingConversion()) _session.showMessage("Converter Queue Empty");
-            if (_session.hasPendingConversion() && _session.ClosingWindowsEnabled())
+            if (_session.hasPendingConversion()) _session.setNotifyText("Converter Queue Empty");
+            if (_session.hasPendingConversion() && _session.isShutdownEnabled())
                 SystemShutdown.ShutdownComputer();
         }
 

@@ -43,25 +43,25 @@ namespace Zalnetra.Conversion.Video
         {
             return ZalnetraGUI;
         }
-        public void setDownloadFolder(String status)
+        public void appendLog(String status)
         {
             ZalnetraGUI.AppendLog(status);
         }
-        public void addDownloadUrl(string word)
+        public void appendLogLine(string word)
         {
             ZalnetraGUI.AppendLogLine(word);
         } 
-        public void removeDownload(String inputfile)
+        public void appendBoldLog(String inputfile)
         {
             ZalnetraGUI.AppendBoldLog(inputfile);
         }
-        public void clearDownload(string inputfile)
+        public void appendErrorLog(string inputfile)
         {
             ZalnetraGUI.AppendErrorLog(inputfile);
         }
-        public void setDetails(string progress, string size, string time, string fps)
+        public void showMessage(string title, string text, string button, string icon)
         {
-            ZalnetraGUI.ShowMessage(progress, size, time, fps);
+            ZalnetraGUI.ShowMessage(title, text, button, icon);
         }
 
         public string getExecutable(int state)
@@ -89,9 +89,9 @@ namespace Zalnetra.Conversion.Video
         {
             return Zalnetra.GetOutputFolder();
         }
-        public string getEncoderPath()
+        public string getDeviceFolder()
         {
-            return Zalnetra.GetEncoderPath();
+            return Zalnetra.GetDeviceFolder();
         }
 
         public ConversionSettings getProfile()
@@ -109,17 +109,17 @@ namespace Zalnetra.Conversion.Video
             VideoFormat.ParseConsoleLine(state, filename, line);
         }
 
-        public bool isAutoDetectEnabled()
+        public bool getAutoItunesAdd()
         {
-            return Zalnetra.IsAutoDetectEnabled();
+            return Zalnetra.GetAutoItunesAdd();
         }
-        public double getRefreshInterval()
+        public double getFirmware()
         {
-            return Zalnetra.GetRefreshInterval();
+            return Zalnetra.GetFirmware();
         }
-        public string incrementCounter()
+        public string incrementVideoNumber()
         {
-            return Zalnetra.IncrementCounter();
+            return Zalnetra.IncrementVideoNumber();
         }
         public int ChangeState(int state)
         {
@@ -147,7 +147,7 @@ namespace Zalnetra.Conversion.Video
         {
             Pass = pass;
         }
-        public bool ClosingWindowsEnabled()
+        public bool isShutdownEnabled()
         {
             return Zalnetra.IsShutdownEnabled();
         }
@@ -157,15 +157,15 @@ namespace Zalnetra.Conversion.Video
             SingleShellProcess.SendInput(input);
         }
 
-        public string getSelectedFolder()
+        public string getStartupPath()
         {
             return ZalnetraGUI.GetStartupPath();
         }
-        public string getSelectedPath()
+        public string getVersion()
         {
             return ZalnetraGUI.GetVersion();
         }
-        public string getSelectedName()
+        public string getSelectedDevice()
         {
             return ZalnetraGUI.GetSelectedDevice();
         }
@@ -186,7 +186,7 @@ namespace Zalnetra.Conversion.Video
         {
             ZalnetraGUI.SetProgress(progress);
         }
-        public void setOutputPath(string text)
+        public void setOutputFilePath(string text)
         {
             ZalnetraGUI.SetOutputFilePath(text);
         }
@@ -217,7 +217,7 @@ namespace Zalnetra.Conversion.Video
         {
             ZalnetraGUI.SetBitrateText(text);
         }
-        public void setDurationText(string text)
+        public void setEncodeDurationText(string text)
         {
             ZalnetraGUI.SetEncodeDurationText(text);
         }
@@ -225,7 +225,7 @@ namespace Zalnetra.Conversion.Video
         {
             ZalnetraGUI.SetSourcePath(text);
         }
-        public void showMessage(string text)
+        public void setNotifyText(string text)
         {
             ZalnetraGUI.SetNotifyText(text);
         }

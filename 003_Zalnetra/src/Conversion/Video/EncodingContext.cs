@@ -36,14 +36,14 @@ namespace Zalnetra.Conversion.Video
 
         public string GetEncoderPath()
         {
-            return Path.Combine(_session.getSelectedFolder(), "Tools", "FFmpeg", "ffmpeg.exe");
+            return Path.Combine(_session.getStartupPath(), "Tools", "FFmpeg", "ffmpeg.exe");
         }
 
         public string GetVideoInfoArguments()
         {
             ConversionJob job = _session.getQueueItem();
             _session.setSourcePath(job.GetFile());
-            _session.setOutputPath(GetOutputFile());
+            _session.setOutputFilePath(GetOutputFile());
             _session.setOutputName(Path.GetFileName(GetOutputFile()));
             _session.setStatusText("Reading Video Information " + job.GetTitle());
             return Quote(job.GetFile());
@@ -115,7 +115,7 @@ namespace Zalnetra.Conversion.Video
                 string name = _session.getQueueItem().GetTitle() + "." + Extension(profile);
                 if (profile.GetEncoderFlow().StartsWith(PspFlowPrefix))
                 {
-                    int number = int.Parse(_session.incrementCounter(), Invariant);
+                    int number = int.Parse(_session.incrementVideoNumber(), Invariant);
                     name = (IsH264(profile) ? "MAQ" : "M4V") + number.ToString("00000") + ".MP4";
                 }
                 _outputFile = Path.Combine(_session.getOutputFolder(), name);
@@ -328,7 +328,7 @@ namespace Zalnetra.Conversion.Video
         {
             _errorCode = 200000;
             _session.setErrorText(line);
-            _session.clearDownload(line);
+            _session.appendErrorLog(line);
         }
 
         public void ParseThumbnailLine(string line)
@@ -343,7 +343,7 @@ namespace Zalnetra.Conversion.Video
         {
             if (line.StartsWith("Failed"))
             {
-                _session.setDetails("Failed to Add Video to iTunes",
+                _session.showMessage("Failed to Add Video to iTunes",
                     "Your converted video could not be added to your iTunes Library.\nPlease see the Troubleshooting section in the Help menu for more details.\n", "OK", "Exclamation");
             }
         }
@@ -376,7 +376,7 @@ namespace Zalnetra.Conversion.Video
             if (duration.Success)
             {
                 _duration = Seconds(duration);
-                _session.setDurationText(FormatTime(_duration));
+                _session.setEncodeDurationText(FormatTime(_duration));
             }
         }
 

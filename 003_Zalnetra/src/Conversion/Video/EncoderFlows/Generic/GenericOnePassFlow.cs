@@ -51,7 +51,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
             {
                 case 1:
                     {
-                        executable = Path.Combine(Session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
+                        executable = Path.Combine(Session.getStartupPath(), "Tools", "VideoInfo", "VideoInfo.exe");
                         break;
                     }
                 case 2:

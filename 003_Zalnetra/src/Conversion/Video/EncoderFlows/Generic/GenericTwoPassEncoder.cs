@@ -57,7 +57,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.Generic
 			switch(state)
 			{
 				case 1:
-					ret = Path.Combine(m_Session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
+					ret = Path.Combine(m_Session.getStartupPath(), "Tools", "VideoInfo", "VideoInfo.exe");
 					break;
 
 				case 2:

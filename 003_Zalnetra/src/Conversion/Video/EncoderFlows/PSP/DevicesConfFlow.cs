@@ -127,7 +127,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (state)
             {
                 case 1:
-                    ret = Path.Combine(_session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
+                    ret = Path.Combine(_session.getStartupPath(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
 
                 case 2:

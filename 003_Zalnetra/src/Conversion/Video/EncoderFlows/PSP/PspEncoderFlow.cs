@@ -59,7 +59,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.PSP
             switch (e)
             {
                 case 1:
-                    m_strReturn = Path.Combine(m_Session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
+                    m_strReturn = Path.Combine(m_Session.getStartupPath(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
 
                 case 2:

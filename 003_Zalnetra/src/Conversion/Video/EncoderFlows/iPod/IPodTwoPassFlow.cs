@@ -54,7 +54,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
             switch (state)
             {
                 case 1:
-                    result = Path.Combine(_session.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
+                    result = Path.Combine(_session.getStartupPath(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
                 case 2:
                     result = _context.GetEncoderPath();
@@ -68,10 +68,10 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                     result = _context.GetEncoderPath();
                     break;
                 case 5:
-                    result = Path.Combine(_session.getSelectedFolder(), "Tools", "NicMP4Box", "NicMP4Box.exe");
+                    result = Path.Combine(_session.getStartupPath(), "Tools", "NicMP4Box", "NicMP4Box.exe");
                     break;
                 case 6:
-                    result = Path.Combine(_session.getSelectedFolder(), "Tools", "AddToItunes", "AddToItunes.exe");
+                    result = Path.Combine(_session.getStartupPath(), "Tools", "AddToItunes", "AddToItunes.exe");
                     break;
             }
 
@@ -141,13 +141,13 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                     {
                         return 5;
                     }
-                    if (_session.isAutoDetectEnabled() == true)
+                    if (_session.getAutoItunesAdd() == true)
                     {
                         return 6;
                     }
                     return 0;
                 case 5:
-                    if (_session.isAutoDetectEnabled() == true)
+                    if (_session.getAutoItunesAdd() == true)
                     {
                         if (File.Exists(_context.GetOutputFile()) == false)
                         {

@@ -51,7 +51,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
             switch (s)
             {
                 case 1:
-                    temp = Path.Combine(sess.getSelectedFolder(), "Tools", "VideoInfo", "VideoInfo.exe");
+                    temp = Path.Combine(sess.getStartupPath(), "Tools", "VideoInfo", "VideoInfo.exe");
                     break;
                 case 2:
                     temp = encoder.GetEncoderPath();
@@ -60,10 +60,10 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                     temp = encoder.GetEncoderPath();
                     break;
                 case 4:
-                    temp = Path.Combine(sess.getSelectedFolder(), "Tools", "NicMP4Box", "NicMP4Box.exe");
+                    temp = Path.Combine(sess.getStartupPath(), "Tools", "NicMP4Box", "NicMP4Box.exe");
                     break;
                 case 5:
-                    temp = Path.Combine(sess.getSelectedFolder(), "Tools", "AddToItunes", "AddToItunes.exe");
+                    temp = Path.Combine(sess.getStartupPath(), "Tools", "AddToItunes", "AddToItunes.exe");
                     break;
             }
             return temp;
@@ -126,7 +126,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                                 {
                                     return 4;
                                 }
-                                if (sess.isAutoDetectEnabled() == true)
+                                if (sess.getAutoItunesAdd() == true)
                                 {
                                     return 5;
                                 }
@@ -145,7 +145,7 @@ namespace Zalnetra.Conversion.Video.EncoderFlows.iPod
                         }
                     }
                 case 4:
-                    if (sess.isAutoDetectEnabled() == true)
+                    if (sess.getAutoItunesAdd() == true)
                     {
                         if (System.IO.File.Exists(encoder.GetOutputFile()) == false)
                         {
