@@ -12,7 +12,7 @@ namespace Zalnetra
         private bool isBusy;
         private UpdateItemDelegate updateRowHandler;
         private System.ComponentModel.IContainer components = null;
-        private Timer timer1;
+        private Timer autoQueueTimer;
 
         // Tray
         private NotifyIcon _notifyIcon;
@@ -151,7 +151,7 @@ namespace Zalnetra
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-            this.timer1 = new Timer(this.components);
+            this.autoQueueTimer = new Timer(this.components);
             this._notifyIcon = new NotifyIcon(this.components);
             this.contextMenuNotify = new ContextMenuStrip(this.components);
             this.notifyShowMenuItem = new ToolStripMenuItem();
@@ -267,10 +267,10 @@ namespace Zalnetra
             this.buttonClearLog = new Button();
             this.SuspendLayout();
             //
-            // timer1
+            // autoQueueTimer
             //
-            this.timer1.Interval = 60000;
-            this.timer1.Tick += new System.EventHandler(this.aqt_control);
+            this.autoQueueTimer.Interval = 60000;
+            this.autoQueueTimer.Tick += new System.EventHandler(this.aqt_control);
             //
             // _notifyIcon
             //

@@ -226,16 +226,16 @@ namespace Zalnetra
             comboBoxDevice.SelectedIndex = comboBoxDevice.Items.IndexOf(destination);
         }
 
-        public void AddTableRow(string source, string destination, string convertorder, string tomake,
-            string towidth, string toheight, string tofilename)
+        public void AddDownloadRow(string name, string size, string downloaded, string status,
+            string percentDone, string transferRate, string timeRemaining)
         {
-            ListViewItem lvi = new ListViewItem(source);
-            ListViewItem.ListViewSubItem lvi0 = new ListViewItem.ListViewSubItem(lvi, destination);
-            ListViewItem.ListViewSubItem lvi1 = new ListViewItem.ListViewSubItem(lvi, convertorder);
-            ListViewItem.ListViewSubItem lvi2 = new ListViewItem.ListViewSubItem(lvi, tomake);
-            ListViewItem.ListViewSubItem lvi3 = new ListViewItem.ListViewSubItem(lvi, towidth);
-            ListViewItem.ListViewSubItem lvi4 = new ListViewItem.ListViewSubItem(lvi, toheight);
-            ListViewItem.ListViewSubItem lvi5 = new ListViewItem.ListViewSubItem(lvi, tofilename);
+            ListViewItem lvi = new ListViewItem(name);
+            ListViewItem.ListViewSubItem lvi0 = new ListViewItem.ListViewSubItem(lvi, size);
+            ListViewItem.ListViewSubItem lvi1 = new ListViewItem.ListViewSubItem(lvi, downloaded);
+            ListViewItem.ListViewSubItem lvi2 = new ListViewItem.ListViewSubItem(lvi, status);
+            ListViewItem.ListViewSubItem lvi3 = new ListViewItem.ListViewSubItem(lvi, percentDone);
+            ListViewItem.ListViewSubItem lvi4 = new ListViewItem.ListViewSubItem(lvi, transferRate);
+            ListViewItem.ListViewSubItem lvi5 = new ListViewItem.ListViewSubItem(lvi, timeRemaining);
 
             lvi.SubItems.Add(lvi0);
             lvi.SubItems.Add(lvi1);
@@ -247,22 +247,22 @@ namespace Zalnetra
             listviewDownloads.Items.Add(lvi);
         }
 
-        public void UpdateRowAsync(int index, string source, string destination, string convertorder, string tomake,
-            string towidth, string toheight, string tofilename)
+        public void UpdateDownloadRow(int index, string name, string size, string downloaded, string status,
+            string percentDone, string transferRate, string timeRemaining)
         {
             string[] s = new string[8];
             s[0] = index.ToString();
-            s[1] = source;
-            s[2] = destination;
-            s[3] = convertorder;
-            s[4] = tomake;
-            s[5] = towidth;
-            s[6] = toheight;
-            s[7] = tofilename;
+            s[1] = name;
+            s[2] = size;
+            s[3] = downloaded;
+            s[4] = status;
+            s[5] = percentDone;
+            s[6] = transferRate;
+            s[7] = timeRemaining;
             InvokeUpdateRow(s);
         }
 
-        private void UpdateQueueDelegate(object data)
+        private void UpdateDownloadRowHelper(object data)
         {
             // Parse the data into it's little pieces.
             string[] rowdata = (string[])data;
@@ -280,7 +280,7 @@ namespace Zalnetra
 
         private void InvokeUpdateRow(string[] rowdata)
         {
-            updateRowHandler = new UpdateItemDelegate(UpdateQueueDelegate);
+            updateRowHandler = new UpdateItemDelegate(UpdateDownloadRowHelper);
             this.listviewDownloads.Invoke(updateRowHandler, new object[] { rowdata });
         }
 
@@ -519,9 +519,9 @@ namespace Zalnetra
                     return;
                 }
 
-                timer1.Stop();
-                timer1.Interval = int.Parse(textboxAutoQueueDelay.Text) * 60 * 1000;
-                timer1.Start();
+                autoQueueTimer.Stop();
+                autoQueueTimer.Interval = int.Parse(textboxAutoQueueDelay.Text) * 60 * 1000;
+                autoQueueTimer.Start();
             }
         }
 
@@ -621,20 +621,20 @@ namespace Zalnetra
         private void init_main()
         {
             comboBoxMessage.SelectedIndex = 2;
-            write_settings("Zalnetra Converter");
+            SetApplicationTitle("Zalnetra Converter");
             labelVersion.Text = Application.ProductVersion.Substring(0, 4);
         }
 
-        public void OpenInputSource(string file)
+        public void OpenInputSource(string device)
         {
 
-            if (!engine.IsKnownDeviceCode(file))
+            if (!engine.IsKnownDeviceCode(device))
             {
-                string t = engine.SelectSingleDevice();
+                string single = engine.SelectSingleDevice();
 
-                if (t != "")
+                if (single != "")
                 {
-                    file = t;
+                    device = single;
                 }
                 else
                 {
@@ -644,9 +644,9 @@ namespace Zalnetra
             }
 
 
-            write_settings(engine.ConverterTitleFromCode(file));
+            SetApplicationTitle(engine.ConverterTitleFromCode(device));
 
-            if (!engine.LoadFirstRunDevice(file))
+            if (!engine.LoadFirstRunDevice(device))
             {
                 NavigateStart();
             }
@@ -667,11 +667,11 @@ namespace Zalnetra
             return "?version=" + labelVersion.Text;
         }
 
-        private void write_settings(string file)
+        private void SetApplicationTitle(string title)
         {
-            Text = file;
-            contextMenuNotify.Items[0].Text = "Open " + file;
-            _notifyIcon.Text = file;
+            Text = title;
+            contextMenuNotify.Items[0].Text = "Open " + title;
+            _notifyIcon.Text = title;
         }
 
         public string GetVersion()
@@ -804,7 +804,7 @@ namespace Zalnetra
         }
         private void aqt_control(object aq, EventArgs e)
         {
-            timer1.Stop();
+            autoQueueTimer.Stop();
             AppendLogLine("* Automated Queue Tick *");
             string fpath = textboxAutoQueueFolder.Text;
             try
@@ -815,7 +815,7 @@ namespace Zalnetra
                 int fnumber;
                 if (System.IO.Directory.Exists(fpath) == false)
                 {
-                    timer1.Start();
+                    autoQueueTimer.Start();
                     return;
                 }
                 else
@@ -871,7 +871,7 @@ namespace Zalnetra
                 System.Windows.Forms.MessageBox.Show("Error:" + eq);
             }
 
-            timer1.Start();
+            autoQueueTimer.Start();
         }
 
         private void NotifyIcon1_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)

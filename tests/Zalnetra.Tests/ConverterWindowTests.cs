@@ -182,7 +182,7 @@ namespace Zalnetra.Tests
 
             form = ConverterTests.Start("Zune_1G");
             Ui.Get<CheckBox>(form, "checkboxLogging").Checked = true;
-            Timer timer = Ui.Get<Timer>(form, "timer1");
+            Timer timer = Ui.Get<Timer>(form, "autoQueueTimer");
             Assert.True(timer.Enabled);
             Assert.Equal(5 * 60 * 1000, timer.Interval);
             Ui.Call(form, "aqt_control", timer, EventArgs.Empty);

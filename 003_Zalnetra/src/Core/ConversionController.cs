@@ -775,10 +775,10 @@ namespace Zalnetra.Core {
 		}
 
 		public void ShowDownload(DownloadInfo download) {
-			mainForm.AddTableRow(download.GetFileName(), download.GetSize(), download.GetDownloaded(), download.GetStatusMessage(), download.GetPercentDone(), download.GetTransferRate(), download.GetTimeRemaining());
+			mainForm.AddDownloadRow(download.GetFileName(), download.GetSize(), download.GetDownloaded(), download.GetStatusMessage(), download.GetPercentDone(), download.GetTransferRate(), download.GetTimeRemaining());
 		}
 		public void UpdateDownload(int index, DownloadInfo download) {
-			mainForm.UpdateRowAsync(index, download.GetFileName(), download.GetSize(), download.GetDownloaded(), download.GetStatusMessage(), download.GetPercentDone(), download.GetTransferRate(), download.GetTimeRemaining());
+			mainForm.UpdateDownloadRow(index, download.GetFileName(), download.GetSize(), download.GetDownloaded(), download.GetStatusMessage(), download.GetPercentDone(), download.GetTransferRate(), download.GetTimeRemaining());
 		}
 		public void AppendLog(string text) {
 			mainForm.AppendLog(text);
