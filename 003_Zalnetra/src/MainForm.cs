@@ -692,7 +692,7 @@ namespace Zalnetra
         public bool ShellDeleteFiles(string[] s)
         {
             ShellFileOperation si = new ShellFileOperation();
-            si.Operation = ShellFileOperation.FileOperationType.Action3;
+            si.Operation = ShellFileOperation.FileOperationType.Delete;
             si.OwnerWindow = this.Handle;
             si.SourcePaths = s;
 
@@ -702,7 +702,7 @@ namespace Zalnetra
         public bool ShellMoveFiles(string[] s, string[] ss)
         {
             ShellFileOperation si = new ShellFileOperation();
-            si.Operation = ShellFileOperation.FileOperationType.Action1;
+            si.Operation = ShellFileOperation.FileOperationType.Move;
             si.OwnerWindow = this.Handle;
             si.SourcePaths = s;
             si.TargetPaths = ss;
@@ -713,7 +713,7 @@ namespace Zalnetra
         public bool ShellCopyFiles(string[] s, string[] ss)
         {
             ShellFileOperation si = new ShellFileOperation();
-            si.Operation = ShellFileOperation.FileOperationType.Action2;
+            si.Operation = ShellFileOperation.FileOperationType.Copy;
             si.OwnerWindow = this.Handle;
             si.SourcePaths = s;
             si.TargetPaths = ss;

@@ -7,9 +7,9 @@ namespace Zalnetra.Win32.Shell
     public class ShellFileOperation
     {
         // Fields
-        public FileOperationType Operation = FileOperationType.Action2;
+        public FileOperationType Operation = FileOperationType.Copy;
         public IntPtr OwnerWindow = IntPtr.Zero;
-        public FileOpFlags Flags = FileOpFlags.Option16384 | FileOpFlags.Option8192 | FileOpFlags.Option64 | FileOpFlags.Option1;
+        public FileOpFlags Flags = FileOpFlags.WantNukeWarning | FileOpFlags.NoConnectedElements | FileOpFlags.AllowUndo | FileOpFlags.MultiDestFiles;
         public string ProgressTitle = "";
         public string[] SourcePaths;
         public string[] TargetPaths;
@@ -33,7 +33,7 @@ namespace Zalnetra.Win32.Shell
             Marshal.FreeHGlobal(FileOp.pFrom);
             Marshal.FreeHGlobal(FileOp.pTo);
 
-            NativeMethods.SHChangeNotify(0x7fffffff, 3, IntPtr.Zero, IntPtr.Zero);
+            NativeMethods.SHChangeNotify((int)ShellChangeEvents.AllEvents, (uint)ShellFolderStatus.DWord, IntPtr.Zero, IntPtr.Zero);
 
             // Any problems?
             if (retval != 0)
@@ -63,36 +63,36 @@ namespace Zalnetra.Win32.Shell
 
         public enum ShellFolderStatus : int
         {
-            Unspecified = 0,
-            Primary = 1,
-            Secondary = 2,
-            Tertiary = 3,
-            Quinary = 5,
-            Senary = 6,
-            Maximum = 255,
-            Extended = 4096,
-            Wide = 8192,
+            IdList = 0,
+            PathA = 1,
+            PrinterA = 2,
+            DWord = 3,
+            PathW = 5,
+            PrinterW = 6,
+            Type = 255,
+            Flush = 4096,
+            FlushNoWait = 8192,
         }
 
         [FlagsAttribute()]
         public enum FileOpFlags : int
         {
-            Option1 = 0x1,
-            Option2 = 0x2,
-            Option4 = 0x4,
-            Option8 = 0x8,
-            Option16 = 0x10,
-            Option32 = 0x20,
-            Option64 = 0x40,
-            Option128 = 0x80,
-            Option256 = 0x100,
-            Option512 = 0x200,
-            Option1024 = 0x400,
-            Option2048 = 0x800,
-            Option4096 = 0x1000,
-            Option8192 = 0x2000,
-            Option16384 = 0x4000,
-            Option32768 = 0x8000,
+            MultiDestFiles = 0x1,
+            ConfirmMouse = 0x2,
+            Silent = 0x4,
+            RenameOnCollision = 0x8,
+            NoConfirmation = 0x10,
+            WantMappingHandle = 0x20,
+            AllowUndo = 0x40,
+            FilesOnly = 0x80,
+            SimpleProgress = 0x100,
+            NoConfirmMkDir = 0x200,
+            NoErrorUI = 0x400,
+            NoCopySecurityAttribs = 0x800,
+            NoRecursion = 0x1000,
+            NoConnectedElements = 0x2000,
+            WantNukeWarning = 0x4000,
+            NoRecurseReparse = 0x8000,
         }
 
         /// <summary>
@@ -100,40 +100,40 @@ namespace Zalnetra.Win32.Shell
         /// </summary>
         public enum FileOperationType : int
         {
-            Action1 = 0x1,
-            Action2 = 0x2,
-            Action3 = 0x3,
-            Action4 = 0x4
+            Move = 0x1,
+            Copy = 0x2,
+            Delete = 0x3,
+            Rename = 0x4
         }
 
         [FlagsAttribute()]
         public enum ShellChangeEvents : uint
         {
-            Event1 = 1u,
-            Event2 = 2u,
-            Event4 = 4u,
-            Event8 = 8u,
-            Event16 = 16u,
-            Event32 = 32u,
-            Event64 = 64u,
-            Event128 = 128u,
-            Event256 = 256u,
-            Event512 = 512u,
-            Event1024 = 1024u,
-            Event2048 = 2048u,
-            Event4096 = 4096u,
-            Event8192 = 8192u,
-            Event16384 = 16384u,
-            Event32768 = 32768u,
-            Event65536 = 65536u,
-            Event131072 = 131072u,
-            Event262144 = 262144u,
-            Event67108864 = 67108864u,
-            Event134217728 = 134217728u,
-            Event145439 = 145439u,
-            Event201687520 = 201687520u,
-            EventAll = 2147483647u,
-            EventInterrupt = 2147483648u,
+            RenameItem = 1u,
+            Create = 2u,
+            Delete = 4u,
+            MkDir = 8u,
+            RmDir = 16u,
+            MediaInserted = 32u,
+            MediaRemoved = 64u,
+            DriveRemoved = 128u,
+            DriveAdd = 256u,
+            NetShare = 512u,
+            NetUnshare = 1024u,
+            Attributes = 2048u,
+            UpdateDir = 4096u,
+            UpdateItem = 8192u,
+            ServerDisconnect = 16384u,
+            UpdateImage = 32768u,
+            DriveAddGui = 65536u,
+            RenameFolder = 131072u,
+            FreeSpace = 262144u,
+            ExtendedEvent = 67108864u,
+            AssociationChanged = 134217728u,
+            DiskEvents = 145439u,
+            GlobalEvents = 201687520u,
+            AllEvents = 2147483647u,
+            Interrupt = 2147483648u,
         }
     }
 }
