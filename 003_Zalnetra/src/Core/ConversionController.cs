@@ -193,8 +193,8 @@ namespace Zalnetra.Core {
 			mainController.EnsureConverter();
 		}
 
-		public void StartDownload(string url, string folder) {
-			mainController.StartDownload(url, folder);
+		public void StartDownload(string url, string fileName) {
+			mainController.StartDownload(url, fileName);
 		}
 		public void CancelDownload(int index) {
 			mainController.CancelDownload(index);

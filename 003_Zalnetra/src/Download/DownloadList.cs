@@ -41,9 +41,9 @@ namespace Zalnetra.Download
             return -1;
         }
 
-        public DownloadInfo AddItem(string url, string name, string fileName)
+        public DownloadInfo AddItem(string url, string folder, string fileName)
         {
-            DownloadInfo newDownloadItem = new DownloadInfo(url, name, fileName);
+            DownloadInfo newDownloadItem = new DownloadInfo(url, folder, fileName);
             items.Add(newDownloadItem);
             return newDownloadItem;
         }

@@ -45,9 +45,9 @@ namespace Zalnetra.Download.Web
         }
 
         // Event Handler
-        private void OnDownloadFinished(DownloadInfo item, bool aborted)
+        private void OnDownloadFinished(DownloadInfo item, bool failed)
         {
-            if (aborted == false)
+            if (failed == false)
             {
                 item.SetSize(item.GetDownloaded());
                 item.SetStatusMessage("Download Complete");
