@@ -107,7 +107,7 @@ namespace Zalnetra
 
             if (webHome.DocumentTitle == "First Run - 1")
             {
-                GetInfoFromFirstRun(srtFirstRunDevices(cmbApple.Text));
+                GetInfoFromFirstRun(strModelFromPage(cmbApple.Text));
             }
 
             if (webHome.DocumentTitle == "First Run PSP - 2" || webHome.DocumentTitle == "First Run PSPgo - 2")
@@ -174,23 +174,23 @@ namespace Zalnetra
 
             if (webHome.DocumentTitle == "First Run Zune - 1" || webHome.DocumentTitle == "First Run Zune HD - 1")
             {
-                GetInfoFromFirstRun(srtFirstRunDevices(cmbMicrosoft.Text));
+                GetInfoFromFirstRun(strModelFromPage(cmbMicrosoft.Text));
             }
 
             
             if (webHome.DocumentTitle == "First Run Pearl - 1" || webHome.DocumentTitle == "First Run Curve - 1")
             {
-                GetInfoFromFirstRun(srtFirstRunDevices(cmbRim.Text));
+                GetInfoFromFirstRun(strModelFromPage(cmbRim.Text));
             }
 
             if (webHome.DocumentTitle == "First Run N73 - 1")
             {
-                GetInfoFromFirstRun(srtFirstRunDevices(cmbNokia.Text));
+                GetInfoFromFirstRun(strModelFromPage(cmbNokia.Text));
             }
 
             if (webHome.DocumentTitle == "First Run Touch HD - 1" || webHome.DocumentTitle == "First Run Dream - 1")
             {
-                GetInfoFromFirstRun(srtFirstRunDevices(cmbHTC.Text));
+                GetInfoFromFirstRun(strModelFromPage(cmbHTC.Text));
             }
 
             if (webHome.DocumentTitle == "First Run iPad - 1")
@@ -429,7 +429,7 @@ namespace Zalnetra
             tabFirstRun.Dock = DockStyle.Fill;
             if (DeviceCatalog.IsKnownDeviceCode(strCurrentDevice))
             {
-                webHome.Navigate("http://www.converter-vendor.example/software/videoconverter5/" + this.strPlayerManufacturerMedia() + "/firstrun/index.php");
+                webHome.Navigate("http://www.converter-vendor.example/software/videoconverter5/" + this.strCurrentDeviceLowerCode() + "/firstrun/index.php");
                 if (DeviceCatalog.IsDeviceCodeOfManufacturer(strCurrentDevice, "Apple"))
                 {
                     LoadDeviceTypes("Apple");
@@ -565,7 +565,7 @@ namespace Zalnetra
             }
         }
 
-        private string srtFirstRunDevices(string strActiveOutput)
+        private string strModelFromPage(string strActiveOutput)
         {
             string url = webHome.Url.ToString();
             string[] parts1 = url.Split('?');
@@ -581,15 +581,15 @@ namespace Zalnetra
 
         private void GetInfoFromFirstRun(string strActiveOutput)
         {
-            string strOutputManufacturer = DeviceCatalog.CodeFromDisplayName(strActiveOutput);
-            string strOutputMedia = DeviceCatalog.EncodingPresetFromDisplayName(strActiveOutput);
+            string strDeviceCode = DeviceCatalog.CodeFromDisplayName(strActiveOutput);
+            string strProfileName = DeviceCatalog.EncodingPresetFromDisplayName(strActiveOutput);
             if (strActiveOutput == "PSP (PlayStation Portable)" || strActiveOutput == "PSPgo (PlayStation Portable Go)")
             {
-                ZalnetraGui.UpdateDeviceSettings(strCurrentDevice, strOutputManufacturer, strOutputMedia, cmbPSPDir.Text, cmbPSPFw.Text);
+                ZalnetraGui.UpdateDeviceSettings(strCurrentDevice, strDeviceCode, strProfileName, cmbPSPDir.Text, cmbPSPFw.Text);
             }
             else
             {
-                ZalnetraGui.UpdateDeviceSettings(strCurrentDevice, strOutputManufacturer, strOutputMedia);
+                ZalnetraGui.UpdateDeviceSettings(strCurrentDevice, strDeviceCode, strProfileName);
             }
             CloseForm();
         }
@@ -600,7 +600,7 @@ namespace Zalnetra
             Close();
         }
 
-        private string strPlayerManufacturerMedia()
+        private string strCurrentDeviceLowerCode()
         {
             return ZalnetraGui.LowerCodeFromCode(strCurrentDevice);
         }
@@ -625,19 +625,19 @@ namespace Zalnetra
 
         private bool checkPspDir()
         {
-            string strPSPVRoot;
-            string strPSPGrootme;
+            string strPSPSaveData;
+            string strPSPGame;
             string strPSPMp_ROOT;
             string strPSPMp_ROOTanv;
             string strVIDEO;
             for (int l = 65; l <= 90; l++)
             {
-                strPSPVRoot = (char)l + @":\PSP\SAVEDATA";
-                strPSPGrootme = (char)l + @":\PSP\GAME";
+                strPSPSaveData = (char)l + @":\PSP\SAVEDATA";
+                strPSPGame = (char)l + @":\PSP\GAME";
                 strPSPMp_ROOT = (char)l + @":\MP_ROOT\100MNV01";
                 strPSPMp_ROOTanv = (char)l + @":\MP_ROOT\100ANV01";
                 strVIDEO = (char)l + @":\VIDEO";
-                if (Directory.Exists(strPSPVRoot) && Directory.Exists(strPSPGrootme))
+                if (Directory.Exists(strPSPSaveData) && Directory.Exists(strPSPGame))
                 {
                     if (double.Parse(cmbPSPFw.Text, System.Globalization.CultureInfo.InvariantCulture) < 2.70)
                     {
