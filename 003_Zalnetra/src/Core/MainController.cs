@@ -130,7 +130,7 @@ namespace Zalnetra.Core{
 						profileTable.Values.CopyTo( profileList, 0 );
 
 						foreach( ConversionSettings profile in profileList ){
-							profiles.Add( icon + "|" + profile.GetJobName(), profile );
+							profiles.Add( icon + "|" + profile.GetName(), profile );
 						}
 					}
 				}
@@ -658,7 +658,7 @@ namespace Zalnetra.Core{
             {
                 if (subEncoders[i].StartsWith(device + "|"))
                 {
-                    string profileName = ((ConversionSettings)profiles[subEncoders[i]]).GetJobName();
+                    string profileName = ((ConversionSettings)profiles[subEncoders[i]]).GetName();
                     view.AddProfileName(profileName, timestampOffset);
                 }
             }
@@ -755,9 +755,9 @@ namespace Zalnetra.Core{
         public void AddProfile(string device, ConversionSettings newProfile)
         {
             string fileName = "Profiles/" + device + ".xml";
-            profiles.Add(device + "|" + newProfile.GetJobName(), newProfile);
+            profiles.Add(device + "|" + newProfile.GetName(), newProfile);
             Hashtable profileList = ProfileList.loadProfileList( GetSettingsDirectory( fileName ), fileName );
-            profileList.Add(newProfile.GetJobName(), newProfile);
+            profileList.Add(newProfile.GetName(), newProfile);
             ProfileList.saveProfileList( profileList, GetSettingsDirectory( fileName ), fileName );
         }
 
@@ -765,8 +765,8 @@ namespace Zalnetra.Core{
         {
             string fileName = "Profiles/" + device + ".xml";
             Hashtable profileList = ProfileList.loadProfileList( GetSettingsDirectory( fileName ), fileName );
-            profileList.Remove(newProfile.GetJobName());
-            profileList.Add(newProfile.GetJobName(), newProfile);
+            profileList.Remove(newProfile.GetName());
+            profileList.Add(newProfile.GetName(), newProfile);
             ProfileList.saveProfileList( profileList, GetSettingsDirectory( fileName ), fileName );
         }
 
@@ -774,10 +774,10 @@ namespace Zalnetra.Core{
         {
             string fileName = "Profiles/" + device + ".xml";
             profiles.Remove(device + "|" + originalProfileName);
-            profiles.Add(device + "|" + newProfile.GetJobName(), newProfile);
+            profiles.Add(device + "|" + newProfile.GetName(), newProfile);
             Hashtable profileList = ProfileList.loadProfileList( GetSettingsDirectory( fileName ), fileName );
             profileList.Remove(originalProfileName);
-            profileList.Add(newProfile.GetJobName(), newProfile);
+            profileList.Add(newProfile.GetName(), newProfile);
             ProfileList.saveProfileList( profileList, GetSettingsDirectory( fileName ), fileName );
         }
 

@@ -163,7 +163,7 @@ namespace Zalnetra.Conversion.Video
 		/// <returns>A string array of Video Bitrates</returns>
 		public string[] GetLevelBitrates(string videoLevel)
 		{
-			LevelEntry vp = getVideoProfile(videoLevel);
+			LevelEntry vp = getLevelEntry(videoLevel);
 
 			if (vp != null)
 				return vp.GetBitrates();
@@ -178,7 +178,7 @@ namespace Zalnetra.Conversion.Video
 		/// <returns></returns>
 		public string[] GetLevelWidths(string videoLevel)
 		{
-			LevelEntry vp = getVideoProfile(videoLevel);
+			LevelEntry vp = getLevelEntry(videoLevel);
 
 			if (vp != null)
 				return vp.GetWidths();
@@ -193,7 +193,7 @@ namespace Zalnetra.Conversion.Video
 		/// <returns></returns>
 		public string[] GetLevelHeights(string videoLevel)
 		{
-			LevelEntry vp = getVideoProfile(videoLevel);
+			LevelEntry vp = getLevelEntry(videoLevel);
 
 			if (vp != null)
 				return vp.GetHeights();
@@ -209,7 +209,7 @@ namespace Zalnetra.Conversion.Video
 		/// <returns></returns>
 		public string[] GetLevelFramerates(string videoLevel)
 		{
-			LevelEntry vp = getVideoProfile(videoLevel);
+			LevelEntry vp = getLevelEntry(videoLevel);
 
 			if (vp != null)
 				return vp.GetFramerates();
@@ -224,7 +224,7 @@ namespace Zalnetra.Conversion.Video
 		/// <returns></returns>
 		public string[] GetLevelAutoResizes(string videoLevel)
 		{
-			LevelEntry vp = getVideoProfile(videoLevel);
+			LevelEntry vp = getLevelEntry(videoLevel);
 
 			if (vp != null)
 				return vp.GetAutoResizeResolutions();
@@ -254,7 +254,7 @@ namespace Zalnetra.Conversion.Video
 		/// </summary>
 		/// <param name="level"></param>
 		/// <returns></returns>
-		private LevelEntry getVideoProfile(string level)
+		private LevelEntry getLevelEntry(string level)
 		{
 			LevelEntry vp = null;
 

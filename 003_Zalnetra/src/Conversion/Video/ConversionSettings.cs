@@ -168,7 +168,7 @@ namespace Zalnetra.Conversion.Video
             _aCli = audioCli;            
         }
 
-        public string GetJobName() { return _name; }
+        public string GetName() { return _name; }
         public string GetEncoderFlow() { return _encoderFlow; }
         
         public string GetVideoCodec() { return _vCodec; }

@@ -372,7 +372,7 @@ namespace Zalnetra.XML.ElementTypes
         {
             Profile p = new Profile();
 
-            p.name = profile.GetJobName();
+            p.name = profile.GetName();
 
             p.encoder = profile.GetEncoderFlow();
             p.position = profile.GetPosition();

@@ -48,7 +48,7 @@ namespace Zalnetra.XML.RootTypes
                 foreach (Zalnetra.XML.ElementTypes.Profile k in profiles)
                 {                    
                     Zalnetra.Conversion.Video.ConversionSettings r = k.getProfile();
-                    this.profiles.Add(r.GetJobName(), r);
+                    this.profiles.Add(r.GetName(), r);
                 }
             }
         }
