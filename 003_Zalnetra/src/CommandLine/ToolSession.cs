@@ -33,17 +33,17 @@ namespace Zalnetra.CommandLine
 
         }
 
-        public ConversionController GetMainForm()
+        public ConversionController GetZalnetraGUI()
         {
             return zalnetraGUI;
         }
 
-        public void ShowMessage(string message)
+        public void AppendLog(string message)
         {
             zalnetraGUI.AppendLog(message);
         }
 
-        public void SetStatus(string message)
+        public void AppendLogLine(string message)
         {
             zalnetraGUI.AppendLogLine(message);
         }
@@ -77,12 +77,12 @@ namespace Zalnetra.CommandLine
         public void Reset()
         {}
 
-        public bool IsCoreAvailable()
+        public bool IsViewReady()
         {
             return zalnetra.IsViewReady();
         }
 
-        public string GetCoreInfo()
+        public string GetOutputFolder()
         {
             return zalnetra.GetOutputFolder();
         }

@@ -25,10 +25,10 @@ namespace Zalnetra.ShellProcess
 
             session.ReportError("EXEC: " + fileName + " " + arguments + Environment.NewLine);
 
-            process = new CommandProcess(session.GetMainForm().GetMainForm());
+            process = new CommandProcess(session.GetZalnetraGUI().GetMainForm());
             process.FileName = fileName;
             process.Arguments = arguments;
-            process.WorkingDirectory = session.GetCoreInfo();
+            process.WorkingDirectory = session.GetOutputFolder();
             process.OutputReceived += new ShellEventHandler(this.OnOutput);
             process.ErrorReceived += new ShellEventHandler(this.OnOutput);
             process.Completed += new EventHandler(this.OnCompleted);
@@ -68,7 +68,7 @@ namespace Zalnetra.ShellProcess
 
         private void OnOutput(object sender, ShellEventArgs e)
         {
-            session.SetStatus(e.Line);
+            session.AppendLogLine(e.Line);
             session.ParseOutput(currentStep, process.FileName, e.Line);
         }
 

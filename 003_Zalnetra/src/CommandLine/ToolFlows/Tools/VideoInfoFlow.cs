@@ -164,7 +164,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
                 }
                 catch (Exception)
                 {
-                    this.cliInfoSession.SetStatus("MSG - VideoInfo - Container could not be read");
+                    this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Container could not be read");
                     fileContainer = "0";
                 }
             }
@@ -179,7 +179,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
                 }
                 catch (Exception)
                 {
-                    this.cliInfoSession.SetStatus("MSG - VideoInfo - Video Codec ID could not be read");
+                    this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Video Codec ID could not be read");
                     fileVideoCodec = "0";
                 }
             }
@@ -196,7 +196,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
                 }
                 catch (Exception)
                 {
-                    this.cliInfoSession.SetStatus("MSG - VideoInfo - Video Duration could not be read");
+                    this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Video Duration could not be read");
                     duration = 0;
                 }
             }
@@ -211,7 +211,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
                 }
                 catch (Exception)
                 {
-                    this.cliInfoSession.SetStatus("MSG - VideoInfo - Video Width could not be read");
+                    this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Video Width could not be read");
                     width = 0;
                 }
             }
@@ -228,7 +228,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
                 }
                 catch (Exception)
                 {
-                    this.cliInfoSession.SetStatus("MSG - VideoInfo - Video Height could not be read");
+                    this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Video Height could not be read");
                     height = 0;
                 }
             }
@@ -245,7 +245,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
                 }
                 catch (Exception)
                 {
-                    this.cliInfoSession.SetStatus("MSG - VideoInfo - Video Display Aspect Ratio could not be read");
+                    this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Video Display Aspect Ratio could not be read");
                     aspect = 0;
                 }
             }
@@ -261,7 +261,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
                 }
                 catch (Exception)
                 {
-                    this.cliInfoSession.SetStatus("MSG - VideoInfo - Video Framerate could not be read");
+                    this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Video Framerate could not be read");
                     framerate = 0;
                 }
             }
@@ -276,7 +276,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
                 }
                 catch (Exception)
                 {
-                    this.cliInfoSession.SetStatus("MSG - VideoInfo - Audio Codec ID could not be read");
+                    this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Audio Codec ID could not be read");
                     fileAudioCodec = "0";
                 }
             }
@@ -285,14 +285,14 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
 
             if (line.StartsWith("DONE"))
             {
-                this.cliInfoSession.SetStatus("MSG - VideoInfo - Length: " + duration.ToString() + "s");
-                this.cliInfoSession.SetStatus("MSG - VideoInfo - Width: " + width.ToString() + " pixels");
-                this.cliInfoSession.SetStatus("MSG - VideoInfo - Height: " + height.ToString() + " pixels");
-                this.cliInfoSession.SetStatus("MSG - VideoInfo - Aspect Ratio: " + aspect.ToString());
-                this.cliInfoSession.SetStatus("MSG - VideoInfo - Framerate: " + framerate.ToString() + " fps");
-                this.cliInfoSession.SetStatus("MSG - VideoInfo - Container: " + fileContainer);
-                this.cliInfoSession.SetStatus("MSG - VideoInfo - Video Codec: " + fileVideoCodec);
-                this.cliInfoSession.SetStatus("MSG - VideoInfo - Audio Codec: " + fileAudioCodec);
+                this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Length: " + duration.ToString() + "s");
+                this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Width: " + width.ToString() + " pixels");
+                this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Height: " + height.ToString() + " pixels");
+                this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Aspect Ratio: " + aspect.ToString());
+                this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Framerate: " + framerate.ToString() + " fps");
+                this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Container: " + fileContainer);
+                this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Video Codec: " + fileVideoCodec);
+                this.cliInfoSession.AppendLogLine("MSG - VideoInfo - Audio Codec: " + fileAudioCodec);
 
                 if (duration == -1d)
                     duration = 0;
@@ -329,7 +329,7 @@ namespace Zalnetra.CommandLine.ToolFlows.Tools
 
                 if (this.increaseState)
                 {
-                    this.cliInfoSession.SetStatus("MSG - Converter - Out of Order Execution Detected");
+                    this.cliInfoSession.AppendLogLine("MSG - Converter - Out of Order Execution Detected");
                     this.increaseState = false;
                     this.cliInfoSession.RunProcess(1);
                 }
